@@ -1,0 +1,234 @@
+using UnityEngine;
+
+public partial class WaveConfigurator : MonoBehaviour
+{
+	/// <summary>
+	/// Puts every wave setting back to a neutral state so a new wave can be configured from
+	/// scratch. Being virtual, an override that skips the base call leaves all of these fields as
+	/// they were.
+	/// </summary>
+	public virtual void Clear()
+	{
+		int index;
+		// The arrays are emptied in place: their lengths and references stay the same, so anything
+		// holding these arrays sees the cleared contents. A null array here throws before any
+		// later field is reset.
+		for (index = 0; index < GENERATION_POINTS_A.Length; index++)
+			GENERATION_POINTS_A[index] = EnemyGenerator.NO_ENEMY;
+		for (index = 0; index < GENERATION_POINTS_B.Length; index++)
+			GENERATION_POINTS_B[index] = EnemyGenerator.NO_ENEMY;
+		for (index = 0; index < DISPERSION_FACTORS_A.Length; index++)
+			DISPERSION_FACTORS_A[index] = 0;
+		for (index = 0; index < ANT_PREFERRED_PATHS.Length; index++)
+			ANT_PREFERRED_PATHS[index] = 0;
+		// This field takes the same EnemyGenerator.NO_ENEMY marker as the generation points, not
+		// zero, so it uses the same "nothing selected" convention.
+		USE_CENTRAL_POINTS_B = EnemyGenerator.NO_ENEMY;
+		INTRUDER_ASSAULT_PROB = 0;
+		FLOWER_ASSAULT_PROB = 0;
+		BRICK_HOLE_PROB = 0;
+		// enemy wave structures
+		ENEMY_FLEA_TOTAL = 0;
+		ENEMY_SLIVER_TOTAL = 0;
+		ENEMY_BEETLE_TOTAL = 0;
+		ENEMY_FLOWER_TOTAL = 0;
+		ENEMY_BALL_TOTAL = 0;
+		ENEMY_DEVOURER_TOTAL = 0;
+		ENEMY_DEVOURER_CHILD_TOTAL = 0;
+		ENEMY_RAIDER_TOTAL = 0;
+		ENEMY_ANT_TOTAL = 0;
+		ENEMY_ANGEL_TOTAL = 0;
+		ENEMY_TERROR_TOTAL = 0;
+		ENEMY_IMP_TOTAL = 0;
+		ENEMY_INTRUDER_TOTAL = 0;
+		ENEMY_SPECTRE_TOTAL = 0;
+		ENEMY_SLIME_TOTAL = 0;
+		ENEMY_SNAKE_TOTAL = 0;
+		ENEMY_EYE_TOTAL = 0;
+		ENEMY_BRICK_TOTAL = 0;
+		ENEMY_HOLE_TOTAL = 0;
+		ENEMY_FLEA_GEN_FREQUENCY = 0;
+		ENEMY_SLIVER_GEN_FREQUENCY = 0;
+		ENEMY_BEETLE_GEN_FREQUENCY = 0;
+		ENEMY_FLOWER_GEN_FREQUENCY = 0;
+		ENEMY_BALL_GEN_FREQUENCY = 0;
+		ENEMY_DEVOURER_GEN_FREQUENCY = 0;
+		ENEMY_DEVOURER_CHILD_GEN_FREQUENCY = 0;
+		ENEMY_RAIDER_GEN_FREQUENCY = 0;
+		ENEMY_ANT_GEN_FREQUENCY = 0;
+		ENEMY_ANGEL_GEN_FREQUENCY = 0;
+		ENEMY_TERROR_GEN_FREQUENCY = 0;
+		ENEMY_IMP_GEN_FREQUENCY = 0;
+		ENEMY_INTRUDER_GEN_FREQUENCY = 0;
+		ENEMY_SPECTRE_GEN_FREQUENCY = 0;
+		ENEMY_SLIME_GEN_FREQUENCY = 0;
+		ENEMY_SNAKE_GEN_FREQUENCY = 0;
+		ENEMY_EYE_GEN_FREQUENCY = 0;
+		ENEMY_BRICK_GEN_FREQUENCY = 0;
+		ENEMY_HOLE_GEN_FREQUENCY = 0;
+		// Every level odd for every type becomes zero. The next wave must assign these again for
+		// that type's levels to get any weight.
+		ENEMY_FLEA_LV_01_PROB = 0;
+		ENEMY_FLEA_LV_02_PROB = 0;
+		ENEMY_FLEA_LV_03_PROB = 0;
+		ENEMY_FLEA_LV_04_PROB = 0;
+		ENEMY_SLIVER_LV_01_PROB = 0;
+		ENEMY_SLIVER_LV_02_PROB = 0;
+		ENEMY_SLIVER_LV_03_PROB = 0;
+		ENEMY_SLIVER_LV_04_PROB = 0;
+		ENEMY_BEETLE_LV_01_PROB = 0;
+		ENEMY_BEETLE_LV_02_PROB = 0;
+		ENEMY_BEETLE_LV_03_PROB = 0;
+		ENEMY_BEETLE_LV_04_PROB = 0;
+		ENEMY_FLOWER_LV_01_PROB = 0;
+		ENEMY_FLOWER_LV_02_PROB = 0;
+		ENEMY_FLOWER_LV_03_PROB = 0;
+		ENEMY_FLOWER_LV_04_PROB = 0;
+		ENEMY_BALL_LV_01_PROB = 0;
+		ENEMY_BALL_LV_02_PROB = 0;
+		ENEMY_BALL_LV_03_PROB = 0;
+		ENEMY_BALL_LV_04_PROB = 0;
+		ENEMY_DEVOURER_LV_01_PROB = 0;
+		ENEMY_DEVOURER_LV_02_PROB = 0;
+		ENEMY_DEVOURER_LV_03_PROB = 0;
+		ENEMY_DEVOURER_LV_04_PROB = 0;
+		ENEMY_DEVOURER_CHILD_LV_01_PROB = 0;
+		ENEMY_DEVOURER_CHILD_LV_02_PROB = 0;
+		ENEMY_DEVOURER_CHILD_LV_03_PROB = 0;
+		ENEMY_DEVOURER_CHILD_LV_04_PROB = 0;
+		ENEMY_RAIDER_LV_01_PROB = 0;
+		ENEMY_RAIDER_LV_02_PROB = 0;
+		ENEMY_RAIDER_LV_03_PROB = 0;
+		ENEMY_RAIDER_LV_04_PROB = 0;
+		ENEMY_ANT_LV_01_PROB = 0;
+		ENEMY_ANT_LV_02_PROB = 0;
+		ENEMY_ANT_LV_03_PROB = 0;
+		ENEMY_ANT_LV_04_PROB = 0;
+		ENEMY_ANGEL_LV_01_PROB = 0;
+		ENEMY_ANGEL_LV_02_PROB = 0;
+		ENEMY_ANGEL_LV_03_PROB = 0;
+		ENEMY_ANGEL_LV_04_PROB = 0;
+		ENEMY_TERROR_LV_01_PROB = 0;
+		ENEMY_TERROR_LV_02_PROB = 0;
+		ENEMY_TERROR_LV_03_PROB = 0;
+		ENEMY_TERROR_LV_04_PROB = 0;
+		ENEMY_IMP_LV_01_PROB = 0;
+		ENEMY_IMP_LV_02_PROB = 0;
+		ENEMY_IMP_LV_03_PROB = 0;
+		ENEMY_IMP_LV_04_PROB = 0;
+		ENEMY_INTRUDER_LV_01_PROB = 0;
+		ENEMY_INTRUDER_LV_02_PROB = 0;
+		ENEMY_INTRUDER_LV_03_PROB = 0;
+		ENEMY_INTRUDER_LV_04_PROB = 0;
+		ENEMY_SPECTRE_LV_01_PROB = 0;
+		ENEMY_SPECTRE_LV_02_PROB = 0;
+		ENEMY_SPECTRE_LV_03_PROB = 0;
+		ENEMY_SPECTRE_LV_04_PROB = 0;
+		ENEMY_SLIME_LV_01_PROB = 0;
+		ENEMY_SLIME_LV_02_PROB = 0;
+		ENEMY_SLIME_LV_03_PROB = 0;
+		ENEMY_SLIME_LV_04_PROB = 0;
+		ENEMY_SNAKE_LV_01_PROB = 0;
+		ENEMY_SNAKE_LV_02_PROB = 0;
+		ENEMY_SNAKE_LV_03_PROB = 0;
+		ENEMY_SNAKE_LV_04_PROB = 0;
+		ENEMY_EYE_LV_01_PROB = 0;
+		ENEMY_EYE_LV_02_PROB = 0;
+		ENEMY_EYE_LV_03_PROB = 0;
+		ENEMY_EYE_LV_04_PROB = 0;
+		ENEMY_BRICK_LV_01_PROB = 0;
+		ENEMY_BRICK_LV_02_PROB = 0;
+		ENEMY_BRICK_LV_03_PROB = 0;
+		ENEMY_BRICK_LV_04_PROB = 0;
+		ENEMY_HOLE_LV_01_PROB = 0;
+		ENEMY_HOLE_LV_02_PROB = 0;
+		ENEMY_HOLE_LV_03_PROB = 0;
+		ENEMY_HOLE_LV_04_PROB = 0;
+		// With every filler flag false, no enemy type is marked as filler until the next wave sets
+		// one.
+		ENEMY_FLEA_FILLER = false;
+		ENEMY_SLIVER_FILLER = false;
+		ENEMY_BEETLE_FILLER = false;
+		ENEMY_FLOWER_FILLER = false;
+		ENEMY_BALL_FILLER = false;
+		ENEMY_DEVOURER_FILLER = false;
+		ENEMY_DEVOURER_CHILD_FILLER = false;
+		ENEMY_RAIDER_FILLER = false;
+		ENEMY_ANT_FILLER = false;
+		ENEMY_ANGEL_FILLER = false;
+		ENEMY_TERROR_FILLER = false;
+		ENEMY_IMP_FILLER = false;
+		ENEMY_INTRUDER_FILLER = false;
+		ENEMY_SPECTRE_FILLER = false;
+		ENEMY_SLIME_FILLER = false;
+		ENEMY_SNAKE_FILLER = false;
+		ENEMY_EYE_FILLER = false;
+		ENEMY_BRICK_FILLER = false;
+		ENEMY_HOLE_FILLER = false;
+		// The bounds take the NO_ENEMY marker, not zero like the totals and frequencies above. A
+		// new field in this group should follow the marker rule, or it will not read as unset.
+		ENEMY_FLEA_BOUND = EnemyGenerator.NO_ENEMY;
+		ENEMY_SLIVER_BOUND = EnemyGenerator.NO_ENEMY;
+		ENEMY_BEETLE_BOUND = EnemyGenerator.NO_ENEMY;
+		ENEMY_FLOWER_BOUND = EnemyGenerator.NO_ENEMY;
+		ENEMY_BALL_BOUND = EnemyGenerator.NO_ENEMY;
+		ENEMY_DEVOURER_BOUND = EnemyGenerator.NO_ENEMY;
+		ENEMY_DEVOURER_CHILD_BOUND = EnemyGenerator.NO_ENEMY;
+		ENEMY_RAIDER_BOUND = EnemyGenerator.NO_ENEMY;
+		ENEMY_ANT_BOUND = EnemyGenerator.NO_ENEMY;
+		ENEMY_ANGEL_BOUND = EnemyGenerator.NO_ENEMY;
+		ENEMY_TERROR_BOUND = EnemyGenerator.NO_ENEMY;
+		ENEMY_IMP_BOUND = EnemyGenerator.NO_ENEMY;
+		ENEMY_INTRUDER_BOUND = EnemyGenerator.NO_ENEMY;
+		ENEMY_SPECTRE_BOUND = EnemyGenerator.NO_ENEMY;
+		ENEMY_SLIME_BOUND = EnemyGenerator.NO_ENEMY;
+		ENEMY_SNAKE_BOUND = EnemyGenerator.NO_ENEMY;
+		ENEMY_EYE_BOUND = EnemyGenerator.NO_ENEMY;
+		ENEMY_BRICK_BOUND = EnemyGenerator.NO_ENEMY;
+		ENEMY_HOLE_BOUND = EnemyGenerator.NO_ENEMY;
+		// bonus item wave structures
+		BONUS_VULCAN_UP_TOTAL = 0;
+		BONUS_SHIELD_UP_TOTAL = 0;
+		BONUS_POINTS_UP_TOTAL = 0;
+		BONUS_VULCAN_UP_FREQUENCY = 0;
+		BONUS_SHIELD_UP_FREQUENCY = 0;
+		BONUS_POINTS_UP_FREQUENCY = 0;
+		BONUS_VULCAN_UP_PROB = 0;
+		BONUS_SHIELD_UP_PROB = 0;
+		BONUS_POINTS_UP_PROB = 0;
+		BONUS_SONIC_BOOM_TOTAL = 0;
+		BONUS_SONIC_BOOM_FREQUENCY = 0;
+		BONUS_SONIC_BOOM_PROB = 0;
+		BONUS_NUCLEAR_BLAST_TOTAL = 0;
+		BONUS_NUCLEAR_BLAST_FREQUENCY = 0;
+		BONUS_NUCLEAR_BLAST_PROB = 0;
+		BONUS_SEEKER_MISSLE_TOTAL = 0;
+		BONUS_SEEKER_MISSLE_FREQUENCY = 0;
+		BONUS_SEEKER_MISSLE_PROB = 0;
+		BONUS_PIERCING_LASER_TOTAL = 0;
+		BONUS_PIERCING_LASER_FREQUENCY = 0;
+		BONUS_PIERCING_LASER_PROB = 0;
+		BONUS_ELECTRIC_RADIANCE_TOTAL = 0;
+		BONUS_ELECTRIC_RADIANCE_FREQUENCY = 0;
+		BONUS_ELECTRIC_RADIANCE_PROB = 0;
+		BONUS_OMEGA_WAVE_TOTAL = 0;
+		BONUS_OMEGA_WAVE_FREQUENCY = 0;
+		BONUS_OMEGA_WAVE_PROB = 0;
+		BONUS_THETA_WAVE_TOTAL = 0;
+		BONUS_THETA_WAVE_FREQUENCY = 0;
+		BONUS_THETA_WAVE_PROB = 0;
+		BONUS_DELTA_WAVE_TOTAL = 0;
+		BONUS_DELTA_WAVE_FREQUENCY = 0;
+		BONUS_DELTA_WAVE_PROB = 0;
+		BONUS_DRONE_UP_TOTAL = 0;
+		BONUS_DRONE_UP_FREQUENCY = 0;
+		BONUS_DRONE_UP_PROB = 0;
+		// These caps return to one, not zero. Unlike the bonus counts above, they do not end up
+		// empty after a reset.
+		MAX_VULCAN_LEVEL = 1;
+		MAX_DRONE_COUNT = 1;
+	}
+	public virtual void Main()
+	{
+	}
+}
