@@ -250,7 +250,7 @@ public class AngelOfDeath : MonoBehaviour
 						wingRxTransform.localEulerAngles = new Vector3 (0, 0, wingsRotAngle);
 					}
 				}
-				else if ((wingsAnimState == WINGS_FLAP_DW && enemyAIState != CHASE_PLAYER) || (wingsAnimState == WINGS_FLAP_DW && enemyAIState == CHASE_PLAYER && (chaseTimer >= 0.5f || enemyTransform.position.y < StageHandler.playerTransform.position.y + CHASING_FACTOR*2)))
+				else if ((wingsAnimState == WINGS_FLAP_DW && enemyAIState != CHASE_PLAYER) || (wingsAnimState == WINGS_FLAP_DW && enemyAIState == CHASE_PLAYER && (chaseTimer >= 0.5f || (StageHandler.playerTransform != null && enemyTransform.position.y < StageHandler.playerTransform.position.y + CHASING_FACTOR*2))))
 				{
 					wingLxTransform.localScale += new Vector3(delta * 5, delta * 5, 0);
 					wingRxTransform.localScale += new Vector3(delta * 5, delta * 5, 0);

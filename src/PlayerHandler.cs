@@ -232,6 +232,8 @@ public class PlayerHandler : MonoBehaviour {
 		// must exist before the first LIVE frame.
 		rightJoystick = (Joystick) joystickShootTransform.GetComponent(typeof(Joystick));
 		leftJoystick = (Joystick) joystickMoveTransform.GetComponent(typeof(Joystick));
+		rightJoystick.LoadInGameAssets();
+		leftJoystick.LoadInGameAssets();
 	}
 	
 	/// <summary>
@@ -239,10 +241,14 @@ public class PlayerHandler : MonoBehaviour {
 	/// </summary>
 	public virtual void UnloadInGameAssets() {
 		// DESTROY JOYSTICKS
-		if(rightJoystick != null)
+		if(rightJoystick != null) {
+			rightJoystick.UnloadInGameAssets();
 			Destroy(rightJoystick.gameObject);
-		if(leftJoystick != null)
+		}
+		if(leftJoystick != null) {
+			leftJoystick.UnloadInGameAssets();
 			Destroy(leftJoystick.gameObject);
+		}
 	}
 	
 	public virtual void Start() {

@@ -18,6 +18,7 @@ namespace UnityEngine
 		static readonly Dictionary<long, KeyValuePair<Collider, Collider>> contactPairs = new Dictionary<long, KeyValuePair<Collider, Collider>>();
 		internal static readonly bool[,] ignoredLayers = new bool[32, 32];
 		static int pendingLevel = -1;
+		static double clock;
 		static bool inFrame;
 
 		/// <summary>Everything the engine reports: text changes, sounds, music, prefs, leaderboard posts, levels.</summary>
@@ -48,6 +49,7 @@ namespace UnityEngine
 			Array.Clear(ignoredLayers, 0, ignoredLayers.Length);
 			pendingLevel = -1;
 			inFrame = false;
+			clock = 0.0;
 			Time.time = 0f;
 			Time.deltaTime = 0f;
 			Input.Clear();
@@ -79,7 +81,8 @@ namespace UnityEngine
 		{
 			inFrame = true;
 			Time.deltaTime = dt;
-			Time.time += dt;
+			clock += dt;
+			Time.time = (float)clock;
 			var behaviours = new List<MonoBehaviour>();
 			foreach (GameObject go in gameObjects.ToArray())
 			{
@@ -129,7 +132,11 @@ namespace UnityEngine
 			if (go != null)
 			{
 				foreach (Transform child in go.transform.children.ToArray()) DestroyNow(child.gameObject);
-				foreach (Component c in go.components.ToArray()) DestroyNow(c);
+				foreach (Component c in go.components.ToArray())
+				{
+					if (!(c is Transform)) DestroyNow(c);
+				}
+				go.transform.destroyed = true;
 				go.destroyed = true;
 				go.transform.SetParentLocal(null);
 				gameObjects.Remove(go);

@@ -331,7 +331,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Transform : Component
+	public class Transform : Component, System.Collections.IEnumerable
 	{
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -340,6 +340,9 @@ namespace UnityEngine
 		Vector3 ls = Vector3.one;
 		Vector3 eulerHint;
 		bool hasEulerHint;
+
+		/// <summary>The children, as foreach over a Transform gives them.</summary>
+		public System.Collections.IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		public Vector3 localPosition { get { return lp; } set { lp = value; } }
 

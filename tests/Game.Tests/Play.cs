@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// A run of the game as the example starts it: a fresh player, the example's host with a prefs
+	/// file of the test's own, its output and the engine's error lines kept for the test to read.
+	/// </summary>
+	public sealed class Play : IDisposable
+	{
+		public readonly Host host;
+		readonly StringWriter output = new StringWriter();
+		readonly StringWriter errors = new StringWriter();
+		readonly TextWriter oldError = Console.Error;
+		public readonly string prefsFile;
+
+		public Play(params string[] args) : this(Path.GetTempFileName(), args) { }
+
+		public Play(string prefs, params string[] args)
+		{
+			GameState.Fresh();
+			prefsFile = prefs;
+			Console.SetError(errors);
+			host = new Host(output);
+			var all = new string[args.Length + 4];
+			all[0] = "--prefs";
+			all[1] = prefs;
+			all[2] = "--seed";
+			all[3] = "7";
+			args.CopyTo(all, 4);
+			host.Start(all);
+		}
+
+		public string Output { get { return output.ToString(); } }
+
+		public string Errors { get { return errors.ToString(); } }
+
+		public Play Do(params string[] commands)
+		{
+			foreach (string c in commands) host.Run(c);
+			return this;
+		}
+
+		public void Dispose()
+		{
+			Console.SetError(oldError);
+			Engine.Reset();
+		}
+	}
+}
