@@ -27,8 +27,11 @@ namespace Game.Tests
 		{
 			using (var play = new Play())
 			{
-				play.Do("wait 0.1");
+				// A stage in play, its hints dismissed, as the generators see it when they spawn.
+				play.Do("wait 1", "key Return", "wait 6", "key Return", "key Return", "key Return", "key Return");
+				Assert.Equal(StageHandler.UPDATING, StageHandler.stageState);
 				var stage = (StageHandler)Object.FindObjectsOfType(typeof(StageHandler))[0];
+				EnemyGenerator.currentAntsPath = new Vector3[] { new Vector3(60f, 80f, -85f), new Vector3(0f, 40f, -85f), new Vector3(-60f, 80f, -85f) };
 				int made = 0;
 				foreach (object generator in new object[] { stage.enemyGeneratorScript, stage.bonusGeneratorScript })
 				{
@@ -38,6 +41,11 @@ namespace Game.Tests
 						if (!f.Name.EndsWith("Prefab") || prefab == null) continue;
 						var copy = (Transform)Object.Instantiate(prefab, new Vector3(0f, 60f, -85f), Quaternion.identity);
 						copy.parent = stage.transform;
+						foreach (MonoBehaviour m in copy.GetComponentsInChildren(typeof(MonoBehaviour)))
+						{
+							FieldInfo generatorField = m.GetType().GetField("enemyGeneratorScript");
+							if (generatorField != null) generatorField.SetValue(m, stage.enemyGeneratorScript);
+						}
 						made++;
 					}
 				}
