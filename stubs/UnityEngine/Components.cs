@@ -217,9 +217,20 @@ namespace UnityEngine
 	/// <summary>Stands in for the sound device: Play, Pause and Stop are reported as music, PlayOneShot as a sound.</summary>
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
+		AudioClip currentClip;
 		public float volume = 1f;
 		bool playing;
+
+		/// <summary>Setting another clip stops the one playing.</summary>
+		public AudioClip clip
+		{
+			get { return currentClip; }
+			set
+			{
+				if (value != currentClip) playing = false;
+				currentClip = value;
+			}
+		}
 
 		public bool isPlaying { get { return playing; } }
 
@@ -249,7 +260,7 @@ namespace UnityEngine
 		internal override void CopyFrom(Component source, Dictionary<Object, Object> map)
 		{
 			base.CopyFrom(source, map);
-			clip = ((AudioSource)source).clip;
+			currentClip = ((AudioSource)source).currentClip;
 			volume = ((AudioSource)source).volume;
 		}
 	}
