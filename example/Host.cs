@@ -18,10 +18,10 @@ public class Host
 		this.output = output;
 	}
 
-	/// <summary>Options: --prefs FILE, --screen WxH, --platform desktop|touch, --seed N.</summary>
+	/// <summary>Options: --prefs FILE (game.prefs by default), --screen WxH (1280x720), --platform desktop|touch, --seed N.</summary>
 	public void Start(string[] args)
 	{
-		string prefs = null;
+		string prefs = "game.prefs";
 		int width = 1280, height = 720;
 		bool touch = false;
 		for (int i = 0; i + 1 < args.Length; i += 2)
