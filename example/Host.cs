@@ -76,6 +76,37 @@ public class Host
 			LoopHandler.gameInPause ? 1 : 0));
 	}
 
+	/// <summary>What the screen would show: its ratio, the camera, the backgrounds and the joysticks.</summary>
+	public void View()
+	{
+		string line = string.Format(CultureInfo.InvariantCulture, "view screen={0}x{1} ar={2:F4} tablet={3}",
+			Screen.width, Screen.height, LoopHandler.deviceScreenAR, LoopHandler.isTablet ? 1 : 0);
+		if (Camera.main != null)
+			line += string.Format(CultureInfo.InvariantCulture, " camera={0:F1},{1:F1}", Camera.main.transform.position.x, Camera.main.transform.position.y);
+		UnityEngine.Object[] stages = UnityEngine.Object.FindObjectsOfType(typeof(StageHandler));
+		if (stages.Length > 0)
+		{
+			var stage = (StageHandler)stages[0];
+			Renderer vortex = stage.bgVortexCylinderRenderer;
+			line += string.Format(CultureInfo.InvariantCulture, " universe={0:F0} {1} nebula={2:F1} {3} z0={4:F2} vortex={5}",
+				stage.bgStaticUniverseRenderer.transform.localScale.x, Rgba(stage.bgStaticUniverseRenderer.material.color),
+				stage.bgNebulaPlaneRenderer.transform.localScale.x, Rgba(stage.bgNebulaPlaneRenderer.material.color),
+				stage.bgNebulaPlaneRenderer.GetComponent<MeshFilter>().mesh.vertices[0].z,
+				vortex.gameObject.active ? vortex.material.color.a.ToString("F3", CultureInfo.InvariantCulture) : "off");
+		}
+		foreach (Joystick j in UnityEngine.Object.FindObjectsOfType(typeof(Joystick)))
+		{
+			Rect r = j.GetComponent<GUITexture>().pixelInset;
+			line += string.Format(CultureInfo.InvariantCulture, " joystick{0}={1:F0},{2:F0},{3:F0}x{4:F0}", j.stickType, r.x, r.y, r.width, r.height);
+		}
+		Print(line);
+	}
+
+	static string Rgba(Color c)
+	{
+		return string.Format(CultureInfo.InvariantCulture, "({0:F2},{1:F2},{2:F2},{3:F2})", c.r, c.g, c.b, c.a);
+	}
+
 	/// <summary>Runs the loop for that much game time, printing the status line every second.</summary>
 	public void Wait(float seconds)
 	{
@@ -115,6 +146,9 @@ public class Host
 			break;
 		case "status":
 			Status();
+			break;
+		case "view":
+			View();
 			break;
 		case "quit":
 			return false;

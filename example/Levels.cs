@@ -82,6 +82,10 @@ public static class Levels
 		var nebula = stageScript.bgNebulaPlaneRenderer.gameObject;
 		nebula.GetComponent<MeshFilter>().mesh.vertices = Grid(8);
 		Add<SinusCurveModifier>(nebula).meshFilter = nebula.GetComponent<MeshFilter>();
+		// The vortex starts clear, as every fade-out and ClearFinal leave it, so its first wave fades it in too.
+		Color vortexColor = stageScript.bgVortexCylinderRenderer.material.color;
+		vortexColor.a = 0f;
+		stageScript.bgVortexCylinderRenderer.material.color = vortexColor;
 		var eg = (EnemyGenerator)sceneScripts[typeof(EnemyGenerator)];
 		eg.generationPointsA = new Vector3[9];
 		for (int i = 0; i < 9; i++) eg.generationPointsA[i] = new Vector3(80f - 20f * i, 80f, Z);
@@ -90,7 +94,7 @@ public static class Levels
 		var combo = Inactive("TextCombo", null);
 		((ScoreHandler)sceneScripts[typeof(ScoreHandler)]).textCombo = Text(combo);
 		stageScript.textShieldLife = Text(Inactive("TextShieldLife", null));
-		scene.Add(combo);
+		// The chain label stays hidden until a chained kill shows it (ScoreHandler.ComputeScore); its fade hides it again.
 		scene.Add(stageScript.textShieldLife.gameObject);
 		prefabRoot = Inactive("Prefabs", null).transform;
 		foreach (Component c in new List<Component>(sceneScripts.Values)) Fill(c, true);
@@ -344,6 +348,8 @@ public static class Levels
 
 	static void Joystick(GameObject go, int stickType)
 	{
+		// A GUITexture's scale adds screen fractions to its pixel inset: 0 keeps the stick its inset's size.
+		Scale(go, 0f, 0f, 1f);
 		Set(go.AddComponent<Joystick>(), "stickType", stickType);
 	}
 
@@ -403,7 +409,9 @@ public static class Levels
 			laser.piercingLaserPSPlayerRenderer = laser.piercingLaserParticlesPlayer.renderer;
 			laser.piercingLaserPSEnemyRenderer = laser.piercingLaserParticlesEnemy.renderer;
 		} },
-		{ "electricRadiancePrefab", go => { go.layer = WEAPON; go.AddComponent<MeshRenderer>(); go.AddComponent<ElectricRadianceHandler>(); go.AddComponent<ShootExtraData>(); Sphere(go, 0.004f, 1f); } },
+		// ElectricRadianceHandler never grows it (its MAX_SCALE is unused): the prefab has its full size, reaching
+		// enemies up to the row where fleas stop above the ship (y -50).
+		{ "electricRadiancePrefab", go => { go.layer = WEAPON; Scale(go, 3000f, 3000f, 3000f); go.AddComponent<MeshRenderer>(); go.AddComponent<ElectricRadianceHandler>(); go.AddComponent<ShootExtraData>(); Sphere(go, 20f, 3000f); } },
 		{ "thetaWaveParticlesPrefab", Effect }, { "deltaWaveParticlesPrefab", Effect }, { "cometPrefab", Effect },
 		{ "fullExplosionParticlesPrefab", Effect }, { "explosionParticlesPrefab", Effect }, { "fxEnemyExplodePrefab", Effect },
 		{ "fxDamageHitPrefab", Effect }, { "fxNullifyHitPrefab", Effect }, { "fxSprintPrefab", Effect },
@@ -418,8 +426,9 @@ public static class Levels
 			SphereCollider[] ranges = new SphereCollider[3];
 			for (int i = 0; i < 3; i++)
 			{
+				// Parented after the drone's scale, the range keeps a world scale of 1.
 				var range = Child(go, "targetRange" + (i + 1), DRONE);
-				ranges[i] = Sphere(range, 20f + 20f * i, 300f);
+				ranges[i] = Sphere(range, 20f + 20f * i, 1f);
 				var target = range.AddComponent<DroneTargetHandler>();
 				target.type = i;
 				target.droneHandlerScript = drone;
@@ -450,14 +459,16 @@ public static class Levels
 			sting.AddComponent<NebulaBeetleSting>();
 			sting.AddComponent<Rigidbody>();
 			Sphere(sting, 0.002f, 1f).enabled = false;
+			Child(sting, "stingFx", 0).AddComponent<TrailRenderer>();
 		} },
+		// Its position, rotation and scale are the sting's local ones under the beetle (NebulaBeetle.cs:491-493).
 		{ "stingPrefab", go => {
 			go.layer = ENEMY;
-			Scale(go, 800f, 800f, 800f);
+			go.transform.localPosition = Vector3.zero;
 			Renders(go);
 			go.AddComponent<NebulaBeetleSting>();
 			go.AddComponent<Rigidbody>();
-			Sphere(go, 2f, 800f);
+			Sphere(go, 0.002f, 1f).enabled = false;
 			Child(go, "trail", 0).AddComponent<TrailRenderer>();
 		} },
 		{ "enemyAntiMatterFlowerPrefab", go => Enemy<AntiMatterFlower>(go, ENEMY, 7f) },
@@ -474,12 +485,14 @@ public static class Levels
 		{ "enemyAtomicAntPrefab", TweenedEnemy<AtomicAnt> },
 		{ "enemyCelestialIntruderPrefab", TweenedEnemy<CelestialIntruder> },
 		{ "enemyAngelOfDeathPrefab", go => Enemy<AngelOfDeath>(go, ENEMY, 7f) },
+		// Grown, the beam is 15 times as long as wide (LaserBeam.cs:38): 12 wide, it reaches 180 down from the angel.
 		{ "laserBeamPrefab", go => {
 			go.layer = ENEMY_SHOOT;
+			Scale(go, 12f, 0.1f, 1f);
 			go.AddComponent<MeshRenderer>();
 			go.AddComponent<LaserBeam>().laserMeshFilter = go.AddComponent<MeshFilter>();
 			go.AddComponent<Rigidbody>();
-			Box(go, 0.01f, 1f);
+			Box(go, 2f, 0.1f).center = new Vector3(0f, -0.5f, 0f);
 		} },
 		{ "enemyInfernalSpectrePrefab", go => Enemy<InfernalSpectre>(go, ENEMY, 7f) },
 		{ "enemyDarkMatterBrickPrefab", go => {

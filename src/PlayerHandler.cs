@@ -1124,7 +1124,7 @@ public class PlayerHandler : MonoBehaviour {
 				if(subState != GHOST && cometTransform == null && deltaWaveEnabled == false && !LoopHandler.needWaveUpState) {
 					// Each hit costs 20. From 100, that means five hits to reach 0.
 					shieldLife -= DEFAULT_SHIELD_DAMAGE;
-					if(shieldLife < 0) {
+					if(shieldLife <= 0) {
 						AudioManager.PlaySoundFX(AudioManager.PLAYER_EXPLOSION);
 						shieldLife = 0;
 					}

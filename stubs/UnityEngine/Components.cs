@@ -130,7 +130,7 @@ namespace UnityEngine
 
 		public Vector3 center;
 
-		/// <summary>World-space centre and half extents of an axis-aligned box, or of a sphere when radius is above 0.</summary>
+		/// <summary>World-space centre and half extents of a box along the object's axes, or of a sphere when radius is above 0.</summary>
 		internal virtual void WorldShape(out Vector3 centre, out Vector3 halfExtents, out float radius)
 		{
 			centre = transform.TransformPoint(center);

@@ -204,6 +204,7 @@ namespace UnityEngine
 			var centres = new List<Vector3>();
 			var extents = new List<Vector3>();
 			var radii = new List<float>();
+			var rotations = new List<Quaternion>();
 			foreach (GameObject go in gameObjects)
 			{
 				if (!go.activeInHierarchy) continue;
@@ -218,6 +219,7 @@ namespace UnityEngine
 					centres.Add(centre);
 					extents.Add(half);
 					radii.Add(r);
+					rotations.Add(col is BoxCollider ? col.transform.rotation : Quaternion.identity);
 				}
 			}
 			var now = new HashSet<long>();
@@ -228,7 +230,7 @@ namespace UnityEngine
 				{
 					Collider a = colliders[i], b = colliders[j];
 					if (a.gameObject == b.gameObject || ignoredLayers[a.gameObject.layer, b.gameObject.layer]) continue;
-					if (!Overlap(centres[i], extents[i], radii[i], centres[j], extents[j], radii[j])) continue;
+					if (!Overlap(centres[i], extents[i], radii[i], rotations[i], centres[j], extents[j], radii[j], rotations[j])) continue;
 					int ia = a.GetInstanceID(), ib = b.GetInstanceID();
 					long key = ia < ib ? ((long)ia << 32) | (uint)ib : ((long)ib << 32) | (uint)ia;
 					now.Add(key);
@@ -257,18 +259,31 @@ namespace UnityEngine
 			if (!a.destroyed && !b.destroyed) SendToObject(b.gameObject, message, a);
 		}
 
-		static bool Overlap(Vector3 ca, Vector3 ha, float ra, Vector3 cb, Vector3 hb, float rb)
+		/// <summary>Boxes lie along their object's rotation: a sphere meets the box's nearest point, two boxes meet unless an axis parts them.</summary>
+		static bool Overlap(Vector3 ca, Vector3 ha, float ra, Quaternion qa, Vector3 cb, Vector3 hb, float rb, Quaternion qb)
 		{
 			if (ra > 0f && rb > 0f) return (ca - cb).magnitude <= ra + rb;
 			if (ra > 0f || rb > 0f)
 			{
 				Vector3 sc = ra > 0f ? ca : cb, bc = ra > 0f ? cb : ca, bh = ra > 0f ? hb : ha;
 				float r = Math.Max(ra, rb);
-				var closest = new Vector3(Mathf.Clamp(sc.x, bc.x - bh.x, bc.x + bh.x), Mathf.Clamp(sc.y, bc.y - bh.y, bc.y + bh.y),
-					Mathf.Clamp(sc.z, bc.z - bh.z, bc.z + bh.z));
-				return (closest - sc).magnitude <= r;
+				Vector3 d = Quaternion.Inverse(ra > 0f ? qb : qa) * (sc - bc);
+				var closest = new Vector3(Mathf.Clamp(d.x, -bh.x, bh.x), Mathf.Clamp(d.y, -bh.y, bh.y), Mathf.Clamp(d.z, -bh.z, bh.z));
+				return (closest - d).magnitude <= r;
 			}
-			return Math.Abs(ca.x - cb.x) <= ha.x + hb.x && Math.Abs(ca.y - cb.y) <= ha.y + hb.y && Math.Abs(ca.z - cb.z) <= ha.z + hb.z;
+			Vector3[] a = { qa * Vector3.right, qa * Vector3.up, qa * Vector3.forward }, b = { qb * Vector3.right, qb * Vector3.up, qb * Vector3.forward };
+			var axes = new List<Vector3>(a);
+			axes.AddRange(b);
+			foreach (Vector3 u in a)
+				foreach (Vector3 v in b) axes.Add(Vector3.Cross(u, v));
+			foreach (Vector3 axis in axes)
+			{
+				if (Vector3.Dot(axis, axis) < 1E-6f) continue;
+				float pa = Math.Abs(Vector3.Dot(a[0], axis)) * ha.x + Math.Abs(Vector3.Dot(a[1], axis)) * ha.y + Math.Abs(Vector3.Dot(a[2], axis)) * ha.z;
+				float pb = Math.Abs(Vector3.Dot(b[0], axis)) * hb.x + Math.Abs(Vector3.Dot(b[1], axis)) * hb.y + Math.Abs(Vector3.Dot(b[2], axis)) * hb.z;
+				if (Math.Abs(Vector3.Dot(cb - ca, axis)) > pa + pb) return false;
+			}
+			return true;
 		}
 
 		static void Visibility()
