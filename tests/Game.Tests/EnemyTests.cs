@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -13,13 +12,6 @@ namespace Game.Tests
 	public class EnemyTests
 	{
 		/// <summary>A prefs file of a player who has seen every hint, so no wave pauses for one.</summary>
-		static string HintsOff()
-		{
-			string prefs = Path.GetTempFileName();
-			File.WriteAllText(prefs, "howToOn=0\n");
-			return prefs;
-		}
-
 		/// <summary>Starts stage 1 and has it bring that wave first: the wave is configured once the start texts are done.</summary>
 		static void StartStage(Play play, int wave)
 		{
@@ -108,7 +100,7 @@ namespace Game.Tests
 		[InlineData(typeof(DarkMatterBrick), 9)]
 		public void EachEnemyKindComesMovesAndDiesToShots(Type kind, int wave)
 		{
-			using (var play = new Play(HintsOff()))
+			using (var play = new Play(Play.Prefs("howToOn=0")))
 			{
 				StartStage(play, wave);
 				MonoBehaviour enemy = null;
@@ -151,7 +143,7 @@ namespace Game.Tests
 		[InlineData("laserBeamPrefab(Clone)", 15, 40f)]
 		public void EnemyBodiesAndShotsCostTheShipTwenty(string hitter, int wave, float shipX)
 		{
-			using (var play = new Play(HintsOff()))
+			using (var play = new Play(Play.Prefs("howToOn=0")))
 			{
 				StartStage(play, wave);
 				var log = StageHandler.playerTransform.gameObject.AddComponent<HitLog>();
@@ -173,7 +165,7 @@ namespace Game.Tests
 		[Fact]
 		public void TheDefenseLineCostsShieldAndTheShipExplodesAtZero()
 		{
-			using (var play = new Play(HintsOff()))
+			using (var play = new Play(Play.Prefs("howToOn=0")))
 			{
 				StartStage(play, 1);
 				var log = StageHandler.playerTransform.gameObject.AddComponent<HitLog>();
@@ -202,7 +194,7 @@ namespace Game.Tests
 		[Fact]
 		public void AKillAddsItsScoreAndChainsDuringAThetaWave()
 		{
-			using (var play = new Play(HintsOff()))
+			using (var play = new Play(Play.Prefs("howToOn=0")))
 			{
 				StartStage(play, 1);
 				// A flea shot down adds its 3; outside a theta wave no chain and no label.
@@ -250,7 +242,7 @@ namespace Game.Tests
 		[InlineData(typeof(NebulaBeetle), true, "nullified", "nullified")]
 		public void AVulcanShotOrAWeaponIsNullifiedOrDamagesByKind(Type kind, bool charging, string vulcan, string weapon)
 		{
-			using (var play = new Play(HintsOff()))
+			using (var play = new Play(Play.Prefs("howToOn=0")))
 			{
 				StartStage(play, 1);
 				play.Do("wait 3");
@@ -284,7 +276,7 @@ namespace Game.Tests
 		[Fact]
 		public void ABeetleStingShrugsOffTheVulcanAndDiesToAWeapon()
 		{
-			using (var play = new Play(HintsOff()))
+			using (var play = new Play(Play.Prefs("howToOn=0")))
 			{
 				StartStage(play, 5);
 				NebulaBeetleSting sting = null;

@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -7,13 +6,6 @@ namespace Game.Tests
 	public class LoopTests
 	{
 		static StageHandler Stage { get { return (StageHandler)Object.FindObjectsOfType(typeof(StageHandler))[0]; } }
-
-		static string Prefs(string lines)
-		{
-			string path = Path.GetTempFileName();
-			File.WriteAllText(path, lines.Replace(' ', '\n'));
-			return path;
-		}
 
 		/// <summary>Stage 1 from the menu, up to its first wave, with the four hints of wave 1 dismissed.</summary>
 		static Play Stage1(Play play)
@@ -38,7 +30,7 @@ namespace Game.Tests
 		[Fact]
 		public void StartShowsTheMenuWithTheSavedProgress()
 		{
-			using (var play = new Play(Prefs("stage02UnlockState=1 stage03Rank=2 howToOn=0"), "--screen", "1024x768"))
+			using (var play = new Play(Play.Prefs("stage02UnlockState=1", "stage03Rank=2", "howToOn=0"), "--screen", "1024x768"))
 			{
 				play.Do("wait 1");
 				Assert.Contains("music Audio/tranceendentalblues_d", play.Output);
@@ -60,7 +52,7 @@ namespace Game.Tests
 		[Fact]
 		public void AnOpenStageStartsAfterTheButtonAndTheTransition()
 		{
-			using (var play = new Play(Prefs("stage02UnlockState=1")))
+			using (var play = new Play(Play.Prefs("stage02UnlockState=1")))
 			{
 				play.Do("wait 1", "key Alpha2", "wait 0.1");
 				Assert.Contains("sound Audio/SFX/uiTouchToStart", play.Output);
@@ -126,7 +118,7 @@ namespace Game.Tests
 		[Fact]
 		public void HintsTurnOffOnceAllAreSeen()
 		{
-			using (var play = new Play(Prefs("howTo4-show=2 howTo5-show=2 howTo6-show=2 howTo7-show=2 howTo8-show=2 howTo9-show=2 howTo10-show=2 howTo11-show=2 howTo12-show=2")))
+			using (var play = new Play(Play.Prefs("howTo4-show=2", "howTo5-show=2", "howTo6-show=2", "howTo7-show=2", "howTo8-show=2", "howTo9-show=2", "howTo10-show=2", "howTo11-show=2", "howTo12-show=2")))
 			{
 				Stage1(play);
 				Assert.Equal(0, LoopHandler.enableHowToPlay);
@@ -159,7 +151,7 @@ namespace Game.Tests
 		[Fact]
 		public void AClearedWaveIsSavedThenPlayGoesOnWithTheNextWave()
 		{
-			using (var play = new Play(Prefs("howToOn=0")))
+			using (var play = new Play(Play.Prefs("howToOn=0")))
 			{
 				EndWave(Stage1NoHints(play)).Do("wait 0.2");
 				Assert.True(LoopHandler.needWaveUpState);
@@ -209,7 +201,7 @@ namespace Game.Tests
 		[Fact]
 		public void ClearingTheTenthWaveUnlocksTheNextStageForTheNextRun()
 		{
-			using (var play = new Play(Prefs("howToOn=0")))
+			using (var play = new Play(Play.Prefs("howToOn=0")))
 			{
 				Stage1NoHints(play);
 				StageHandler.currentWave = 10;

@@ -16,7 +16,7 @@ namespace Game.Tests
 		readonly TextWriter oldError = Console.Error;
 		public readonly string prefsFile;
 
-		public Play(params string[] args) : this(Path.GetTempFileName(), args) { }
+		public Play() : this(Prefs()) { }
 
 		public Play(string prefs, params string[] args)
 		{
@@ -31,6 +31,14 @@ namespace Game.Tests
 			all[3] = "7";
 			args.CopyTo(all, 4);
 			host.Start(all);
+		}
+
+		/// <summary>A prefs file holding these key=value lines, as an earlier run would have saved it.</summary>
+		public static string Prefs(params string[] lines)
+		{
+			string path = Path.GetTempFileName();
+			File.WriteAllLines(path, lines);
+			return path;
 		}
 
 		public string Output { get { return output.ToString(); } }

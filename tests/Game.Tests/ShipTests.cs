@@ -87,7 +87,7 @@ namespace Game.Tests
 		[InlineData("touch", "touch 300 40", -29.91f, "touch up", "touch 900 40", -59.09f, "touch up")]
 		public void ShipMovesWithinItsLimitAndTheShotsFollowTheAim(string platform, string move, float x, string stop, string aim, float angle, string release)
 		{
-			using (var play = new Play(new[] { "--platform", platform }))
+			using (var play = new Play(Play.Prefs(), "--platform", platform))
 			{
 				StartStage(play);
 				List<KeyValuePair<float, Transform>> shots = RecordVulcan();

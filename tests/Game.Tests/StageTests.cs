@@ -1,5 +1,4 @@
 using System.Globalization;
-using System.IO;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -11,13 +10,6 @@ namespace Game.Tests
 	public class StageTests
 	{
 		static StageHandler Stage { get { return (StageHandler)Object.FindObjectsOfType(typeof(StageHandler))[0]; } }
-
-		static string Prefs(params string[] lines)
-		{
-			string path = Path.GetTempFileName();
-			File.WriteAllLines(path, lines);
-			return path;
-		}
 
 		static int InfinityWave()
 		{
@@ -34,7 +26,7 @@ namespace Game.Tests
 		[Fact]
 		public void InfinityModeDrawsWavesFromTheBlocksAndPostsToItsLeaderboard()
 		{
-			using (var play = new Play(Prefs("stageInfinityUnlockState=1", "howToOn=0")))
+			using (var play = new Play(Play.Prefs("stageInfinityUnlockState=1", "howToOn=0")))
 			{
 				play.Do("wait 1", "key I", "wait 4.5");
 				Assert.Equal(StageHandler.STAGE_INFINITY_MODE, StageHandler.stageMode);
@@ -69,7 +61,7 @@ namespace Game.Tests
 		[Fact]
 		public void InGameMusicStartsAndPausesAndResumesWithTheGame()
 		{
-			using (var play = new Play(Prefs("howToOn=0")))
+			using (var play = new Play(Play.Prefs("howToOn=0")))
 			{
 				play.Do("wait 1", "key Return", "wait 2.5");
 				AudioSource music = ((AudioManager)Object.FindObjectsOfType(typeof(AudioManager))[0]).ASMusic;
@@ -100,7 +92,7 @@ namespace Game.Tests
 		[InlineData("PIERCING_LASER", "piercing_laser_au", 14, 16)]
 		public void ARepeatWithinItsLimitIsDropped(string effect, string clip, int framesWithin, int framesAfter)
 		{
-			using (var play = new Play(Prefs("howToOn=0")))
+			using (var play = new Play(Play.Prefs("howToOn=0")))
 			{
 				// In game, before the ship fires or any enemy comes.
 				play.Do("wait 1", "key Return", "wait 0.5");
@@ -126,7 +118,7 @@ namespace Game.Tests
 		[InlineData(1280, 720, "SCREEN_AR_16_9", 11445f, 20f, 340f)]
 		public void TheScreenRatioSetsBackgroundsCameraTravelAndJoysticks(int width, int height, string ratio, float universeScale, float cameraTravel, float joystickWidth)
 		{
-			using (var play = new Play(Prefs("howToOn=0"), "--screen", width + "x" + height))
+			using (var play = new Play(Play.Prefs("howToOn=0"), "--screen", width + "x" + height))
 			{
 				// The ship flies to its limit at screen-left, the camera following it.
 				play.Do("wait 1", "key Return", "axis Horizontal -1", "wait 3");
@@ -149,7 +141,7 @@ namespace Game.Tests
 		[InlineData(1260, 720, "SCREEN_AR_16_9", 11266.17f)]
 		public void AWindowOffItsRatioScalesTheBackgroundsByItsBranch(int width, int height, string ratio, float universeScale)
 		{
-			using (var play = new Play(Prefs("howToOn=0"), "--screen", width + "x" + height))
+			using (var play = new Play(Play.Prefs("howToOn=0"), "--screen", width + "x" + height))
 			{
 				play.Do("wait 0.1");
 				Assert.Equal((float)typeof(LoopHandler).GetField(ratio).GetValue(null), LoopHandler.deviceScreenAR);
@@ -160,7 +152,7 @@ namespace Game.Tests
 		[Fact]
 		public void TheNebulaWavesTheColoursChangeBetweenWavesAndTheVortexFadesInAndOut()
 		{
-			using (var play = new Play(Prefs("howToOn=0")))
+			using (var play = new Play(Play.Prefs("howToOn=0")))
 			{
 				play.Do("wait 1", "key Return", "wait 1");
 				StageHandler stage = Stage;
