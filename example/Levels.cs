@@ -76,8 +76,8 @@ public static class Levels
 			if (!f.Name.StartsWith("bg")) continue;
 			var bg = Inactive(f.Name.Substring(0, f.Name.Length - 8), null);
 			Renders(bg);
+			// StageHandler shows them at Init and hides them at ClearFinal.
 			f.SetValue(stageScript, bg.GetComponent<MeshRenderer>());
-			scene.Add(bg);
 		}
 		var nebula = stageScript.bgNebulaPlaneRenderer.gameObject;
 		nebula.GetComponent<MeshFilter>().mesh.vertices = Grid(8);

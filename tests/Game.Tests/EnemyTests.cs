@@ -11,7 +11,6 @@ namespace Game.Tests
 	/// <summary>The enemies (job 4), hitting them and scoring (job 5) and the ship taking damage (job 6), in stage 1 as the example plays it.</summary>
 	public class EnemyTests
 	{
-		/// <summary>A prefs file of a player who has seen every hint, so no wave pauses for one.</summary>
 		/// <summary>Starts stage 1 and has it bring that wave first: the wave is configured once the start texts are done.</summary>
 		static void StartStage(Play play, int wave)
 		{
