@@ -54,7 +54,7 @@ namespace UnityEngine
 
 		public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
 
-		/// <summary>Whether the object lies inside the view box around the camera (see Engine.SetView).</summary>
+		/// <summary>Whether the object lies inside the view box around the camera (Engine.viewOffset and viewHalfSize).</summary>
 		public bool isVisible { get { return isEnabled && inView && gameObject.activeInHierarchy; } }
 
 		/// <summary>Each renderer has its own material.</summary>
