@@ -55,8 +55,6 @@ namespace Game.Tests
 
 		static PlayerHandler Ship() { return (PlayerHandler)StageHandler.playerTransform.GetComponent(typeof(PlayerHandler)); }
 
-		static StageHandler Stage() { return (StageHandler)Object.FindObjectsOfType(typeof(StageHandler))[0]; }
-
 		/// <summary>Keeps the ship under the target, or that far aside towards the middle, as a player chasing it would.</summary>
 		static void Chase(Component target, float aside)
 		{
@@ -250,7 +248,7 @@ namespace Game.Tests
 				Vector3 p = StageHandler.playerTransform.position;
 				p.x = PlayerHandler.PLAYER_X_LIMIT;
 				StageHandler.playerTransform.position = p;
-				EnemyGenerator generator = Stage().enemyGeneratorScript;
+				EnemyGenerator generator = Play.Stage.enemyGeneratorScript;
 				Transform prefab = null;
 				foreach (FieldInfo f in typeof(EnemyGenerator).GetFields())
 				{

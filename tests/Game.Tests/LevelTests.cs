@@ -28,9 +28,9 @@ namespace Game.Tests
 			using (var play = new Play())
 			{
 				// A stage in play, its hints dismissed, as the generators see it when they spawn.
-				play.Do("wait 1", "key Return", "wait 6", "key Return", "key Return", "key Return", "key Return");
+				play.Stage1();
 				Assert.Equal(StageHandler.UPDATING, StageHandler.stageState);
-				var stage = (StageHandler)Object.FindObjectsOfType(typeof(StageHandler))[0];
+				var stage = Play.Stage;
 				EnemyGenerator.currentAntsPath = new Vector3[] { new Vector3(60f, 80f, -85f), new Vector3(0f, 40f, -85f), new Vector3(-60f, 80f, -85f) };
 				int made = 0;
 				foreach (object generator in new object[] { stage.enemyGeneratorScript, stage.bonusGeneratorScript })

@@ -5,14 +5,6 @@ namespace Game.Tests
 {
 	public class LoopTests
 	{
-		static StageHandler Stage { get { return (StageHandler)Object.FindObjectsOfType(typeof(StageHandler))[0]; } }
-
-		/// <summary>Stage 1 from the menu, up to its first wave, with the four hints of wave 1 dismissed.</summary>
-		static Play Stage1(Play play)
-		{
-			return play.Do("wait 1", "key Alpha1", "wait 6", "key Return", "key Return", "key Return", "key Return");
-		}
-
 		/// <summary>Stage 1 with hints off, up to its first wave, before any enemy comes.</summary>
 		static Play Stage1NoHints(Play play)
 		{
@@ -23,7 +15,7 @@ namespace Game.Tests
 		static Play EndWave(Play play)
 		{
 			play.Do("wait 0.1");
-			Stage.enemyGeneratorScript.totalEnemyNeeded = 0;
+			Play.Stage.enemyGeneratorScript.totalEnemyNeeded = 0;
 			return play;
 		}
 
@@ -120,7 +112,7 @@ namespace Game.Tests
 		{
 			using (var play = new Play(Play.Prefs("howTo4-show=2", "howTo5-show=2", "howTo6-show=2", "howTo7-show=2", "howTo8-show=2", "howTo9-show=2", "howTo10-show=2", "howTo11-show=2", "howTo12-show=2")))
 			{
-				Stage1(play);
+				play.Stage1();
 				Assert.Equal(0, LoopHandler.enableHowToPlay);
 				Assert.Contains("prefs howToOn=0", play.Output);
 			}
@@ -131,7 +123,7 @@ namespace Game.Tests
 		{
 			using (var play = new Play())
 			{
-				Stage1(play).Do("wait 3", "key P");
+				play.Stage1().Do("wait 3", "key P");
 				Assert.True(LoopHandler.gameInPause);
 				Assert.Contains("sound Audio/SFX/uiPause", play.Output);
 				Assert.Contains("text text \"PAUSE\"", play.Output);
@@ -173,7 +165,7 @@ namespace Game.Tests
 		{
 			using (var play = new Play())
 			{
-				Stage1(play).Do("wait 1");
+				play.Stage1().Do("wait 1");
 				PlayerHandler.shieldLife = 0;
 				play.Do("wait 2");
 				Assert.Matches("text text \"GAME OVER  RANK [A-F]  CONTINUE x1\"", play.Output);

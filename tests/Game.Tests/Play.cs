@@ -41,6 +41,14 @@ namespace Game.Tests
 			return path;
 		}
 
+		public static StageHandler Stage { get { return (StageHandler)UnityEngine.Object.FindObjectsOfType(typeof(StageHandler))[0]; } }
+
+		/// <summary>Stage 1 from the menu, up to its first wave, with the four hints of wave 1 dismissed.</summary>
+		public Play Stage1()
+		{
+			return Do("wait 1", "key Alpha1", "wait 6", "key Return", "key Return", "key Return", "key Return");
+		}
+
 		public string Output { get { return output.ToString(); } }
 
 		public string Errors { get { return errors.ToString(); } }

@@ -14,7 +14,7 @@ namespace Game.Tests
 		/// <summary>Starts stage 1 and dismisses the first wave's four hints: the ship is live, nothing paused.</summary>
 		static void StartStage(Play play)
 		{
-			play.Do("wait 1", "key Return", "wait 6", "key Return", "key Return", "key Return", "key Return");
+			play.Stage1();
 			Assert.Equal(StageHandler.UPDATING, StageHandler.stageState);
 			Assert.False(LoopHandler.gameInPause);
 			Assert.Equal(PlayerHandler.LIVE, PlayerHandler.state);
@@ -23,7 +23,7 @@ namespace Game.Tests
 		/// <summary>A copy of one of BonusGenerator's bonus prefabs on the ship, parented as BonusGenerator does.</summary>
 		static void PlaceBonus(string field)
 		{
-			var stage = (StageHandler)Object.FindObjectsOfType(typeof(StageHandler))[0];
+			var stage = Play.Stage;
 			var prefab = (Transform)typeof(BonusGenerator).GetField(field).GetValue(stage.bonusGeneratorScript);
 			var bonus = (Transform)Object.Instantiate(prefab, StageHandler.playerTransform.position, prefab.rotation);
 			bonus.parent = stage.bonusGeneratorScript.transform;

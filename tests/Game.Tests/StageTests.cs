@@ -9,17 +9,15 @@ namespace Game.Tests
 	/// <summary>Infinity mode, music and sound, screen ratios and backgrounds.</summary>
 	public class StageTests
 	{
-		static StageHandler Stage { get { return (StageHandler)Object.FindObjectsOfType(typeof(StageHandler))[0]; } }
-
 		static int InfinityWave()
 		{
-			return (int)typeof(StageHandler).GetField("infinityCurrentWave", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Stage);
+			return (int)typeof(StageHandler).GetField("infinityCurrentWave", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Play.Stage);
 		}
 
 		/// <summary>An enemy shot on the ship.</summary>
 		static void HitShip()
 		{
-			Transform beam = Stage.enemyGeneratorScript.enemyGravityBallPrefab.GetComponent<GravityBall>().plasmaBeamPrefab;
+			Transform beam = Play.Stage.enemyGeneratorScript.enemyGravityBallPrefab.GetComponent<GravityBall>().plasmaBeamPrefab;
 			Object.Instantiate(beam, StageHandler.playerTransform.position, Quaternion.identity);
 		}
 
@@ -34,7 +32,7 @@ namespace Game.Tests
 				Assert.Contains(InfinityWave(), new[] { 2, 11, 21 });
 				// The tenth wave ends: a standard stage would be cleared here.
 				StageHandler.currentWave = 10;
-				Stage.enemyGeneratorScript.totalEnemyNeeded = 0;
+				Play.Stage.enemyGeneratorScript.totalEnemyNeeded = 0;
 				play.Do("wait 4.5");
 				Assert.Equal(LoopHandler.UPDATE_STATE, LoopHandler.loopSubState);
 				Assert.Equal(11, StageHandler.currentWave);
@@ -123,7 +121,7 @@ namespace Game.Tests
 				// The ship flies to its limit at screen-left, the camera following it.
 				play.Do("wait 1", "key Return", "axis Horizontal -1", "wait 3");
 				Assert.Equal((float)typeof(LoopHandler).GetField(ratio).GetValue(null), LoopHandler.deviceScreenAR);
-				Assert.Equal(universeScale, Stage.bgStaticUniverseRenderer.transform.localScale.x, 2);
+				Assert.Equal(universeScale, Play.Stage.bgStaticUniverseRenderer.transform.localScale.x, 2);
 				Assert.Equal(PlayerHandler.PLAYER_X_LIMIT, StageHandler.playerTransform.position.x, 2);
 				Assert.Equal(cameraTravel, Camera.main.transform.position.x, 2);
 				foreach (Joystick stick in Object.FindObjectsOfType(typeof(Joystick)))
@@ -145,7 +143,7 @@ namespace Game.Tests
 			{
 				play.Do("wait 0.1");
 				Assert.Equal((float)typeof(LoopHandler).GetField(ratio).GetValue(null), LoopHandler.deviceScreenAR);
-				Assert.Equal(universeScale, Stage.bgStaticUniverseRenderer.transform.localScale.x, 1);
+				Assert.Equal(universeScale, Play.Stage.bgStaticUniverseRenderer.transform.localScale.x, 1);
 			}
 		}
 
@@ -155,7 +153,7 @@ namespace Game.Tests
 			using (var play = new Play(Play.Prefs("howToOn=0")))
 			{
 				play.Do("wait 1", "key Return", "wait 1");
-				StageHandler stage = Stage;
+				StageHandler stage = Play.Stage;
 				Mesh nebula = stage.bgNebulaPlaneRenderer.GetComponent<MeshFilter>().mesh;
 				Material universe = stage.bgStaticUniverseRenderer.material;
 				Material vortex = stage.bgVortexCylinderRenderer.material;
@@ -193,10 +191,10 @@ namespace Game.Tests
 		static void EndWave(Play play)
 		{
 			Assert.Equal(0, EnemyGenerator.currentLiveEnemyCount);
-			Stage.enemyGeneratorScript.totalEnemyNeeded = 0;
+			Play.Stage.enemyGeneratorScript.totalEnemyNeeded = 0;
 			play.Do("wait 4");
 			Assert.False(LoopHandler.needWaveUpState);
-			Assert.Equal(WaveUpTextHandler.NONE, Stage.waveUpTextScript.state);
+			Assert.Equal(WaveUpTextHandler.NONE, Play.Stage.waveUpTextScript.state);
 		}
 	}
 }
