@@ -19,6 +19,7 @@ public static class Levels
 
 	public static void Register()
 	{
+		Engine.tags.UnionWith(new[] { StageHandler.ENEMY_BORN, StageHandler.OMEGA_WAVE, StageHandler.DRONE_VULCAN });
 		Engine.RegisterLevel(0, Level0);
 		Engine.RegisterLevel(1, Level1);
 	}

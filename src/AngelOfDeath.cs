@@ -683,7 +683,7 @@ public class AngelOfDeath : MonoBehaviour
 			bounceT = 0;
 			tmpVec.x = tmpVec.y = tmpVec.z = DEFAULT_SCALE;
 			enemyTransform.localScale = tmpVec;
-			gameObject.tag = string.Empty;					// enemy was born
+			gameObject.tag = "Untagged";					// enemy was born
 			state = LIVE;
 		}
 	}

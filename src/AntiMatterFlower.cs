@@ -408,7 +408,7 @@ public class AntiMatterFlower : MonoBehaviour {
 			enemyTransform.localScale = tmpVec;
 			
 			// Clearing the tag marks the end of the birth phase.
-			gameObject.tag = string.Empty;
+			gameObject.tag = "Untagged";
 			state = LIVE;
 		}
 	}

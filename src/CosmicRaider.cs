@@ -698,7 +698,7 @@ public class CosmicRaider : MonoBehaviour
 			tmpVec.y = DEFAULT_SCALE;
 			tmpVec.z = DEFAULT_SCALE;
 			enemyTransform.localScale = tmpVec;
-			this.gameObject.tag = string.Empty;
+			this.gameObject.tag = "Untagged";
 			state = LIVE;
 		}
 	}

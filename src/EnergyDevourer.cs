@@ -692,7 +692,7 @@ public class EnergyDevourer:MonoBehaviour
 			enemyTransform.localScale=tmpVec;
 			// Clearing the tag and switching to LIVE ends the spawn phase. OnTriggerEnter and the
 			// AI ignore the enemy until this runs.
-			gameObject.tag=string.Empty;
+			gameObject.tag="Untagged";
 			state=LIVE;
 		}
 	}

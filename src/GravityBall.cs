@@ -63,7 +63,7 @@ public class GravityBall : MonoBehaviour
     /// Each ball picks its own bounce lifetime of 10 to 20 seconds; after that (and once out of
     /// shots) it stops bouncing off the bottom.
     /// </summary>
-    private float bounceTTL = Random.Range(10f, 20f);
+    private float bounceTTL;
     private bool needBounce;
     private float plasmaChargeTimer;
     private float rotAngle;
@@ -90,6 +90,7 @@ public class GravityBall : MonoBehaviour
     public void Start()
     {
         enemyTransform = transform;
+        bounceTTL = Random.Range(10f, 20f);
         shellRenderer = (MeshRenderer)shellTransform.renderer;
         lightsRenderer = (MeshRenderer)lightsTransform.renderer;
 

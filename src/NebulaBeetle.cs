@@ -649,7 +649,7 @@ public class NebulaBeetle : MonoBehaviour {
 			tmpVec.z = DEFAULT_SCALE;
 			enemyTransform.localScale = tmpVec;
 			
-			gameObject.tag = "";
+			gameObject.tag = "Untagged";
 			state = LIVE;
 		}
 	}

@@ -9,6 +9,11 @@ using System.Reflection;
 
 namespace UnityEngine
 {
+	public class UnityException : Exception
+	{
+		public UnityException(string message) : base(message) { }
+	}
+
 	public static class Engine
 	{
 		internal static readonly List<GameObject> gameObjects = new List<GameObject>();
@@ -30,6 +35,25 @@ namespace UnityEngine
 		/// <summary>The view box: its centre's offset from the main camera, and its half width and height.</summary>
 		public static Vector3 viewOffset;
 		public static Vector2 viewHalfSize;
+
+		/// <summary>The tags that can be set: Unity's built-in ones that the game uses; the host adds the project's own.</summary>
+		public static readonly HashSet<string> tags = new HashSet<string> { "Untagged", "MainCamera" };
+
+		internal static int constructing;
+
+		/// <summary>A new component of that type, its constructor and field initializers run as Unity runs them.</summary>
+		internal static Component Construct(Type type)
+		{
+			constructing++;
+			try
+			{
+				return (Component)Activator.CreateInstance(type, true);
+			}
+			finally
+			{
+				constructing--;
+			}
+		}
 
 		internal static void Emit(string e)
 		{

@@ -240,20 +240,30 @@ namespace UnityEngine
 	{
 		static System.Random rng = new System.Random();
 
+		/// <summary>The generator, refused while a component is being constructed, as Unity refuses it in field initializers.</summary>
+		static System.Random Rng
+		{
+			get
+			{
+				if (Engine.constructing > 0) throw new UnityException("Random is not allowed to be called from a MonoBehaviour constructor (or instance field initializer), call it in Awake or Start instead.");
+				return rng;
+			}
+		}
+
 		/// <summary>Reseeds the generator, so a run with the same seed draws the same numbers.</summary>
 		public static int seed { set { rng = new System.Random(value); } }
 
 		/// <summary>Max is exclusive, and a max not above min gives min.</summary>
-		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
+		public static int Range(int min, int max) { return max <= min ? min : Rng.Next(min, max); }
 
 		/// <summary>Both ends inclusive.</summary>
-		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
+		public static float Range(float min, float max) { return min + (float)Rng.NextDouble() * (max - min); }
 
 		public static Quaternion rotation
 		{
 			get
 			{
-				double u1 = rng.NextDouble(), u2 = rng.NextDouble() * 2.0 * Math.PI, u3 = rng.NextDouble() * 2.0 * Math.PI;
+				double u1 = Rng.NextDouble(), u2 = Rng.NextDouble() * 2.0 * Math.PI, u3 = Rng.NextDouble() * 2.0 * Math.PI;
 				double a = Math.Sqrt(1.0 - u1), b = Math.Sqrt(u1);
 				return new Quaternion((float)(a * Math.Sin(u2)), (float)(a * Math.Cos(u2)), (float)(b * Math.Sin(u3)), (float)(b * Math.Cos(u3)));
 			}

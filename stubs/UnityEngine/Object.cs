@@ -89,7 +89,18 @@ namespace UnityEngine
 
 		public int layer;
 
-		public string tag = "Untagged";
+		string ownTag = "Untagged";
+
+		/// <summary>Only a tag that Engine.tags defines can be set, as Unity allows only the Tag Manager's tags.</summary>
+		public string tag
+		{
+			get { return ownTag; }
+			set
+			{
+				if (!Engine.tags.Contains(value)) throw new UnityException("Tag: " + value + " is not defined.");
+				ownTag = value;
+			}
+		}
 
 		public GameObject(string name)
 		{
@@ -140,7 +151,7 @@ namespace UnityEngine
 			{
 				if (GetComponent(r.type) == null) AddComponent(r.type);
 			}
-			Component c = (Component)Activator.CreateInstance(type, true);
+			Component c = Engine.Construct(type);
 			c.owner = this;
 			components.Add(c);
 			if (activeInHierarchy) Engine.Awake(c);
@@ -190,7 +201,7 @@ namespace UnityEngine
 			foreach (Component c in components)
 			{
 				if (c == ownTransform || c.destroyed) continue;
-				Component cc = (Component)Activator.CreateInstance(c.GetType(), true);
+				Component cc = Engine.Construct(c.GetType());
 				cc.owner = copy;
 				copy.components.Add(cc);
 				map[c] = cc;

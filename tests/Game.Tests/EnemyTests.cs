@@ -83,7 +83,7 @@ namespace Game.Tests
 
 		[Theory]
 		[InlineData(typeof(StellarFlea), 1)]
-		[InlineData(typeof(LightingSliver), 4)]
+		[InlineData(typeof(LightingSliver), 13)]
 		[InlineData(typeof(NebulaBeetle), 5)]
 		[InlineData(typeof(AntiMatterFlower), 2)]
 		[InlineData(typeof(GravityBall), 7)]
@@ -103,6 +103,8 @@ namespace Game.Tests
 				MonoBehaviour enemy = null;
 				Assert.True(Until(play, 25f, () => (enemy = FirstLive(kind)) != null), kind.Name + " never came");
 				Assert.Contains("] spawn enemy" + kind.Name + "Prefab", play.Output);
+				// A live enemy has left its born tag for the untagged state.
+				Assert.Equal("Untagged", enemy.tag);
 				// The ship's shield is kept full: the enemy is under test here, not the ship.
 				Action shieldUp = () => PlayerHandler.shieldLife = 100;
 				Vector3 start = enemy.transform.position;
