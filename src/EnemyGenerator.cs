@@ -1627,9 +1627,9 @@ public class EnemyGenerator : MonoBehaviour
 		{
 			usedGenerationPointsB[i] = null;
 		}
-		// A path is chosen only when the wave has ants. Otherwise currentAntsPath keeps its
-		// previous value.
-		if (WaveConfigurator.ENEMY_ANT_TOTAL > 0)
+		// A path is chosen only when the wave has ants, counted or as filler. Otherwise
+		// currentAntsPath keeps its previous value.
+		if (WaveConfigurator.ENEMY_ANT_TOTAL > 0 || WaveConfigurator.ENEMY_ANT_FILLER)
 		{
 			int pathRoll = Random.Range(1, 101);
 			UnityScript.Lang.Array path = new UnityScript.Lang.Array();
