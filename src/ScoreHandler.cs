@@ -131,6 +131,8 @@ public class ScoreHandler : MonoBehaviour
 				{
 					maxHitComboCount = currentHitComboCount;
 				}
+				comboTimer = 0f;
+				currentHitComboCount = (lastHitComboCount = 0);
 			}
 		}
 		if (showComboStat)

@@ -200,13 +200,25 @@ namespace Game.Tests
 				Assert.True(Until(play, 20f, () => ScoreHandler.currentScore > 0));
 				Assert.Equal(StellarFlea.ENEMY_SCORE, ScoreHandler.currentScore);
 				Assert.False(ScoreHandler.textComboTransform.gameObject.active);
-				// During a theta wave each kill lengthens the chain and counts its score that many times; the label pops up where
-				// the enemy died and shows the chain.
+				// Three fleas, the ship aside so that its own vulcan misses them, and a shot of level 3 under each in turn. During
+				// a theta wave each kill within the chain timer of the last lengthens the chain and counts its score that many
+				// times; the label pops up where the enemy died and shows the chain.
+				Ship().SetVulcanLevel(3);
+				var fleas = new List<MonoBehaviour>();
+				Assert.True(Until(play, 10f, () =>
+				{
+					fleas.Clear();
+					foreach (StellarFlea f in Object.FindObjectsOfType(typeof(StellarFlea)))
+						if ((int)Get(f, "state") == StellarFlea.LIVE && Math.Abs(f.transform.position.x) < 60f && f.transform.position.y < StageHandler.AREA_MAX_Y_HIT_LIMIT) fleas.Add(f);
+					return fleas.Count >= 3;
+				}, () => StageHandler.playerTransform.position = new Vector3(PlayerHandler.PLAYER_X_LIMIT, StageHandler.playerTransform.position.y, StageHandler.playerTransform.position.z)));
 				PlayerHandler.thetaWaveEnabled = true;
 				for (int chain = 1; chain <= 3; chain++)
 				{
 					float before = ScoreHandler.currentScore;
-					Assert.True(Until(play, 10f, () => ScoreHandler.currentScore > before));
+					Transform flea = fleas[chain - 1].transform;
+					((Transform)Object.Instantiate(Ship().vulcanPrefab, flea.position - new Vector3(0f, 15f, 0f), Quaternion.identity)).parent = flea.parent;
+					Assert.True(Until(play, 0.5f, () => ScoreHandler.currentScore > before));
 					Assert.Equal(before + StellarFlea.ENEMY_SCORE * chain, ScoreHandler.currentScore);
 					Assert.True(ScoreHandler.textComboTransform.gameObject.active);
 					Vector3 label = ScoreHandler.textComboTransform.position;
@@ -214,6 +226,12 @@ namespace Game.Tests
 					play.Do("wait " + Host.STEP.ToString("R", CultureInfo.InvariantCulture));
 					Assert.Contains("] text TextCombo \"x" + chain + "\"", play.Output);
 				}
+				// With no kill for the chain timer's 0.75 s, the chain is recorded once and ends.
+				PlayerHandler.thetaWaveEnabled = false;
+				play.Do("wait 1.5");
+				Assert.Equal(1, ScoreHandler.maxComboCount);
+				Assert.Equal(3, ScoreHandler.maxHitComboCount);
+				Assert.Equal(0, ScoreHandler.currentHitComboCount);
 				Assert.True(play.Errors == "", play.Errors);
 			}
 		}

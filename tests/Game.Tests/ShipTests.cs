@@ -161,6 +161,8 @@ namespace Game.Tests
 				play.Do("wait 1");
 				// A damaged ship, so that the shield's +10 shows.
 				if (bonus == "bonusShieldUpPrefab") PlayerHandler.shieldLife = 60;
+				// Streams that down fleas within the chain timer of each other.
+				if (bonus == "bonusThetaWavePrefab") ((PlayerHandler)StageHandler.playerTransform.GetComponent(typeof(PlayerHandler))).SetVulcanLevel(10);
 				PlaceBonus(bonus);
 				play.Do("wait " + seconds.ToString(CultureInfo.InvariantCulture), "status");
 				Assert.True(play.Output.Contains(mustSee), play.Output.Replace("sound Audio/SFX/player_vulcan_au", ""));
