@@ -115,12 +115,11 @@ public class SeekerMissleHandler : MonoBehaviour {
 					scale.x = this.scaleToReach;
 					this.objectTransform.localScale = scale;
 					this.state = SeekerMissleHandler.LIVE;
+					this.seekerScript.state = SeekerHandler.TARGET_SEARCH;
 				}
 			}
 			
 			this.bornTimer += elapsedTime;	
-			// Only this timer path starts the search, so the seeker stays inert if full width is
-			// reached before the timer ends.
 			if(this.bornTimer >= SeekerMissleHandler.BORN_TIMER_TTL) {
 				this.state = SeekerMissleHandler.LIVE;
 				this.seekerScript.state = SeekerHandler.TARGET_SEARCH;
