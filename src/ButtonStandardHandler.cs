@@ -56,14 +56,14 @@ public class ButtonStandardHandler : MonoBehaviour {
 			changeColorTimer += (deltaTime * 4);
 			buttonRenderer.material.color = Color.Lerp(baseColor, pressedColor, changeColorTimer);
 			
-			if (buttonRenderer.material.color == pressedColor)
+			if (buttonRenderer.material.color == pressedColor){
 				state = WAITING;
+				changeColorTimer = 0;
+			}
 			
 		}
 		else if (state == WAITING){
 			
-			// The timer is not reset on entering WAITING, so it starts near 1 and the 0.4
-			// threshold is met on the next frame.
 			changeColorTimer += deltaTime;
 			
 			if (changeColorTimer >= CHANGECOLOR_TIMER_TTL * 2)

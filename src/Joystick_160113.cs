@@ -204,6 +204,8 @@ public class Joystick : MonoBehaviour
 	{
 		baseTex = null;
 		moveIndicatorTex = null;
+		gui.texture = null;
+		guiMoveIndicator.texture = null;
 	}
 		
 	public virtual void Disable ()

@@ -195,6 +195,7 @@ public class NuclearBlastHandler : MonoBehaviour
 		
 		if (otherLayer == StageHandler.ENEMY_FLEA || otherLayer == StageHandler.ENEMY_DEFAULT ||otherLayer == StageHandler.ENEMY_BALL || otherLayer == StageHandler.ENEMY_BRICK)
 		{
+			enemyHit = true;
 			int otherNuclearBlastId = -1;
 			NuclearTarget other2 = (NuclearTarget) other.gameObject.GetComponent(typeof(NuclearTarget));
     		if (other2 != null)

@@ -216,6 +216,7 @@ public class PiercingLaserHandler : MonoBehaviour
 			
 			// Cleared every frame while dying so no damage is applied after the player is gone.
 			PlayerHandler.piercingLaserTarget = null;
+			targetTransform = null;
 			PlayerHandler.applyPiercingLaserDamage = false;
 			PlayerHandler.piercingLaserDamage = 0;
 			

@@ -297,8 +297,10 @@ public class SonicBoomHandler : MonoBehaviour
 				objectTransform.position = objectTransform.position + objectTransform.up*translationD;
 				// Ends once at or below the player's height. While PlayerHandler.deltaWaveEnabled
 				// is set it keeps homing instead.
-				if (objectTransform.position.y <= targetPosition.y && !PlayerHandler.deltaWaveEnabled)
+				if (objectTransform.position.y <= targetPosition.y && !PlayerHandler.deltaWaveEnabled) {
+					Destroy (GetComponent<Collider>());
 					state = DEAD;
+				}
 			}
 		}
 		else if (state == DEAD) {
