@@ -171,7 +171,7 @@ namespace Game.Tests
 		}
 
 		// At a steady 60 frames a second a missile this narrow reaches its full width in its first frame, before its 0.02 s
-		// birth timer: it goes live all the same with its seeker searching, and homes in.
+		// birth timer: it goes live all the same, with its seeker searching.
 		[Fact]
 		public void ANarrowSeekerMissileSearchesAtSixtyFramesASecond()
 		{
@@ -182,18 +182,18 @@ namespace Game.Tests
 				prefab.localScale = new Vector3(30f, prefab.localScale.y, prefab.localScale.z);
 				PlaceBonus("bonusSeekerMisslePrefab");
 				FieldInfo state = typeof(SeekerMissleHandler).GetField("state", BindingFlags.Instance | BindingFlags.NonPublic);
-				int born = 0, live = (int)typeof(SeekerMissleHandler).GetField("LIVE", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+				int seen = 0, live = (int)typeof(SeekerMissleHandler).GetField("LIVE", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
 				for (int frame = 0; frame < 90; frame++)
 				{
 					Engine.Step(1f / 60f);
 					foreach (SeekerMissleHandler m in Object.FindObjectsOfType(typeof(SeekerMissleHandler)))
 					{
 						if ((int)state.GetValue(m) != live) continue;
-						born++;
+						seen++;
 						Assert.NotEqual(SeekerHandler.DISABLED, m.seekerScript.state);
 					}
 				}
-				Assert.True(born > 0);
+				Assert.True(seen > 0);
 				Assert.True(play.Errors == "", play.Errors);
 			}
 		}
