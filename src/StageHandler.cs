@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class StageHandler : UnityEngine.MonoBehaviour
@@ -183,22 +182,22 @@ public class StageHandler : UnityEngine.MonoBehaviour
 	public static int STAGE_INFINITY_MODE = 1;
 
 	[NonSerialized]
-	public static int stageState = -1;
+	public static int stageState = NONE;
 	
 	[NonSerialized]
-	public static int currentWave = -1;
+	public static int currentWave = NONE;
 	
 	[NonSerialized]
-	public static int lastWave = -1;
+	public static int lastWave = NONE;
 	
 	[NonSerialized]
-	public static int normalizedWave = -1;
+	public static int normalizedWave = NONE;
 	
 	[NonSerialized]
 	public static int playerContinueCount = -1;
 	
 	[NonSerialized]
-	public static int stageMode = -1;
+	public static int stageMode = NONE;
 	
 	/// <summary>
 	/// The start waves 1, 11, 21, 31 and 41 select the standard stage for saving, leaderboards and
@@ -208,7 +207,7 @@ public class StageHandler : UnityEngine.MonoBehaviour
 	public static int stageStartWave = 1;
 	
 	[NonSerialized]
-	public static int stageTotalRank = -1;
+	public static int stageTotalRank = NONE;
 	
 	private float waveUpTimer;
 	
@@ -378,8 +377,8 @@ public class StageHandler : UnityEngine.MonoBehaviour
 		// wave-up.
 		if (LoopHandler.loopMainState == LoopHandler.PLAY_STATE && !LoopHandler.needWaveUpState)
 		{
-			UnityEngine.Transform DroneTemp = (UnityEngine.Transform)UnityEngine.Object.Instantiate(omegaWavePrefab, playerTransform.position, omegaWavePrefab.rotation);
-			DroneTemp.parent = objectTransform;
+			UnityEngine.Transform omegaWave = (UnityEngine.Transform)UnityEngine.Object.Instantiate(omegaWavePrefab, playerTransform.position, omegaWavePrefab.rotation);
+			omegaWave.parent = objectTransform;
 		}
 	}
 	
@@ -594,12 +593,12 @@ public class StageHandler : UnityEngine.MonoBehaviour
 			return ;
 		}
 		
-		float DELTA_TIME = UnityEngine.Time.deltaTime;
+		float deltaTime = UnityEngine.Time.deltaTime;
 		// Caps the step at 1/16 s so that a long frame doesn't jump fades and scrolling forward in
 		// one go.
-		if (DELTA_TIME > 0.0625f)
+		if (deltaTime > 0.0625f)
 		{
-			DELTA_TIME = 0.0625f;
+			deltaTime = 0.0625f;
 		}
 		
 		// Stage state runs INITIALIZING, WAITING, UPDATING. Clear sets CLEARING, and the next
@@ -626,7 +625,7 @@ public class StageHandler : UnityEngine.MonoBehaviour
 		{
 			if (stageState == WAITING)
 			{
-				UpdateBgAnimations(DELTA_TIME);
+				UpdateBgAnimations(deltaTime);
 				// Wave, enemy, bonus and score handlers are started only once the start text has
 				// finished.
 				if (startGameTextScript.state == StartGameTextHandler.DONE)
@@ -899,58 +898,58 @@ public class StageHandler : UnityEngine.MonoBehaviour
 										bool isFound = false;
 										int blockCleanCount = 0;
 										int minEnableToNextBlock = 0;
-										int[] currentIwll = null;
+										int[] currentInfinityWaveList = null;
 										if (infinityWaveBlock == 1)
 										{
-											currentIwll = infinityWavesListV4;
+											currentInfinityWaveList = infinityWavesListV4;
 										}
 										else
 										{
 											if (infinityWaveBlock == 2)
 											{
-												currentIwll = infinityWavesListV5;
+												currentInfinityWaveList = infinityWavesListV5;
 											}
 											else
 											{
 												if (infinityWaveBlock == 3)
 												{
-													currentIwll = infinityWavesListV6;
+													currentInfinityWaveList = infinityWavesListV6;
 												}
 												else
 												{
 													if (infinityWaveBlock == 4)
 													{
-														currentIwll = infinityWavesListV7;
+														currentInfinityWaveList = infinityWavesListV7;
 													}
 													else
 													{
 														if (infinityWaveBlock == 5)
 														{
-															currentIwll = infinityWavesListV8;
+															currentInfinityWaveList = infinityWavesListV8;
 														}
 														else
 														{
 															if (infinityWaveBlock == 6)
 															{
-																currentIwll = infinityWavesListV9;
+																currentInfinityWaveList = infinityWavesListV9;
 															}
 															else
 															{
 																if (infinityWaveBlock == 7)
 																{
-																	currentIwll = infinityWavesListV10;
+																	currentInfinityWaveList = infinityWavesListV10;
 																}
 																else
 																{
 																	if (infinityWaveBlock == 8)
 																	{
-																		currentIwll = infinityWavesListV11;
+																		currentInfinityWaveList = infinityWavesListV11;
 																	}
 																	else
 																	{
 																		if (infinityWaveBlock == 9)
 																		{
-																			currentIwll = infinityWavesListFinal;
+																			currentInfinityWaveList = infinityWavesListFinal;
 																		}
 																	}
 																}
@@ -968,14 +967,14 @@ public class StageHandler : UnityEngine.MonoBehaviour
 										// pick.
 										if (infinityWaveBlock < 9)
 										{
-											tmpRandIndex = UnityEngine.Random.Range(0, currentIwll.Length);
-											if (currentIwll[tmpRandIndex] != NONE)
+											tmpRandIndex = UnityEngine.Random.Range(0, currentInfinityWaveList.Length);
+											if (currentInfinityWaveList[tmpRandIndex] != NONE)
 											{
-												infinityCurrentWave = currentIwll[tmpRandIndex];
-												currentIwll[tmpRandIndex] = NONE;
-												for (int i = 0; i < currentIwll.Length; i++)
+												infinityCurrentWave = currentInfinityWaveList[tmpRandIndex];
+												currentInfinityWaveList[tmpRandIndex] = NONE;
+												for (int i = 0; i < currentInfinityWaveList.Length; i++)
 												{
-													if (currentIwll[i] == NONE)
+													if (currentInfinityWaveList[i] == NONE)
 													{
 														blockCleanCount++;
 													}
@@ -983,19 +982,19 @@ public class StageHandler : UnityEngine.MonoBehaviour
 												// Thresholds for advancing are 1 used wave for
 												// blocks 1 and 2, 2 for block 3, 4 for block 4 and 5
 												// for every later block.
-												if (currentIwll == infinityWavesListV4 || currentIwll == infinityWavesListV5)
+												if (currentInfinityWaveList == infinityWavesListV4 || currentInfinityWaveList == infinityWavesListV5)
 												{
 													minEnableToNextBlock = 1;
 												}
 												else
 												{
-													if (currentIwll == infinityWavesListV6)
+													if (currentInfinityWaveList == infinityWavesListV6)
 													{
 														minEnableToNextBlock = 2;
 													}
 													else
 													{
-														if (currentIwll == infinityWavesListV7)
+														if (currentInfinityWaveList == infinityWavesListV7)
 														{
 															minEnableToNextBlock = 4;
 														}
@@ -1010,7 +1009,7 @@ public class StageHandler : UnityEngine.MonoBehaviour
 												// three and one waves against a threshold of 5) are
 												// therefore always played out completely before the
 												// next block.
-												if ((currentIwll.Length >= minEnableToNextBlock && blockCleanCount >= minEnableToNextBlock) || (currentIwll.Length < minEnableToNextBlock && blockCleanCount == currentIwll.Length))
+												if ((currentInfinityWaveList.Length >= minEnableToNextBlock && blockCleanCount >= minEnableToNextBlock) || (currentInfinityWaveList.Length < minEnableToNextBlock && blockCleanCount == currentInfinityWaveList.Length))
 												{
 													infinityWaveBlock++;
 												}
@@ -1020,12 +1019,12 @@ public class StageHandler : UnityEngine.MonoBehaviour
 												// The random slot was already used, so take the
 												// nearest unused slot after it, and failing that the
 												// nearest unused slot before it.
-												for (int i = tmpRandIndex + 1; i < currentIwll.Length; i++)
+												for (int i = tmpRandIndex + 1; i < currentInfinityWaveList.Length; i++)
 												{
-													if (currentIwll[i] != NONE)
+													if (currentInfinityWaveList[i] != NONE)
 													{
-														infinityCurrentWave = currentIwll[i];
-														currentIwll[i] = NONE;
+														infinityCurrentWave = currentInfinityWaveList[i];
+														currentInfinityWaveList[i] = NONE;
 														isFound = true;
 														break;
 													}
@@ -1034,35 +1033,35 @@ public class StageHandler : UnityEngine.MonoBehaviour
 												{
 													for (int i = tmpRandIndex - 1; i >= 0; i--)
 													{
-														if (currentIwll[i] != NONE)
+														if (currentInfinityWaveList[i] != NONE)
 														{
-															infinityCurrentWave = currentIwll[i];
-															currentIwll[i] = NONE;
+															infinityCurrentWave = currentInfinityWaveList[i];
+															currentInfinityWaveList[i] = NONE;
 															isFound = true;
 															break;
 														}
 													}
 												}
-												for (int i = 0; i < currentIwll.Length; i++)
+												for (int i = 0; i < currentInfinityWaveList.Length; i++)
 												{
-													if (currentIwll[i] == NONE)
+													if (currentInfinityWaveList[i] == NONE)
 													{
 														blockCleanCount++;
 													}
 												}
-												if (currentIwll == infinityWavesListV4 || currentIwll == infinityWavesListV5)
+												if (currentInfinityWaveList == infinityWavesListV4 || currentInfinityWaveList == infinityWavesListV5)
 												{
 													minEnableToNextBlock = 1;
 												}
 												else
 												{
-													if (currentIwll == infinityWavesListV6)
+													if (currentInfinityWaveList == infinityWavesListV6)
 													{
 														minEnableToNextBlock = 2;
 													}
 													else
 													{
-														if (currentIwll == infinityWavesListV7)
+														if (currentInfinityWaveList == infinityWavesListV7)
 														{
 															minEnableToNextBlock = 4;
 														}
@@ -1072,7 +1071,7 @@ public class StageHandler : UnityEngine.MonoBehaviour
 														}
 													}
 												}
-												if ((currentIwll.Length >= minEnableToNextBlock && blockCleanCount >= minEnableToNextBlock) || (currentIwll.Length < minEnableToNextBlock && blockCleanCount == currentIwll.Length))
+												if ((currentInfinityWaveList.Length >= minEnableToNextBlock && blockCleanCount >= minEnableToNextBlock) || (currentInfinityWaveList.Length < minEnableToNextBlock && blockCleanCount == currentInfinityWaveList.Length))
 												{
 													infinityWaveBlock++;
 												}
@@ -1084,10 +1083,10 @@ public class StageHandler : UnityEngine.MonoBehaviour
 											// repeat. The only rule is that a pick equal to the
 											// previous wave steps to a neighbouring slot, chosen
 											// at random when both neighbours exist.
-											tmpRandIndex = UnityEngine.Random.Range(0, currentIwll.Length);
-											if (currentIwll[tmpRandIndex] == infinityLastWave)
+											tmpRandIndex = UnityEngine.Random.Range(0, currentInfinityWaveList.Length);
+											if (currentInfinityWaveList[tmpRandIndex] == infinityLastWave)
 											{
-												if (tmpRandIndex + 1 >= currentIwll.Length)
+												if (tmpRandIndex + 1 >= currentInfinityWaveList.Length)
 												{
 													if (tmpRandIndex - 1 >= 0)
 													{
@@ -1098,7 +1097,7 @@ public class StageHandler : UnityEngine.MonoBehaviour
 												{
 													if (tmpRandIndex - 1 < 0)
 													{
-														if (tmpRandIndex + 1 < currentIwll.Length)
+														if (tmpRandIndex + 1 < currentInfinityWaveList.Length)
 														{
 															tmpRandIndex++;
 														}
@@ -1119,7 +1118,7 @@ public class StageHandler : UnityEngine.MonoBehaviour
 													}
 												}
 											}
-											infinityCurrentWave = currentIwll[tmpRandIndex];
+											infinityCurrentWave = currentInfinityWaveList[tmpRandIndex];
 										}
 										// Remembered so the final block can avoid playing the same
 										// wave twice in a row.
@@ -1141,18 +1140,16 @@ public class StageHandler : UnityEngine.MonoBehaviour
 								{
 									if (bgVortexCylinderRenderer.material.color.a != 0.235f)
 									{
-										float tempAlpha = 0.235f;
 										UnityEngine.Color tempColor = bgVortexCylinderRenderer.material.color;
-										tempColor.a = tempAlpha;
+										tempColor.a = 0.235f;
 										bgVortexCylinderRenderer.material.color = tempColor;
 										vortexFxTimer = 0;
 									}
 								}
 								else
 								{
-									float tempAlpha = bgVortexCylinderRenderer.material.color.a + DELTA_TIME * 0.5f;
 									UnityEngine.Color tempColor = bgVortexCylinderRenderer.material.color;
-									tempColor.a = tempAlpha;
+									tempColor.a += deltaTime * 0.5f;
 									bgVortexCylinderRenderer.material.color = tempColor;
 								}
 							}
@@ -1160,14 +1157,13 @@ public class StageHandler : UnityEngine.MonoBehaviour
 							{
 								if (vortexFxTimer != -1 && bgVortexCylinderRenderer.gameObject.active == true)
 								{
-									vortexFxTimer += DELTA_TIME;
+									vortexFxTimer += deltaTime;
 									if (vortexFxTimer >= VORTEX_FX_TTL)
 									{
 										if (bgVortexCylinderRenderer.material.color.a > 0)
 										{
-											float tempAlpha = bgVortexCylinderRenderer.material.color.a - DELTA_TIME * 0.25f;
 											UnityEngine.Color tempColor = bgVortexCylinderRenderer.material.color;
-											tempColor.a = tempAlpha;
+											tempColor.a -= deltaTime * 0.25f;
 											bgVortexCylinderRenderer.material.color = tempColor;
 										}
 										else
@@ -1175,9 +1171,8 @@ public class StageHandler : UnityEngine.MonoBehaviour
 											if (bgVortexCylinderRenderer.material.color.a <= 0)
 											{
 												vortexFxTimer = -1;
-												float tempAlpha = 0f;
 												UnityEngine.Color tempColor = bgVortexCylinderRenderer.material.color;
-												tempColor.a = tempAlpha;
+												tempColor.a = 0f;
 												bgVortexCylinderRenderer.material.color = tempColor;
 												bgVortexCylinderRenderer.gameObject.active = false;
 											}
@@ -1191,7 +1186,7 @@ public class StageHandler : UnityEngine.MonoBehaviour
 						// target exactly and the transition ends.
 						if (needBGColorChange)
 						{
-							changeColorTimer += DELTA_TIME * 0.2f;
+							changeColorTimer += deltaTime * 0.2f;
 							bgStaticUniverseRenderer.material.color = UnityEngine.Color.Lerp(staticUniverseCurrentColor, staticUniverseNewColor, changeColorTimer);
 							if (LoopHandler.enableGraphic == 1)
 							{
@@ -1220,7 +1215,7 @@ public class StageHandler : UnityEngine.MonoBehaviour
 								}
 							}
 						}
-						UpdateBgAnimations(DELTA_TIME);
+						UpdateBgAnimations(deltaTime);
 					}
 				}
 				else
@@ -1272,7 +1267,7 @@ public class StageHandler : UnityEngine.MonoBehaviour
 		stageCurrentDamageSuffered = 0;
 		stageTotalDamageSuffered = 0;
 		stageTotalScore = 0;
-		stageTotalRank = -1;
+		stageTotalRank = NONE;
 		waveUpTimer = 0;
 		changeColorTimer = 0;
 		needBGColorChange = false;
@@ -1314,12 +1309,7 @@ public class StageHandler : UnityEngine.MonoBehaviour
 		enumerator = objects.GetEnumerator();
 		while (enumerator.MoveNext())
 		{
-			object temp = enumerator.Current;
-			if (!(temp is UnityEngine.Transform))
-			{
-				temp = RuntimeServices.Coerce(temp, typeof(UnityEngine.Transform));
-			}
-			tempTransform = (UnityEngine.Transform)temp;
+			tempTransform = (UnityEngine.Transform)enumerator.Current;
 			if (tempTransform != objectTransform)
 			{
 				UnityEngine.Object.Destroy(tempTransform.gameObject);
