@@ -90,10 +90,9 @@ public class VulcanHandler : MonoBehaviour
 		// The prefab's x scale is the target width. The shot starts at 0.5 and grows at
 		// SCALE_SPEED per second until it reaches that width.
 		scaleToReach = objectTransform.localScale.x;
-		float num = 0.5f;
-		Vector3 vector = objectTransform.localScale;
-		float num2 = (vector.x = num);
-		vector = (objectTransform.localScale = vector);
+		Vector3 scale = objectTransform.localScale;
+		scale.x = 0.5f;
+		objectTransform.localScale = scale;
 		// Levels outside 1–13 leave speed, vulcanTTL and the tint at zero, so the first Update
 		// marks the shot DEAD and removes it.
 		switch (PlayerHandler.vulcanLevel)
@@ -226,12 +225,12 @@ public class VulcanHandler : MonoBehaviour
 		{
 			return;
 		}
-		float num = Time.deltaTime;
+		float dt = Time.deltaTime;
 		// The step is clamped to 1/16 s so a long frame cannot move the shot or advance its timers
 		// further than one such step.
-		if (num > 0.0625f)
+		if (dt > 0.0625f)
 		{
-			num = 0.0625f;
+			dt = 0.0625f;
 		}
 		// Removing the collider stops further hits while the shot fades out in the DEAD branch.
 		if ((PlayerHandler.state == PlayerHandler.DEAD || LoopHandler.needWaveUpState) && state != DEAD)
@@ -239,21 +238,21 @@ public class VulcanHandler : MonoBehaviour
 			Destroy(collider);
 			state = DEAD;
 		}
-		if (objectTransform.position.y <= (0f - StageHandler.AREA_Y_LIMIT) || objectTransform.position.y >= StageHandler.AREA_Y_LIMIT || objectTransform.position.x >= StageHandler.AREA_X_LIMIT || objectTransform.position.x <= (0f - StageHandler.AREA_X_LIMIT) || objectTransform.position.y >= StageHandler.AREA_MAX_Y_HIT_LIMIT)
+		if (objectTransform.position.y <= -StageHandler.AREA_Y_LIMIT || objectTransform.position.y >= StageHandler.AREA_Y_LIMIT || objectTransform.position.x >= StageHandler.AREA_X_LIMIT || objectTransform.position.x <= -StageHandler.AREA_X_LIMIT || objectTransform.position.y >= StageHandler.AREA_MAX_Y_HIT_LIMIT)
 		{
 			// The nullify effect spawns only for shots that leave below AREA_MAX_Y_HIT_LIMIT and
 			// are not already dead, so it plays once. It shares the shot's parent and is removed
 			// after 4 s.
 			if (objectTransform.position.y < StageHandler.AREA_MAX_Y_HIT_LIMIT && state != DEAD)
 			{
-				Transform transform = (Transform)Instantiate(fxNullifyHitPrefab, objectTransform.position, fxNullifyHitPrefab.rotation);
-				transform.parent = objectTransform.parent;
-				Destroy(transform.gameObject, 4f);
+				Transform fxNullifyHit = (Transform)Instantiate(fxNullifyHitPrefab, objectTransform.position, fxNullifyHitPrefab.rotation);
+				fxNullifyHit.parent = objectTransform.parent;
+				Destroy(fxNullifyHit.gameObject, 4f);
 			}
 			Destroy(collider);
 			state = DEAD;
 		}
-		vulcanTimer += num;
+		vulcanTimer += dt;
 		if (vulcanTimer >= vulcanTTL && state != DEAD)
 		{
 			Destroy(collider);
@@ -261,31 +260,29 @@ public class VulcanHandler : MonoBehaviour
 		}
 		if (state == BORN)
 		{
-			objectTransform.position += objectTransform.up * speed * num;
-			float num2 = objectTransform.localScale.x + num * SCALE_SPEED;
-			Vector3 vector = objectTransform.localScale;
-			float num3 = (vector.x = num2);
-			vector = (objectTransform.localScale = vector);
+			objectTransform.position += objectTransform.up * speed * dt;
+			Vector3 scale = objectTransform.localScale;
+			scale.x += dt * SCALE_SPEED;
+			objectTransform.localScale = scale;
 			// Growth can overshoot in one step, so snap back to the prefab width before switching
 			// to LIVE.
 			if (objectTransform.localScale.x >= scaleToReach)
 			{
-				float num4 = scaleToReach;
-				Vector3 vector2 = objectTransform.localScale;
-				float num5 = (vector2.x = num4);
-				vector2 = (objectTransform.localScale = vector2);
+				Vector3 snappedScale = objectTransform.localScale;
+				snappedScale.x = scaleToReach;
+				objectTransform.localScale = snappedScale;
 				state = LIVE;
 			}
 		}
 		else if (state == LIVE)
 		{
-			objectTransform.position += objectTransform.up * speed * num;
+			objectTransform.position += objectTransform.up * speed * dt;
 		}
 		else if (state == DEAD)
 		{
 			// A dead shot keeps moving while it fades.
-			objectTransform.position += objectTransform.up * speed * num;
-			objectColor.a -= num * FADE_SPEED;
+			objectTransform.position += objectTransform.up * speed * dt;
+			objectColor.a -= dt * FADE_SPEED;
 			objectRenderer.material.SetColor("_TintColor", objectColor);
 			if (objectColor.a <= 0f)
 			{
