@@ -88,9 +88,9 @@ public class BonusGenerator : MonoBehaviour
 			localElapsedTime = 0.0625f;
 			
 		Vector3 bonusGenerationPosition;
-		Transform baseTransform = null;
+		Transform spawnedBonus = null;
 		int generationPointIndex = 0;
-		int choice = 0;
+		int spawnRoll = 0;
 		
 		// Spawns only while bonuses remain, the wave still has enemies to come or alive, and delta
 		// wave is not active.
@@ -109,20 +109,20 @@ public class BonusGenerator : MonoBehaviour
 					// Gives a roll from 1 to 100. A PROB of 30 passes on 1..30, a 30% chance. A
 					// failed roll or a taken point still uses up the period, and the type's total
 					// is kept.
-					choice = Random.Range(1, 101);
-					if(usedGenerationPointsA[generationPointIndex] == null && choice <= WaveConfigurator.BONUS_VULCAN_UP_PROB)
+					spawnRoll = Random.Range(1, 101);
+					if(usedGenerationPointsA[generationPointIndex] == null && spawnRoll <= WaveConfigurator.BONUS_VULCAN_UP_PROB)
 					{
 						// The wave counter and the type's total go down together, so the sum built
 						// in WaveUp stays equal to what is left.
 						totalBonusNeeded--;
 						WaveConfigurator.BONUS_VULCAN_UP_TOTAL--;
 						bonusGenerationPosition = new Vector3(enemyGeneratorScript.generationPointsA[generationPointIndex].x, enemyGeneratorScript.generationPointsA[generationPointIndex].y, enemyGeneratorScript.generationPointsA[generationPointIndex].z);
-						baseTransform = Object.Instantiate(bonusVulcanUpPrefab,bonusGenerationPosition, bonusVulcanUpPrefab.rotation) as Transform;
+						spawnedBonus = Object.Instantiate(bonusVulcanUpPrefab,bonusGenerationPosition, bonusVulcanUpPrefab.rotation) as Transform;
 						// Spawned pickups are parented under this generator.
-						baseTransform.parent = objectTransform;
+						spawnedBonus.parent = objectTransform;
 					
 						// Marks the point taken so no other type spawns on top of this pickup.
-						usedGenerationPointsA[generationPointIndex] = baseTransform;		
+						usedGenerationPointsA[generationPointIndex] = spawnedBonus;		
 					}
 				}
 			}
@@ -135,17 +135,17 @@ public class BonusGenerator : MonoBehaviour
 				{
 					bonusShieldUpTimer -= WaveConfigurator.BONUS_SHIELD_UP_FREQUENCY;
 					generationPointIndex = GetRandomPoint();
-					choice = Random.Range(1, 101);
+					spawnRoll = Random.Range(1, 101);
 					
-					if(usedGenerationPointsA[generationPointIndex] == null && choice <= WaveConfigurator.BONUS_SHIELD_UP_PROB)
+					if(usedGenerationPointsA[generationPointIndex] == null && spawnRoll <= WaveConfigurator.BONUS_SHIELD_UP_PROB)
 					{
 						totalBonusNeeded--;
 						WaveConfigurator.BONUS_SHIELD_UP_TOTAL--;
 						bonusGenerationPosition = new Vector3(enemyGeneratorScript.generationPointsA[generationPointIndex].x, enemyGeneratorScript.generationPointsA[generationPointIndex].y, enemyGeneratorScript.generationPointsA[generationPointIndex].z);
-						baseTransform = Object.Instantiate(bonusShieldUpPrefab,bonusGenerationPosition, bonusShieldUpPrefab.rotation) as Transform;
-						baseTransform.parent = objectTransform;
+						spawnedBonus = Object.Instantiate(bonusShieldUpPrefab,bonusGenerationPosition, bonusShieldUpPrefab.rotation) as Transform;
+						spawnedBonus.parent = objectTransform;
 					
-						usedGenerationPointsA[generationPointIndex] = baseTransform;		
+						usedGenerationPointsA[generationPointIndex] = spawnedBonus;		
 					}
 				}
 			}
@@ -158,17 +158,17 @@ public class BonusGenerator : MonoBehaviour
 				{
 					bonusPointsUpTimer -= WaveConfigurator.BONUS_POINTS_UP_FREQUENCY;
 					generationPointIndex = GetRandomPoint();
-					choice = Random.Range(1, 101);
+					spawnRoll = Random.Range(1, 101);
 					
-					if(usedGenerationPointsA[generationPointIndex] == null && choice <= WaveConfigurator.BONUS_POINTS_UP_PROB)
+					if(usedGenerationPointsA[generationPointIndex] == null && spawnRoll <= WaveConfigurator.BONUS_POINTS_UP_PROB)
 					{
 						totalBonusNeeded--;
 						WaveConfigurator.BONUS_POINTS_UP_TOTAL--;
 						bonusGenerationPosition = new Vector3(enemyGeneratorScript.generationPointsA[generationPointIndex].x, enemyGeneratorScript.generationPointsA[generationPointIndex].y, enemyGeneratorScript.generationPointsA[generationPointIndex].z);
-						baseTransform = Object.Instantiate(bonusPointsUpPrefab,bonusGenerationPosition, bonusPointsUpPrefab.rotation) as Transform;
-						baseTransform.parent = objectTransform;
+						spawnedBonus = Object.Instantiate(bonusPointsUpPrefab,bonusGenerationPosition, bonusPointsUpPrefab.rotation) as Transform;
+						spawnedBonus.parent = objectTransform;
 					
-						usedGenerationPointsA[generationPointIndex] = baseTransform;		
+						usedGenerationPointsA[generationPointIndex] = spawnedBonus;		
 					}
 				}
 			}
@@ -181,17 +181,17 @@ public class BonusGenerator : MonoBehaviour
 				{
 					bonusSonicBoomTimer -= WaveConfigurator.BONUS_SONIC_BOOM_FREQUENCY;
 					generationPointIndex = GetRandomPoint();
-					choice = Random.Range(1, 101);
+					spawnRoll = Random.Range(1, 101);
 					
-					if(usedGenerationPointsA[generationPointIndex] == null && choice <= WaveConfigurator.BONUS_SONIC_BOOM_PROB)
+					if(usedGenerationPointsA[generationPointIndex] == null && spawnRoll <= WaveConfigurator.BONUS_SONIC_BOOM_PROB)
 					{
 						totalBonusNeeded--;
 						WaveConfigurator.BONUS_SONIC_BOOM_TOTAL--;
 						bonusGenerationPosition = new Vector3(enemyGeneratorScript.generationPointsA[generationPointIndex].x, enemyGeneratorScript.generationPointsA[generationPointIndex].y, enemyGeneratorScript.generationPointsA[generationPointIndex].z);
-						baseTransform = Object.Instantiate(bonusSonicBoomPrefab,bonusGenerationPosition, bonusSonicBoomPrefab.rotation) as Transform;
-						baseTransform.parent = objectTransform;
+						spawnedBonus = Object.Instantiate(bonusSonicBoomPrefab,bonusGenerationPosition, bonusSonicBoomPrefab.rotation) as Transform;
+						spawnedBonus.parent = objectTransform;
 					
-						usedGenerationPointsA[generationPointIndex] = baseTransform;		
+						usedGenerationPointsA[generationPointIndex] = spawnedBonus;		
 					}
 				}
 			}
@@ -204,17 +204,17 @@ public class BonusGenerator : MonoBehaviour
 				{
 					bonusNuclearBlastTimer -= WaveConfigurator.BONUS_NUCLEAR_BLAST_FREQUENCY;
 					generationPointIndex = GetRandomPoint();
-					choice = Random.Range(1, 101);
+					spawnRoll = Random.Range(1, 101);
 					
-					if(usedGenerationPointsA[generationPointIndex] == null && choice <= WaveConfigurator.BONUS_NUCLEAR_BLAST_PROB)
+					if(usedGenerationPointsA[generationPointIndex] == null && spawnRoll <= WaveConfigurator.BONUS_NUCLEAR_BLAST_PROB)
 					{
 						totalBonusNeeded--;
 						WaveConfigurator.BONUS_NUCLEAR_BLAST_TOTAL--;
 						bonusGenerationPosition = new Vector3(enemyGeneratorScript.generationPointsA[generationPointIndex].x, enemyGeneratorScript.generationPointsA[generationPointIndex].y, enemyGeneratorScript.generationPointsA[generationPointIndex].z);
-						baseTransform = Object.Instantiate(bonusNuclearBlastPrefab,bonusGenerationPosition, bonusNuclearBlastPrefab.rotation) as Transform;
-						baseTransform.parent = objectTransform;
+						spawnedBonus = Object.Instantiate(bonusNuclearBlastPrefab,bonusGenerationPosition, bonusNuclearBlastPrefab.rotation) as Transform;
+						spawnedBonus.parent = objectTransform;
 					
-						usedGenerationPointsA[generationPointIndex] = baseTransform;		
+						usedGenerationPointsA[generationPointIndex] = spawnedBonus;		
 					}
 				}
 			}
@@ -227,17 +227,17 @@ public class BonusGenerator : MonoBehaviour
 				{
 					bonusSeekerMissleTimer -= WaveConfigurator.BONUS_SEEKER_MISSLE_FREQUENCY;
 					generationPointIndex = GetRandomPoint();
-					choice = Random.Range(1, 101);
+					spawnRoll = Random.Range(1, 101);
 					
-					if(usedGenerationPointsA[generationPointIndex] == null && choice <= WaveConfigurator.BONUS_SEEKER_MISSLE_PROB)
+					if(usedGenerationPointsA[generationPointIndex] == null && spawnRoll <= WaveConfigurator.BONUS_SEEKER_MISSLE_PROB)
 					{
 						totalBonusNeeded--;
 						WaveConfigurator.BONUS_SEEKER_MISSLE_TOTAL--;
 						bonusGenerationPosition = new Vector3(enemyGeneratorScript.generationPointsA[generationPointIndex].x, enemyGeneratorScript.generationPointsA[generationPointIndex].y, enemyGeneratorScript.generationPointsA[generationPointIndex].z);
-						baseTransform = Object.Instantiate(bonusSeekerMisslePrefab,bonusGenerationPosition, bonusSeekerMisslePrefab.rotation) as Transform;
-						baseTransform.parent = objectTransform;
+						spawnedBonus = Object.Instantiate(bonusSeekerMisslePrefab,bonusGenerationPosition, bonusSeekerMisslePrefab.rotation) as Transform;
+						spawnedBonus.parent = objectTransform;
 					
-						usedGenerationPointsA[generationPointIndex] = baseTransform;		
+						usedGenerationPointsA[generationPointIndex] = spawnedBonus;		
 					}
 				}
 			}
@@ -250,17 +250,17 @@ public class BonusGenerator : MonoBehaviour
 				{
 					bonusPiercingLaserTimer -= WaveConfigurator.BONUS_PIERCING_LASER_FREQUENCY;
 					generationPointIndex = GetRandomPoint();
-					choice = Random.Range(1, 101);
+					spawnRoll = Random.Range(1, 101);
 					
-					if(usedGenerationPointsA[generationPointIndex] == null && choice <= WaveConfigurator.BONUS_PIERCING_LASER_PROB)
+					if(usedGenerationPointsA[generationPointIndex] == null && spawnRoll <= WaveConfigurator.BONUS_PIERCING_LASER_PROB)
 					{
 						totalBonusNeeded--;
 						WaveConfigurator.BONUS_PIERCING_LASER_TOTAL--;
 						bonusGenerationPosition = new Vector3(enemyGeneratorScript.generationPointsA[generationPointIndex].x, enemyGeneratorScript.generationPointsA[generationPointIndex].y, enemyGeneratorScript.generationPointsA[generationPointIndex].z);
-						baseTransform = Object.Instantiate(bonusPiercingLaserPrefab,bonusGenerationPosition, bonusPiercingLaserPrefab.rotation) as Transform;
-						baseTransform.parent = objectTransform;
+						spawnedBonus = Object.Instantiate(bonusPiercingLaserPrefab,bonusGenerationPosition, bonusPiercingLaserPrefab.rotation) as Transform;
+						spawnedBonus.parent = objectTransform;
 					
-						usedGenerationPointsA[generationPointIndex] = baseTransform;		
+						usedGenerationPointsA[generationPointIndex] = spawnedBonus;		
 					}
 				}
 			}
@@ -273,17 +273,17 @@ public class BonusGenerator : MonoBehaviour
 				{
 					bonusElectricRadianceTimer -= WaveConfigurator.BONUS_ELECTRIC_RADIANCE_FREQUENCY;
 					generationPointIndex = GetRandomPoint();
-					choice = Random.Range(1, 101);
+					spawnRoll = Random.Range(1, 101);
 					
-					if(usedGenerationPointsA[generationPointIndex] == null && choice <= WaveConfigurator.BONUS_ELECTRIC_RADIANCE_PROB)
+					if(usedGenerationPointsA[generationPointIndex] == null && spawnRoll <= WaveConfigurator.BONUS_ELECTRIC_RADIANCE_PROB)
 					{
 						totalBonusNeeded--;
 						WaveConfigurator.BONUS_ELECTRIC_RADIANCE_TOTAL--;
 						bonusGenerationPosition = new Vector3(enemyGeneratorScript.generationPointsA[generationPointIndex].x, enemyGeneratorScript.generationPointsA[generationPointIndex].y, enemyGeneratorScript.generationPointsA[generationPointIndex].z);
-						baseTransform = Object.Instantiate(bonusElectricRadiancePrefab,bonusGenerationPosition, bonusElectricRadiancePrefab.rotation) as Transform;
-						baseTransform.parent = objectTransform;
+						spawnedBonus = Object.Instantiate(bonusElectricRadiancePrefab,bonusGenerationPosition, bonusElectricRadiancePrefab.rotation) as Transform;
+						spawnedBonus.parent = objectTransform;
 					
-						usedGenerationPointsA[generationPointIndex] = baseTransform;		
+						usedGenerationPointsA[generationPointIndex] = spawnedBonus;		
 					}
 				}
 			}
@@ -296,17 +296,17 @@ public class BonusGenerator : MonoBehaviour
 				{
 					bonusOmegaWaveTimer -= WaveConfigurator.BONUS_OMEGA_WAVE_FREQUENCY;
 					generationPointIndex = GetRandomPoint();
-					choice = Random.Range(1, 101);
+					spawnRoll = Random.Range(1, 101);
 					
-					if(usedGenerationPointsA[generationPointIndex] == null && choice <= WaveConfigurator.BONUS_OMEGA_WAVE_PROB)
+					if(usedGenerationPointsA[generationPointIndex] == null && spawnRoll <= WaveConfigurator.BONUS_OMEGA_WAVE_PROB)
 					{
 						totalBonusNeeded--;
 						WaveConfigurator.BONUS_OMEGA_WAVE_TOTAL--;
 						bonusGenerationPosition = new Vector3(enemyGeneratorScript.generationPointsA[generationPointIndex].x, enemyGeneratorScript.generationPointsA[generationPointIndex].y, enemyGeneratorScript.generationPointsA[generationPointIndex].z);
-						baseTransform = Object.Instantiate(bonusOmegaWavePrefab,bonusGenerationPosition, bonusOmegaWavePrefab.rotation) as Transform;
-						baseTransform.parent = objectTransform;
+						spawnedBonus = Object.Instantiate(bonusOmegaWavePrefab,bonusGenerationPosition, bonusOmegaWavePrefab.rotation) as Transform;
+						spawnedBonus.parent = objectTransform;
 					
-						usedGenerationPointsA[generationPointIndex] = baseTransform;		
+						usedGenerationPointsA[generationPointIndex] = spawnedBonus;		
 					}
 				}
 			}
@@ -319,17 +319,17 @@ public class BonusGenerator : MonoBehaviour
 				{
 					bonusThetaWaveTimer -= WaveConfigurator.BONUS_THETA_WAVE_FREQUENCY;
 					generationPointIndex = GetRandomPoint();
-					choice = Random.Range(1, 101);
+					spawnRoll = Random.Range(1, 101);
 					
-					if(usedGenerationPointsA[generationPointIndex] == null && choice <= WaveConfigurator.BONUS_THETA_WAVE_PROB)
+					if(usedGenerationPointsA[generationPointIndex] == null && spawnRoll <= WaveConfigurator.BONUS_THETA_WAVE_PROB)
 					{
 						totalBonusNeeded--;
 						WaveConfigurator.BONUS_THETA_WAVE_TOTAL--;
 						bonusGenerationPosition = new Vector3(enemyGeneratorScript.generationPointsA[generationPointIndex].x, enemyGeneratorScript.generationPointsA[generationPointIndex].y, enemyGeneratorScript.generationPointsA[generationPointIndex].z);
-						baseTransform = Object.Instantiate(bonusThetaWavePrefab,bonusGenerationPosition, bonusThetaWavePrefab.rotation) as Transform;
-						baseTransform.parent = objectTransform;
+						spawnedBonus = Object.Instantiate(bonusThetaWavePrefab,bonusGenerationPosition, bonusThetaWavePrefab.rotation) as Transform;
+						spawnedBonus.parent = objectTransform;
 					
-						usedGenerationPointsA[generationPointIndex] = baseTransform;		
+						usedGenerationPointsA[generationPointIndex] = spawnedBonus;		
 					}
 				}
 			}
@@ -343,17 +343,17 @@ public class BonusGenerator : MonoBehaviour
 				{
 					bonusDeltaWaveTimer -= WaveConfigurator.BONUS_DELTA_WAVE_FREQUENCY;
 					generationPointIndex = GetRandomPoint();
-					choice = Random.Range(1, 101);
+					spawnRoll = Random.Range(1, 101);
 					
-					if(usedGenerationPointsA[generationPointIndex] == null && choice <= WaveConfigurator.BONUS_DELTA_WAVE_PROB)
+					if(usedGenerationPointsA[generationPointIndex] == null && spawnRoll <= WaveConfigurator.BONUS_DELTA_WAVE_PROB)
 					{
 						totalBonusNeeded--;
 						WaveConfigurator.BONUS_DELTA_WAVE_TOTAL--;
 						bonusGenerationPosition = new Vector3(enemyGeneratorScript.generationPointsA[generationPointIndex].x, enemyGeneratorScript.generationPointsA[generationPointIndex].y, enemyGeneratorScript.generationPointsA[generationPointIndex].z);
-						baseTransform = Object.Instantiate(bonusDeltaWavePrefab,bonusGenerationPosition, bonusDeltaWavePrefab.rotation) as Transform;
-						baseTransform.parent = objectTransform;
+						spawnedBonus = Object.Instantiate(bonusDeltaWavePrefab,bonusGenerationPosition, bonusDeltaWavePrefab.rotation) as Transform;
+						spawnedBonus.parent = objectTransform;
 	
-						usedGenerationPointsA[generationPointIndex] = baseTransform;		
+						usedGenerationPointsA[generationPointIndex] = spawnedBonus;		
 					}
 				}
 			}
@@ -366,17 +366,17 @@ public class BonusGenerator : MonoBehaviour
 				{
 					bonusDroneUpTimer -= WaveConfigurator.BONUS_DRONE_UP_FREQUENCY;
 					generationPointIndex = GetRandomPoint();
-					choice = Random.Range(1, 101);
+					spawnRoll = Random.Range(1, 101);
 					
-					if(usedGenerationPointsA[generationPointIndex] == null && choice <= WaveConfigurator.BONUS_DRONE_UP_PROB)
+					if(usedGenerationPointsA[generationPointIndex] == null && spawnRoll <= WaveConfigurator.BONUS_DRONE_UP_PROB)
 					{
 						totalBonusNeeded--;
 						WaveConfigurator.BONUS_DRONE_UP_TOTAL--;
 						bonusGenerationPosition = new Vector3(enemyGeneratorScript.generationPointsA[generationPointIndex].x, enemyGeneratorScript.generationPointsA[generationPointIndex].y, enemyGeneratorScript.generationPointsA[generationPointIndex].z);
-						baseTransform = Object.Instantiate(bonusDroneUpPrefab,bonusGenerationPosition, bonusDroneUpPrefab.rotation) as Transform;
-						baseTransform.parent = objectTransform;
+						spawnedBonus = Object.Instantiate(bonusDroneUpPrefab,bonusGenerationPosition, bonusDroneUpPrefab.rotation) as Transform;
+						spawnedBonus.parent = objectTransform;
 					
-						usedGenerationPointsA[generationPointIndex] = baseTransform;		
+						usedGenerationPointsA[generationPointIndex] = spawnedBonus;		
 					}
 				}
 			}
@@ -445,7 +445,7 @@ public class BonusGenerator : MonoBehaviour
 	private int GetRandomPoint ()
 	{
 		// Random.Range with int arguments excludes the maximum, so this gives 0..8.
-		int generationPointIndex = Random.Range(0, 9);
+		int generationPointIndex = Random.Range(0, EnemyGenerator.GENERATION_POINTS_COUNT_A);
 		
 		if(usedGenerationPointsA[generationPointIndex] != null)
 		{
@@ -455,7 +455,7 @@ public class BonusGenerator : MonoBehaviour
 					return i;
 			}
 			
-			for (int j = generationPointIndex + 1; j < 9; j++) 
+			for (int j = generationPointIndex + 1; j < EnemyGenerator.GENERATION_POINTS_COUNT_A; j++) 
 			{
 				if(usedGenerationPointsA[j] == null)
 					return j;

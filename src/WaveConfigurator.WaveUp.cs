@@ -465,8 +465,8 @@ public partial class WaveConfigurator : MonoBehaviour {
 			// Exactly one of sonic boom or seeker missile is configured for this wave. Widening
 			// the range to 1..4 would make the value 3 possible, which has no case, and then
 			// neither power-up is set.
-			int potUps = Random.Range(1,3);
-			switch(potUps){
+			int powerUpChoice = Random.Range(1,3);
+			switch(powerUpChoice){
 				case 1:
 					BONUS_SONIC_BOOM_TOTAL 		= 5;
 					BONUS_SONIC_BOOM_FREQUENCY	= 4f;
@@ -569,8 +569,8 @@ public partial class WaveConfigurator : MonoBehaviour {
 
 			// The same random choice as wave 9. Random.Range(1,3) yields 1 or 2, so one of the two
 			// cases always runs.
-			int potUps = Random.Range(1,3);
-			switch(potUps){
+			int powerUpChoice = Random.Range(1,3);
+			switch(powerUpChoice){
 				case 1:
 					BONUS_SONIC_BOOM_TOTAL 		= 5;
 					BONUS_SONIC_BOOM_FREQUENCY	= 4f;
@@ -1826,8 +1826,8 @@ public partial class WaveConfigurator : MonoBehaviour {
 
 
 
-			// B4 is given ANY_ENEMY, not a single type. Lines 1754 and later write B4 again with
-			// the same value.
+			// B4 is given ANY_ENEMY, not a single type. The angel block below writes B4 again
+			// with the same value.
 			GENERATION_POINTS_B[4]					= EnemyGenerator.ANY_ENEMY;
 
 			ENEMY_RAIDER_TOTAL 			 			= 30;
