@@ -192,7 +192,7 @@ public class PlayerHandler : MonoBehaviour {
 	
 	private Single GHOST_TTL = 2.0f;
 	private Single baseSpeed;
-	private Single decelerationFactor2;
+	private Single releaseDeceleration;
 	private Single decelerationFactor = 1.0f;
 	
 	private Color objectColor;
@@ -386,10 +386,9 @@ public class PlayerHandler : MonoBehaviour {
 					// Subtracting instead of zeroing keeps the leftover time, so the spawn rate
 					// does not drift with frame length.
 					plasmaChargeTimer -= 0.12f;
-					Vector3 tmpPos = new Vector3(objectTransform.position.x, objectTransform.position.y, objectTransform.position.z);
-					Transform fxFire = (Transform) Instantiate(fxChargePrefab, tmpPos, UnityEngine.Random.rotation);
-					fxFire.localScale = fxFire.localScale + Vector3.one * UnityEngine.Random.Range(0, 1.5f);
-					fxFire.parent = objectTransform.parent;
+					Transform fxCharge = (Transform) Instantiate(fxChargePrefab, objectTransform.position, UnityEngine.Random.rotation);
+					fxCharge.localScale = fxCharge.localScale + Vector3.one * UnityEngine.Random.Range(0, 1.5f);
+					fxCharge.parent = objectTransform.parent;
 				}
 			}
 			// BLINK FX
@@ -431,7 +430,7 @@ public class PlayerHandler : MonoBehaviour {
 			// RESET DECELERATION OF MOVEMENT
 			if(LoopHandler.needWaveUpState) {
 				decelerationFactor = 1.0f;
-				decelerationFactor2 = 0;
+				releaseDeceleration = 0;
 				lastXToReach = 0;
 				lastDistance = 0;
 				translationSpeed = 0;
@@ -519,8 +518,8 @@ public class PlayerHandler : MonoBehaviour {
 				else {
 					// MOVE PLAYER WITH TOUCH INPUT
 					if(leftJoystick.IsFingerDown()) {
-						if(decelerationFactor2 != 0)
-							decelerationFactor2 = 0;
+						if(releaseDeceleration != 0)
+							releaseDeceleration = 0;
 						// The joystick x is negated and scaled by the x limit to get the target x.
 						xToReach = -leftJoystick.position.x * PLAYER_X_LIMIT;
 						Single distance = Mathf.Abs(xToReach - objectTransform.position.x);
@@ -531,11 +530,11 @@ public class PlayerHandler : MonoBehaviour {
 							lastDistance = distance;
 							decelerationFactor = 1.0f;
 						}
-						Single temporaryXCheck = Mathf.Abs(xToReach);
+						Single absXToReach = Mathf.Abs(xToReach);
 						// SPEED IS BOUND TO DISTANCE FROM FINGER
-						if(temporaryXCheck < PLAYER_X_LIMIT)
+						if(absXToReach < PLAYER_X_LIMIT)
 							baseSpeed = Mathf.Clamp(distance * 6.0f, lastDistance * 0.5f, TRANSLATION_MAX_SPEED);
-						else if(temporaryXCheck >= PLAYER_X_LIMIT) {
+						else if(absXToReach >= PLAYER_X_LIMIT) {
 							// When the target is at or past the edge, speed can only rise, so the
 							// ship does not slow down while pinned against the border.
 							baseSpeed = Mathf.Clamp(distance * 6.0f, baseSpeed, TRANSLATION_MAX_SPEED);
@@ -543,9 +542,9 @@ public class PlayerHandler : MonoBehaviour {
 						// From here on, translationSpeed is a distance per frame, not a rate.
 						translationSpeed = baseSpeed * dt;
 						// IF DISTANCE IS CLOSE BEGIN DECELERATION
-						if(distance < translationSpeed * 6.0f && temporaryXCheck < PLAYER_X_LIMIT)
+						if(distance < translationSpeed * 6.0f && absXToReach < PLAYER_X_LIMIT)
 							decelerationFactor = Mathf.Clamp(decelerationFactor - 7.0f * dt, 0.5f, 1.0f);
-						else if(temporaryXCheck >= PLAYER_X_LIMIT)
+						else if(absXToReach >= PLAYER_X_LIMIT)
 							decelerationFactor = 1.0f;
 						// DECELERATION IS A STUPID ACCELERATION
 						translationSpeed *= decelerationFactor;
@@ -577,8 +576,8 @@ public class PlayerHandler : MonoBehaviour {
 							decelerationFactor = 1.0f;
 							lastXToReach = 0;
 							lastDistance = 0;
-							decelerationFactor2 += 20.0f * dt;
-							translationSpeed -= decelerationFactor2;
+							releaseDeceleration += 20.0f * dt;
+							translationSpeed -= releaseDeceleration;
 							if(translationSpeed < 0)
 								translationSpeed = 0;
 							if(xToReach < objectTransform.position.x) {
@@ -1359,12 +1358,12 @@ public class PlayerHandler : MonoBehaviour {
 					thetaWaveParticlesTransform = (Transform) Instantiate(thetaWaveParticlesPrefab, objectTransform.position, thetaWaveParticlesPrefab.rotation);
 					thetaWaveParticlesSystem = (ParticleSystem) thetaWaveParticlesTransform.GetComponent(typeof(ParticleSystem));
 					thetaWaveParticlesTransform.parent = objectTransform;
-					Single TETA_WAVE_LOCAL_POS = -0.002f;
-					SetLocalPositionY(thetaWaveParticlesTransform, TETA_WAVE_LOCAL_POS);
+					Single thetaWaveLocalY = -0.002f;
+					SetLocalPositionY(thetaWaveParticlesTransform, thetaWaveLocalY);
 				}
 				thetaWaveTimer = 0;
-				Transform conWaveTransform = (Transform) Instantiate(concentrationWavePrefab, objectTransform.position, concentrationWavePrefab.rotation);
-				conWaveTransform.parent = objectTransform;
+				Transform concentrationWaveTransform = (Transform) Instantiate(concentrationWavePrefab, objectTransform.position, concentrationWavePrefab.rotation);
+				concentrationWaveTransform.parent = objectTransform;
 				Transform textWaveThetaTransform = (Transform) Instantiate(textWaveThetaPrefab, objectTransform.position, textWaveThetaPrefab.rotation);
 				textWaveThetaTransform.parent = objectTransform.parent;
 			}
@@ -1376,8 +1375,8 @@ public class PlayerHandler : MonoBehaviour {
 					deltaWaveParticlesTransform = (Transform) Instantiate(deltaWaveParticlesPrefab, objectTransform.position, deltaWaveParticlesPrefab.rotation);
 					deltaWaveParticlesSystem = (ParticleSystem) deltaWaveParticlesTransform.GetComponent(typeof(ParticleSystem));
 					deltaWaveParticlesTransform.parent = objectTransform;
-					Single COMET_WAVE_LOCAL_POS = 0.02f;
-					SetLocalPositionY(deltaWaveParticlesTransform, COMET_WAVE_LOCAL_POS);
+					Single deltaWaveLocalY = 0.02f;
+					SetLocalPositionY(deltaWaveParticlesTransform, deltaWaveLocalY);
 					cometTransform = (Transform) Instantiate(cometPrefab, objectTransform.position, cometPrefab.rotation);
 					cometRenderer = cometTransform.renderer;
 					cometColor = cometRenderer.material.GetColor("_TintColor");
