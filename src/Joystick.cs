@@ -107,27 +107,21 @@ public class Joystick : MonoBehaviour
 		
 		if (LoopHandler.isTablet)
 		{
-			float newY;
-			newY = LoopHandler.yHeight/40;
 			Rect newRectY = gui.pixelInset;
-			newRectY.y = newY;
+			newRectY.y = LoopHandler.yHeight/40;
 			gui.pixelInset = newRectY;
 		}
 		else
 		{
-			float newY;
-			newY = 0;
 			Rect newRectY = gui.pixelInset;
-			newRectY.y = newY;
+			newRectY.y = 0;
 			gui.pixelInset = newRectY;
 		}
 		
 		if (stickType == LEFT_STICK)
 		{
-			float newX;
-			newX = offset;
 			Rect newRectX = gui.pixelInset;
-			newRectX.x = newX;
+			newRectX.x = offset;
 			gui.pixelInset = newRectX;
 		}
 		else if (stickType == RIGHT_STICK)
@@ -170,14 +164,12 @@ public class Joystick : MonoBehaviour
 		
 		guiIndicatorHalfWidth = guiMoveIndicator.pixelInset.width * 0.5f;
 		
-		float indicatorNewX = guiCenter.x;
 		Rect indicatorNewXRect = guiMoveIndicator.pixelInset;
-		indicatorNewXRect.x = indicatorNewX;
+		indicatorNewXRect.x = guiCenter.x;
 		guiMoveIndicator.pixelInset = indicatorNewXRect;
 		
-		float indicatorNewHeight = gui.pixelInset.height;
 		Rect indicatorNewHeightRect = guiMoveIndicator.pixelInset;
-		indicatorNewHeightRect.height = indicatorNewHeight;
+		indicatorNewHeightRect.height = gui.pixelInset.height;
 		guiMoveIndicator.pixelInset = indicatorNewHeightRect;
 		
 		
@@ -297,7 +289,7 @@ public class Joystick : MonoBehaviour
 				else if (Input.GetMouseButton(0))
 				{
 
-					Vector2 touchPos = (Vector2)Input.mousePosition;
+					Vector2 touchPos = Input.mousePosition;
 
 					touchPos.x = Mathf.Clamp(touchPos.x, guiBoundary.min.x, guiBoundary.max.x);
 				
@@ -330,13 +322,13 @@ public class Joystick : MonoBehaviour
 					Touch touch = Input.GetTouch(i);
 					Vector2 touchPos = touch.position;
 					// Latch the finger if this is a new touch
-					bool steppedOver = false;
+					bool touchOnStick = false;
 									
 					if (gui.HitTest(touch.position))
-						steppedOver = true;
+						touchOnStick = true;
 				
 					
-					if (steppedOver)
+					if (touchOnStick)
 					{
 						// Re-latches when a different finger lands on the stick, taking over from
 						// the previous one.
