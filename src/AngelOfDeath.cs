@@ -47,7 +47,7 @@ public class AngelOfDeath : MonoBehaviour
 	private int state = NONE;
 	private int enemyAIState = FLAPPING;
 	private float enemyAITimer;
-	private float enemyActionTTL = -1;
+	private float enemyActionTTL = NONE;
 	private float acceleration;
 	private float speedFactor;
 	private int probToShoot;
@@ -281,7 +281,7 @@ public class AngelOfDeath : MonoBehaviour
 			{
 				enemyAITimer += delta;
 				// enemyActionTTL starts at -1, which disables this reset.
-				if (enemyActionTTL != -1 && enemyAITimer >= enemyActionTTL) enemyAITimer = 0;
+				if (enemyActionTTL != NONE && enemyAITimer >= enemyActionTTL) enemyAITimer = 0;
 				
 				Vector3 dir = Vector3.zero;
 				float ang = 0;
@@ -338,8 +338,7 @@ public class AngelOfDeath : MonoBehaviour
 						if (laserChargeTimer >= 0.2f)
 						{
 							laserChargeTimer = 0;
-							dir = new Vector3(enemyTransform.position.x, enemyTransform.position.y, enemyTransform.position.z);
-							Transform chargeFx = Object.Instantiate(fxLaserChargePrefab, dir, UnityEngine.Random.rotation) as Transform;
+							Transform chargeFx = Object.Instantiate(fxLaserChargePrefab, enemyTransform.position, UnityEngine.Random.rotation) as Transform;
 							chargeFx.parent = enemyTransform;
 						}
 
@@ -364,8 +363,7 @@ public class AngelOfDeath : MonoBehaviour
 					if (enemyShootTimer == 0)
 					{
 						AudioManager.PlaySoundFX(AudioManager.DEATH_ANGEL_LASER);
-						dir = new Vector3(enemyTransform.position.x, enemyTransform.position.y, enemyTransform.position.z);
-						Transform laser = Object.Instantiate(laserBeamPrefab, dir, laserBeamPrefab.rotation) as Transform;
+						Transform laser = Object.Instantiate(laserBeamPrefab, enemyTransform.position, laserBeamPrefab.rotation) as Transform;
 						laser.parent = enemyTransform;
 						laser.up = enemyTransform.up;
 						currentLaserScript = laser.GetComponent<LaserBeam>();
@@ -414,8 +412,7 @@ public class AngelOfDeath : MonoBehaviour
 					{
 						collider.enabled = false; coreRenderer.enabled = false;
 						wingLxRenderer.enabled = false; wingRxRenderer.enabled = false;
-						dir = new Vector3(enemyTransform.position.x, enemyTransform.position.y, enemyTransform.position.z);
-						Transform dislocateFx = Object.Instantiate(fxEnemyDislocationPrefab, dir, fxEnemyDislocationPrefab.rotation) as Transform;
+						Transform dislocateFx = Object.Instantiate(fxEnemyDislocationPrefab, enemyTransform.position, fxEnemyDislocationPrefab.rotation) as Transform;
 						dislocateFx.parent = enemyTransform;
 					}
 
@@ -427,13 +424,13 @@ public class AngelOfDeath : MonoBehaviour
 						collider.enabled = true; coreRenderer.enabled = true;
 						wingLxRenderer.enabled = true; wingRxRenderer.enabled = true;
 						// get free generation point at Y
-						int indexNotNeeded = 0;
+						int previousPointIndex = 0;
 						UnityScript.Lang.Array freeGenPointsIndexList = new UnityScript.Lang.Array();
 						// Collects B points allowed for angels that no enemy occupies, and
 						// remembers which slot this enemy held.
 						for (int index = 0; index < EnemyGenerator.GENERATION_POINTS_COUNT_B; index++)
 						{
-							if (EnemyGenerator.usedGenerationPointsB[index] == enemyTransform) indexNotNeeded = index;
+							if (EnemyGenerator.usedGenerationPointsB[index] == enemyTransform) previousPointIndex = index;
 							if (WaveConfigurator.GENERATION_POINTS_B[index] == EnemyGenerator.ANY_ENEMY || WaveConfigurator.GENERATION_POINTS_B[index] == EnemyGenerator.ENEMY_ANGEL)
 							{
 								if (EnemyGenerator.usedGenerationPointsB[index] == null) freeGenPointsIndexList.Add(index);
@@ -456,10 +453,9 @@ public class AngelOfDeath : MonoBehaviour
 							EnemyGenerator.usedGenerationPointsB[(int) freeGenPointsIndexList[rndFreeGenPointsIndex]] = enemyTransform;
 
 							// clean previous used point
-							EnemyGenerator.usedGenerationPointsB[indexNotNeeded] = null;
+							EnemyGenerator.usedGenerationPointsB[previousPointIndex] = null;
 						}
-						dir = new Vector3(enemyTransform.position.x, enemyTransform.position.y, enemyTransform.position.z);
-						Transform dislocateFx = Object.Instantiate(fxEnemyDislocationPrefab, dir, fxEnemyDislocationPrefab.rotation) as Transform;
+						Transform dislocateFx = Object.Instantiate(fxEnemyDislocationPrefab, enemyTransform.position, fxEnemyDislocationPrefab.rotation) as Transform;
 						dislocateFx.parent = enemyTransform;
 
 						enemyDislocateTimer = 0;
@@ -669,10 +665,10 @@ public class AngelOfDeath : MonoBehaviour
 		{
 			float x = P1_BOUNCE * bounceT;
 			float y = P2_BOUNCE;
-			float q = Mathf.Cos(x + y) * (MAX_SCALE * (1 - bounceT));
-			if (q < 0) q = -q;
-			q += DEFAULT_SCALE;
-			tmpVec.x = tmpVec.y = q; tmpVec.z = DEFAULT_SCALE;
+			float scale = Mathf.Cos(x + y) * (MAX_SCALE * (1 - bounceT));
+			if (scale < 0) scale = -scale;
+			scale += DEFAULT_SCALE;
+			tmpVec.x = tmpVec.y = scale; tmpVec.z = DEFAULT_SCALE;
 			enemyTransform.localScale = tmpVec;
 		}
 		else
