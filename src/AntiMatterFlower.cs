@@ -46,13 +46,13 @@ public class AntiMatterFlower : MonoBehaviour {
 	private int state = NONE;
 	private int enemyAIState = SPIN_AROUND;
 	private float enemyAITimer;
-	private float enemyActionTTL = -1;
+	private float enemyActionTTL = NONE;
 	private float acceleration;
 	private float speedFactor;
 	private int coreAnimState = CORE_SCALE_DW;
 	private int petalsAnimState = CORE_SCALE_UP;
-	private float coreRotAngle;
-	private float petalsRotAngle;
+	private float coreSpinSpeed;
+	private float petalsSpinSpeed;
 	private float bounceT;
 	private Vector3 tmpVec = Vector3.zero;
 	private float minAcceleration;
@@ -181,7 +181,7 @@ public class AntiMatterFlower : MonoBehaviour {
 					enemyAITimer += dt;
 					
 					// enemyActionTTL stays -1 here, so the timer never resets and only grows.
-					if(enemyActionTTL != -1 && enemyAITimer >= enemyActionTTL)
+					if(enemyActionTTL != NONE && enemyAITimer >= enemyActionTTL)
 						enemyAITimer = 0;
 				
 					if(enemyAIState == SPRINT_UP) {							
@@ -197,25 +197,24 @@ public class AntiMatterFlower : MonoBehaviour {
 						// Petals spin up twice as fast as the core, so the petals reach -6 after
 						// about 8.6 s while the core caps at 6 later; the petals decide when to
 						// dash.
-						coreRotAngle += dt * 0.35f;
-						petalsRotAngle -= dt * 0.7f;
+						coreSpinSpeed += dt * 0.35f;
+						petalsSpinSpeed -= dt * 0.7f;
 						
-						if(coreRotAngle > MAX_SPIN_SPEED) coreRotAngle = MAX_SPIN_SPEED;
+						if(coreSpinSpeed > MAX_SPIN_SPEED) coreSpinSpeed = MAX_SPIN_SPEED;
 					
 						// As a filler, the flower dashes at once when the generator's flower count
 						// reads zero.
-						if(petalsRotAngle < -MAX_SPIN_SPEED || (WaveConfigurator.ENEMY_FLOWER_FILLER && EnemyGenerator.currentLiveEnemyList[EnemyGenerator.ENEMY_FLOWER] == 0)) {						
-							petalsRotAngle = -MAX_SPIN_SPEED;
+						if(petalsSpinSpeed < -MAX_SPIN_SPEED || (WaveConfigurator.ENEMY_FLOWER_FILLER && EnemyGenerator.currentLiveEnemyList[EnemyGenerator.ENEMY_FLOWER] == 0)) {						
+							petalsSpinSpeed = -MAX_SPIN_SPEED;
 							enemyAIState = SPRINT_UP;
 							
-							Vector3 position = new Vector3(enemyTransform.position.x, enemyTransform.position.y, enemyTransform.position.z);
-							Transform sprintFX = Instantiate(fxSprintPrefab, position, enemyTransform.rotation) as Transform;					
+							Transform sprintFX = Instantiate(fxSprintPrefab, enemyTransform.position, enemyTransform.rotation) as Transform;					
 							sprintFX.parent = enemyTransform.parent;
 							Destroy(sprintFX.gameObject, 4);			
 						}
 						
-						coreTransform.Rotate(0, 0, coreRotAngle * (dt * speedFactor));		
-						petalsTransform.Rotate(0, 0, petalsRotAngle * (dt * speedFactor));
+						coreTransform.Rotate(0, 0, coreSpinSpeed * (dt * speedFactor));		
+						petalsTransform.Rotate(0, 0, petalsSpinSpeed * (dt * speedFactor));
 						
 						enemyTransform.position = enemyTransform.position;
 					}							
@@ -293,14 +292,14 @@ public class AntiMatterFlower : MonoBehaviour {
 		// Only live enemies react, so hits during the birth bounce or fade are ignored.
 		if(state == LIVE) {
 			
-			int col = other.gameObject.layer;
+			int otherLayer = other.gameObject.layer;
 			
 			Transform fx;
 			
 			ShootExtraData shootExtraData;
 			int damage;
 
-			if(col == StageHandler.PLAYER_VULCAN) {
+			if(otherLayer == StageHandler.PLAYER_VULCAN) {
 					
 				shootExtraData = other.GetComponent<ShootExtraData>();
 				if(shootExtraData != null) {
@@ -323,8 +322,8 @@ public class AntiMatterFlower : MonoBehaviour {
 				fx.parent = enemyTransform.parent;
 				Destroy(fx.gameObject, 4);		
 						
-			} else if(col == StageHandler.PLAYER_WEAPON  || 
-					 (col == StageHandler.PLAYER && PlayerHandler.deltaWaveEnabled)) {
+			} else if(otherLayer == StageHandler.PLAYER_WEAPON  || 
+					 (otherLayer == StageHandler.PLAYER && PlayerHandler.deltaWaveEnabled)) {
 							
 				// Delta-wave contact counts only if the player object carries ShootExtraData;
 				// otherwise the hit is ignored.
@@ -341,7 +340,7 @@ public class AntiMatterFlower : MonoBehaviour {
 				} else {
 					AudioManager.PlaySoundFX(AudioManager.ENEMY_EXPLOSION);
 					
-					if(col == StageHandler.PLAYER && PlayerHandler.deltaWaveEnabled)
+					if(otherLayer == StageHandler.PLAYER && PlayerHandler.deltaWaveEnabled)
 						ScoreHandler.ComputeScore(PlayerHandler.DELTA_WAVE_HIT_SCORE, PlayerHandler.thetaWaveEnabled, enemyTransform.position);
 					else ScoreHandler.ComputeScore(ENEMY_SCORE, PlayerHandler.thetaWaveEnabled, enemyTransform.position);
 					
@@ -354,7 +353,7 @@ public class AntiMatterFlower : MonoBehaviour {
 					Destroy(this.rigidbody);					
 					state = DEAD;
 				}
-			} else if(col == StageHandler.SHIELD_DEFENSE_LINE) {			
+			} else if(otherLayer == StageHandler.SHIELD_DEFENSE_LINE) {			
 				AudioManager.PlaySoundFX(AudioManager.BARRIER_HIT);
 					
 				PlayerHandler.shieldLife -= ENEMY_DAMAGE;

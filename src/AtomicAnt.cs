@@ -24,7 +24,7 @@ public class AtomicAnt : MonoBehaviour {
 	private int state = NONE;
 	private int enemyAIState = SPRINT_UP;
 	private float enemyAITimer;
-	private float enemyActionTTL = -1;
+	private float enemyActionTTL = NONE;
 	private float acceleration;
 	private float speedFactor;
 	private int headAnimState = HEAD_ROT_RX;
@@ -145,7 +145,7 @@ public class AtomicAnt : MonoBehaviour {
 					
 					enemyAITimer += dt;
 					
-					if(enemyActionTTL != -1 && enemyAITimer >= enemyActionTTL)
+					if(enemyActionTTL != NONE && enemyAITimer >= enemyActionTTL)
 						enemyAITimer = 0;
 					
 					if(enemyAIState == SPRINT_UP) {							
@@ -231,13 +231,13 @@ public class AtomicAnt : MonoBehaviour {
 
 		if(state == LIVE) {
 					
-			int col = other.gameObject.layer;
+			int otherLayer = other.gameObject.layer;
 					
 			ShootExtraData shootExtraData;
 			int damage;
 		
-			if(col == StageHandler.PLAYER_VULCAN || col == StageHandler.PLAYER_WEAPON ||
-			(col == StageHandler.PLAYER && PlayerHandler.deltaWaveEnabled)) {
+			if(otherLayer == StageHandler.PLAYER_VULCAN || otherLayer == StageHandler.PLAYER_WEAPON ||
+			(otherLayer == StageHandler.PLAYER && PlayerHandler.deltaWaveEnabled)) {
 				
 				shootExtraData = other.GetComponent<ShootExtraData>();
 				damage = 0;
@@ -245,8 +245,8 @@ public class AtomicAnt : MonoBehaviour {
 					damage = shootExtraData.damage;
 					// Vulcan bullets are deduplicated by id, but unlike the flower they deal full
 					// damage to the ant.
-					if(col == StageHandler.PLAYER_VULCAN && shootExtraData.vulcanId != lastVulcanId) lastVulcanId = shootExtraData.vulcanId;
-					else if(col == StageHandler.PLAYER_VULCAN && shootExtraData.vulcanId == lastVulcanId) return;
+					if(otherLayer == StageHandler.PLAYER_VULCAN && shootExtraData.vulcanId != lastVulcanId) lastVulcanId = shootExtraData.vulcanId;
+					else if(otherLayer == StageHandler.PLAYER_VULCAN && shootExtraData.vulcanId == lastVulcanId) return;
 				} else return;
 				
 				life -= damage;
@@ -259,7 +259,7 @@ public class AtomicAnt : MonoBehaviour {
 				} else {
 					AudioManager.PlaySoundFX(AudioManager.ENEMY_EXPLOSION);
 					
-					if(col == StageHandler.PLAYER && PlayerHandler.deltaWaveEnabled) 
+					if(otherLayer == StageHandler.PLAYER && PlayerHandler.deltaWaveEnabled) 
 						ScoreHandler.ComputeScore(PlayerHandler.DELTA_WAVE_HIT_SCORE, PlayerHandler.thetaWaveEnabled, enemyTransform.position);
 					else ScoreHandler.ComputeScore(ENEMY_SCORE, PlayerHandler.thetaWaveEnabled, enemyTransform.position);
 					
@@ -272,7 +272,7 @@ public class AtomicAnt : MonoBehaviour {
 					Destroy(this.rigidbody);					
 					state = DEAD;
 				}
-			} else if(col == StageHandler.SHIELD_DEFENSE_LINE) {			
+			} else if(otherLayer == StageHandler.SHIELD_DEFENSE_LINE) {			
 				AudioManager.PlaySoundFX(AudioManager.BARRIER_HIT);
 					
 				PlayerHandler.shieldLife -= ENEMY_DAMAGE;
