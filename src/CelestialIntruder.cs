@@ -41,7 +41,7 @@ public class CelestialIntruder : UnityEngine.MonoBehaviour
 	
 	private float enemyAITimer = 0f;
 	
-	private float enemyActionTTL = -1f;
+	private float enemyActionTTL = NONE;
 	
 	private float acceleration = 0f;
 	
@@ -377,10 +377,10 @@ public class CelestialIntruder : UnityEngine.MonoBehaviour
 		}
 		// Delta time is capped at 0.0625 s (16 fps) so a long frame cannot jump wing angles,
 		// charge timers or the fade by a large step.
-		var returnedDt = Time.deltaTime;
-		if (returnedDt > 0.0625f)
+		var dt = Time.deltaTime;
+		if (dt > 0.0625f)
 		{
-			returnedDt = 0.0625f;
+			dt = 0.0625f;
 		}
 		if (state == BORN)
 		{
@@ -396,7 +396,7 @@ public class CelestialIntruder : UnityEngine.MonoBehaviour
 				{
 					// At 150 degrees per second the wings swing between -50 and 23 degrees, about
 					// 0.49 s for the full 73-degree travel.
-					wingsRotAngle += returnedDt * 150;
+					wingsRotAngle += dt * 150;
 					if (wingsRotAngle >= 23)
 					{
 						wingsAnimState = WINGS_ROT_RX;
@@ -417,7 +417,7 @@ public class CelestialIntruder : UnityEngine.MonoBehaviour
 					// holds them there.
 					if (wingsAnimState == WINGS_ROT_RX && enemyShootTimer > 0 && enemyShootTimer <= enemyShootChargeTTL)
 					{
-						wingsRotAngle -= returnedDt * 150;
+						wingsRotAngle -= dt * 150;
 						if (wingsRotAngle <= -50)
 						{
 							wingsAnimState = WINGS_ROT_LX;
@@ -436,8 +436,8 @@ public class CelestialIntruder : UnityEngine.MonoBehaviour
 				// place although the tween keeps running.
 				if (PlayerHandler.deltaWaveEnabled == false)
 				{
-					enemyAITimer += returnedDt;
-					if (enemyActionTTL != -1 && enemyAITimer >= enemyActionTTL)
+					enemyAITimer += dt;
+					if (enemyActionTTL != NONE && enemyAITimer >= enemyActionTTL)
 					{
 						enemyAITimer = 0;
 					}
@@ -452,9 +452,9 @@ public class CelestialIntruder : UnityEngine.MonoBehaviour
 						// zero vector gives no usable direction.
 						if (enemyTransform.position != tweenedLastFramePos)
 						{
-							var angleToPlayer = tweenedObjectTransform.position - enemyTransform.position;
-							angleToPlayer.Normalize();
-							var localAngle = GameUtility.ComputeOrientedAngleFast(angleToPlayer, -enemyTransform.up);
+							var enemyDir = tweenedObjectTransform.position - enemyTransform.position;
+							enemyDir.Normalize();
+							var localAngle = GameUtility.ComputeOrientedAngleFast(enemyDir, -enemyTransform.up);
 							enemyTransform.Rotate(0, 0, localAngle);
 						}
 						// Once charging has begun (enemyShootTimer non-zero) the shot always
@@ -462,7 +462,7 @@ public class CelestialIntruder : UnityEngine.MonoBehaviour
 						// only start inside that band.
 						if (needNewPlasmaShoot && enemyTransform.position.y <= MAX_Y_SHOOT_RANGE && enemyTransform.position.y >= MIN_Y_SHOOT_RANGE || enemyShootTimer != 0)
 						{
-							ShootPlasma(returnedDt);
+							ShootPlasma(dt);
 						}
 						else
 						{
@@ -524,8 +524,8 @@ public class CelestialIntruder : UnityEngine.MonoBehaviour
 				{
 					// Alpha falls by 3 per second, so the fade from 1 takes about 0.33 s; the
 					// wings follow the core alpha.
-					headColor.a -= returnedDt * 3;
-					coreColor.a -= returnedDt * 3;
+					headColor.a -= dt * 3;
+					coreColor.a -= dt * 3;
 					Color headMaterialColor = headRenderer.material.color;
 					headMaterialColor.a = headColor.a;
 					headRenderer.material.color = headMaterialColor;
