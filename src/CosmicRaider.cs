@@ -501,9 +501,9 @@ public class CosmicRaider : MonoBehaviour
 			wheelRxColor.a -= dt * 3;
 			// Reading Renderer.material gives this renderer its own material instance, so the fade
 			// does not change other enemies.
-			headRenderer.material.color = headRenderer.material.color = new Color(headRenderer.material.color.r, headRenderer.material.color.g, headRenderer.material.color.b, headColor.a);
-			wheelLxRenderer.material.color = wheelLxRenderer.material.color = new Color(wheelLxRenderer.material.color.r, wheelLxRenderer.material.color.g, wheelLxRenderer.material.color.b, wheelLxColor.a);
-			wheelRxRenderer.material.color = wheelRxRenderer.material.color = new Color(wheelRxRenderer.material.color.r, wheelRxRenderer.material.color.g, wheelRxRenderer.material.color.b, wheelRxColor.a);
+			headRenderer.material.color = new Color(headRenderer.material.color.r, headRenderer.material.color.g, headRenderer.material.color.b, headColor.a);
+			wheelLxRenderer.material.color = new Color(wheelLxRenderer.material.color.r, wheelLxRenderer.material.color.g, wheelLxRenderer.material.color.b, wheelLxColor.a);
+			wheelRxRenderer.material.color = new Color(wheelRxRenderer.material.color.r, wheelRxRenderer.material.color.g, wheelRxRenderer.material.color.b, wheelRxColor.a);
 			
 			// Una vez desvanecido, se elimina el enemigo.
 			if(headColor.a <= 0 && wheelLxColor.a <= 0)
@@ -675,16 +675,16 @@ public class CosmicRaider : MonoBehaviour
 		bounceT += dt;
 		if(bounceT < 1)
 		{
-			float tmpX = P1_BOUNCE * bounceT;
-			float tmpY = P2_BOUNCE;
+			float x = P1_BOUNCE * bounceT;
+			float y = P2_BOUNCE;
 			// For example, at t = 1/6 the scale is 625 * (5/6) + 600 ≈ 1120.8. At t = 0 and t =
 			// 1/3 it is back to 600.
-			float tmpXY = Mathf.Cos(tmpX + tmpY) * (MAX_SCALE * (1 - bounceT));
-			if(tmpXY < 0)
-				tmpXY = -tmpXY;
-			tmpXY = tmpXY + DEFAULT_SCALE;
-			tmpVec.x = tmpXY;
-			tmpVec.y = tmpXY;
+			float scale = Mathf.Cos(x + y) * (MAX_SCALE * (1 - bounceT));
+			if(scale < 0)
+				scale = -scale;
+			scale = scale + DEFAULT_SCALE;
+			tmpVec.x = scale;
+			tmpVec.y = scale;
 			// Only x and y bounce. Depth stays at DEFAULT_SCALE.
 			tmpVec.z = DEFAULT_SCALE;
 			enemyTransform.localScale = tmpVec;
