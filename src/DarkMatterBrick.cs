@@ -23,7 +23,7 @@ public class DarkMatterBrick : MonoBehaviour{
 	
 	private int enemyAIState = SPRINT_UP;
 	private float enemyAITimer = 0;
-	private float enemyActionTTL = -1;
+	private float enemyActionTTL = NONE;
 	
 	private float acceleration = 0;
 	private float speedFactor;
@@ -97,7 +97,7 @@ public class DarkMatterBrick : MonoBehaviour{
 			// While the delta wave is active, bricks stop falling and their AI timer pauses.
 			if(!PlayerHandler.deltaWaveEnabled){
 				enemyAITimer += deltaTime;
-				if(enemyActionTTL!=-1 && enemyAITimer >= enemyActionTTL) enemyAITimer = 0;
+				if(enemyActionTTL!=NONE && enemyAITimer >= enemyActionTTL) enemyAITimer = 0;
 			
 				// STOP_NOW still runs this step. The halt comes from OnTriggerStay zeroing
 				// acceleration on each physics step while a lower brick overlaps.
@@ -158,9 +158,8 @@ public class DarkMatterBrick : MonoBehaviour{
 			// From a starting alpha of 1 the fade takes about a third of a second.
 			enemyColor.a -= deltaTime * 3;
 			
-			float alpha = enemyColor.a;
 			Color subColor = enemyRenderer.material.color;
-			subColor.a = alpha;
+			subColor.a = enemyColor.a;
 			enemyRenderer.material.color = subColor;
 			
 			if(enemyColor.a <= 0 ){
