@@ -54,7 +54,7 @@ public class EnergyDevourer:MonoBehaviour
 	private int state=NONE;
 	private int enemyAIState=STOP_NOW;
 	private float enemyAITimer=0;
-	private float enemyActionTTL=-1;
+	private float enemyActionTTL=NONE;
 	private float acceleration=0;
 	private float speedFactor=0;
 	private int probToShoot=0;
@@ -291,24 +291,24 @@ public class EnergyDevourer:MonoBehaviour
 			}
 			if(tailAnimState==TAIL_SCALE_UP)
 			{
-				float tmpf=tailTransform.localScale.y+deltaTime*4;
-				tailTransform.localScale=new Vector3(tailTransform.localScale.x,tmpf,tailTransform.localScale.z);
+				float tailScaleY=tailTransform.localScale.y+deltaTime*4;
+				tailTransform.localScale=new Vector3(tailTransform.localScale.x,tailScaleY,tailTransform.localScale.z);
 				if(tailTransform.localScale.y>=0.85f)
 				{
 					tailAnimState=TAIL_SCALE_DW;
-					tmpf=0.85f;
-					tailTransform.localScale=new Vector3(tailTransform.localScale.x,tmpf,tailTransform.localScale.z);					
+					tailScaleY=0.85f;
+					tailTransform.localScale=new Vector3(tailTransform.localScale.x,tailScaleY,tailTransform.localScale.z);					
 				}
 			}
 			else if(tailAnimState==TAIL_SCALE_DW)
 			{
-				float tmpf=tailTransform.localScale.y-deltaTime*2;
-				tailTransform.localScale=new Vector3(tailTransform.localScale.x,tmpf,tailTransform.localScale.z);
+				float tailScaleY=tailTransform.localScale.y-deltaTime*2;
+				tailTransform.localScale=new Vector3(tailTransform.localScale.x,tailScaleY,tailTransform.localScale.z);
 				if(tailTransform.localScale.y<=0.50f)
 				{
 					tailAnimState=TAIL_SCALE_UP;
-					tmpf=0.50f;
-					tailTransform.localScale=new Vector3(tailTransform.localScale.x,tmpf,tailTransform.localScale.z);					
+					tailScaleY=0.50f;
+					tailTransform.localScale=new Vector3(tailTransform.localScale.x,tailScaleY,tailTransform.localScale.z);					
 				}
 			}
 			// While the delta wave is active the AI does not move the enemy; animation, laser
@@ -316,7 +316,7 @@ public class EnergyDevourer:MonoBehaviour
 			if(!PlayerHandler.deltaWaveEnabled)
 			{
 				enemyAITimer+=deltaTime;
-				if(enemyActionTTL!=-1)
+				if(enemyActionTTL!=NONE)
 				{
 					if(enemyAITimer>=enemyActionTTL)
 					{
@@ -348,9 +348,8 @@ public class EnergyDevourer:MonoBehaviour
 						if(acceleration>MAX_SPRINT_SPEED) acceleration=MAX_SPRINT_SPEED;
 						if(enemyTransform.position.y<MAX_Y_TO_SPRINT)
 						{
-							float tmpf=MAX_Y_TO_SPRINT;
 							enemyTransform.position=new Vector3(enemyTransform.position.x,
-							                                    tmpf,
+							                                    MAX_Y_TO_SPRINT,
 							                                    enemyTransform.position.z);
 						}
 						if(absorbedEnergy>=COUNTERATTACK_AT) 
@@ -392,9 +391,8 @@ public class EnergyDevourer:MonoBehaviour
 						if(acceleration<MIN_SPRINT_SPEED) acceleration=MIN_SPRINT_SPEED;
 						if(enemyTransform.position.y<MAX_Y_TO_SPRINT)
 						{
-							float tmpf=MAX_Y_TO_SPRINT;
 							enemyTransform.position=new Vector3(enemyTransform.position.x,
-							                                    tmpf,
+							                                    MAX_Y_TO_SPRINT,
 							                                    enemyTransform.position.z);
 						}
 						if(wingsAAnimState==WINGS_A_ROT_RX && wingsBAnimState==WINGS_B_ROT_RX)
@@ -402,8 +400,8 @@ public class EnergyDevourer:MonoBehaviour
 							// Range(1,101) yields 1..100, so the roll passes with probToShoot
 							// percent chance, e.g. 50% on level 1. At the lower y limit the enemy
 							// always shoots if shots remain; with none left it sprints.
-							int tmpAction=UnityEngine.Random.Range(1,101);
-							if((tmpAction>0 && tmpAction<=probToShoot || enemyTransform.position.y<=MAX_Y_TO_SPRINT) && enemyShootCount>0)
+							int actionRoll=UnityEngine.Random.Range(1,101);
+							if((actionRoll>0 && actionRoll<=probToShoot || enemyTransform.position.y<=MAX_Y_TO_SPRINT) && enemyShootCount>0)
 							{
 								enemyAIState=SHOOT_PLASMA;			
 							}
@@ -448,8 +446,8 @@ public class EnergyDevourer:MonoBehaviour
 						enemyShootCount--;
 						// After each shot, a 1-in-4 roll (or being at the lower y limit) fires
 						// again while shots remain; otherwise the enemy sprints.
-						int tmpAction=UnityEngine.Random.Range(0,4);
-						if((tmpAction==0 || enemyTransform.position.y<=MAX_Y_TO_SPRINT) && enemyShootCount>0)
+						int actionRoll=UnityEngine.Random.Range(0,4);
+						if((actionRoll==0 || enemyTransform.position.y<=MAX_Y_TO_SPRINT) && enemyShootCount>0)
 						{
 							enemyAIState=SHOOT_PLASMA;			
 						}
@@ -503,9 +501,9 @@ public class EnergyDevourer:MonoBehaviour
 					Vector3 pos=new Vector3(enemyTransform.position.x,
 					                        enemyTransform.position.y,
 					                        fxEnemyExplodePrefab.position.z);
-					Transform hitFx=(Transform)Instantiate(fxEnemyExplodePrefab,pos,fxEnemyExplodePrefab.rotation);
-					hitFx.parent=enemyTransform.parent;
-					Destroy(hitFx.gameObject,4);
+					Transform explodeFx=(Transform)Instantiate(fxEnemyExplodePrefab,pos,fxEnemyExplodePrefab.rotation);
+					explodeFx.parent=enemyTransform.parent;
+					Destroy(explodeFx.gameObject,4);
 					// Removing the collider and rigidbody stops further triggers while the body
 					// fades.
 					Destroy(collider);
@@ -535,31 +533,31 @@ public class EnergyDevourer:MonoBehaviour
 			wingBLxColor.a-=deltaTime*2;
 			wingBRxColor.a-=deltaTime*2;
 			tailColor.a-=deltaTime*2;
-			float tmpVal;
-			tmpVal=bodyColor.a;
-			Color tmpCol=bodyRenderer.material.color;
-			tmpCol.a=tmpVal;
-			bodyRenderer.material.color=tmpCol;
-			tmpVal=wingALxColor.a;
-			tmpCol=wingALxRenderer.material.color;
-			tmpCol.a=tmpVal;
-			wingALxRenderer.material.color=tmpCol;
-			tmpVal=wingARxColor.a;
-			tmpCol=wingARxRenderer.material.color;
-			tmpCol.a=tmpVal;
-			wingARxRenderer.material.color=tmpCol;
-			tmpVal=wingBLxColor.a;
-			tmpCol=wingBLxRenderer.material.color;
-			tmpCol.a=tmpVal;
-			wingBLxRenderer.material.color=tmpCol;
-			tmpVal=wingBRxColor.a;
-			tmpCol=wingBRxRenderer.material.color;
-			tmpCol.a=tmpVal;
-			wingBRxRenderer.material.color=tmpCol;
-			tmpVal=tailColor.a;
-			tmpCol=tailRenderer.material.color;
-			tmpCol.a=tmpVal;
-			tailRenderer.material.color=tmpCol;
+			float alpha;
+			alpha=bodyColor.a;
+			Color materialColor=bodyRenderer.material.color;
+			materialColor.a=alpha;
+			bodyRenderer.material.color=materialColor;
+			alpha=wingALxColor.a;
+			materialColor=wingALxRenderer.material.color;
+			materialColor.a=alpha;
+			wingALxRenderer.material.color=materialColor;
+			alpha=wingARxColor.a;
+			materialColor=wingARxRenderer.material.color;
+			materialColor.a=alpha;
+			wingARxRenderer.material.color=materialColor;
+			alpha=wingBLxColor.a;
+			materialColor=wingBLxRenderer.material.color;
+			materialColor.a=alpha;
+			wingBLxRenderer.material.color=materialColor;
+			alpha=wingBRxColor.a;
+			materialColor=wingBRxRenderer.material.color;
+			materialColor.a=alpha;
+			wingBRxRenderer.material.color=materialColor;
+			alpha=tailColor.a;
+			materialColor=tailRenderer.material.color;
+			materialColor.a=alpha;
+			tailRenderer.material.color=materialColor;
 			// The enemy is removed only when both body and tail have reached zero alpha.
 			if(bodyColor.a<=0 && tailColor.a<=0)
 			{
@@ -638,9 +636,9 @@ public class EnergyDevourer:MonoBehaviour
 					Vector3 pos=new Vector3(enemyTransform.position.x,
 					                        enemyTransform.position.y,
 					                        fxEnemyExplodePrefab.position.z);
-					Transform hitFx2=(Transform)Instantiate(fxEnemyExplodePrefab,pos,fxEnemyExplodePrefab.rotation);
-					hitFx2.parent=enemyTransform.parent;
-					Destroy(hitFx2.gameObject,4);
+					Transform explodeFx=(Transform)Instantiate(fxEnemyExplodePrefab,pos,fxEnemyExplodePrefab.rotation);
+					explodeFx.parent=enemyTransform.parent;
+					Destroy(explodeFx.gameObject,4);
 					Destroy(collider);
 					Destroy(rigidbody);
 					state=DEAD;
@@ -653,10 +651,10 @@ public class EnergyDevourer:MonoBehaviour
 				// another 20. Shield life is floored at 0.
 				PlayerHandler.shieldLife-=ENEMY_DAMAGE;
 				if(PlayerHandler.shieldLife<0) PlayerHandler.shieldLife=0;				
-				Transform tf=(Transform)Instantiate(textShieldDamagePrefab,enemyTransform.position,textShieldDamagePrefab.rotation);
-				tf.parent=enemyTransform.parent;
-				TextMesh tf_text=(TextMesh)tf.GetComponent(typeof(TextMesh));
-				tf_text.text="-"+ENEMY_DAMAGE+"%";
+				Transform textShieldDamage=(Transform)Instantiate(textShieldDamagePrefab,enemyTransform.position,textShieldDamagePrefab.rotation);
+				textShieldDamage.parent=enemyTransform.parent;
+				TextMesh damageText=(TextMesh)textShieldDamage.GetComponent(typeof(TextMesh));
+				damageText.text="-"+ENEMY_DAMAGE+"%";
 				ShieldDefenseLineHandler.DamageAnim();
 			}
 		}
@@ -675,11 +673,11 @@ public class EnergyDevourer:MonoBehaviour
 		{
 			float f1=P1_BOUNCE*bounceT;
 			float f2=P2_BOUNCE;
-			float tmpVal=Mathf.Cos(f1+f2)*(MAX_SCALE*(1-bounceT));		
-			if(tmpVal<0) tmpVal=-tmpVal;
-			tmpVal=tmpVal+DEFAULT_SCALE;
-			tmpVec.x=tmpVal;		
-			tmpVec.y=tmpVal;
+			float scale=Mathf.Cos(f1+f2)*(MAX_SCALE*(1-bounceT));		
+			if(scale<0) scale=-scale;
+			scale=scale+DEFAULT_SCALE;
+			tmpVec.x=scale;		
+			tmpVec.y=scale;
 			tmpVec.z=DEFAULT_SCALE;
 			enemyTransform.localScale=tmpVec;
 		}
