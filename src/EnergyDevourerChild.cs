@@ -53,7 +53,7 @@ public class EnergyDevourerChild : MonoBehaviour
 	private int state = NONE;
 	private int enemyAIState = STOP_NOW;
 	private float enemyAITimer = 0.0f;
-	private float enemyActionTTL = -1.0f;
+	private float enemyActionTTL = NONE;
 	private float acceleration = 0.0f;
 	private float speedFactor = 0.0f;
 	private int probToGoTowards = 0;
@@ -324,7 +324,7 @@ public class EnergyDevourerChild : MonoBehaviour
 			if(!PlayerHandler.deltaWaveEnabled) {
 				//-- AI Timer
 				enemyAITimer += t;
-				if(enemyActionTTL != -1 && enemyAITimer >= enemyActionTTL) enemyAITimer = 0;
+				if(enemyActionTTL != NONE && enemyAITimer >= enemyActionTTL) enemyAITimer = 0;
 				//--------------//--
 				if(enemyAIState == SPRINT_UP) {
 					//--
@@ -546,13 +546,13 @@ public class EnergyDevourerChild : MonoBehaviour
 				//-- Play sound
 				AudioManager.PlaySoundFX(AudioManager.BARRIER_HIT);
 				//--
-				((PlayerHandler.shieldLife)) -= (ENEMY_DAMAGE);
+				PlayerHandler.shieldLife -= ENEMY_DAMAGE;
 				//--
 				if(PlayerHandler.shieldLife < 0) PlayerHandler.shieldLife = 0;
 				//--
-				Transform damageHit = (Transform) Instantiate(textShieldDamagePrefab, enemyTransform.position, textShieldDamagePrefab.rotation);
-				damageHit.parent = enemyTransform.parent;
-				TextMesh textMesh = (TextMesh) damageHit.GetComponent(typeof(TextMesh));
+				Transform textShieldDamage = (Transform) Instantiate(textShieldDamagePrefab, enemyTransform.position, textShieldDamagePrefab.rotation);
+				textShieldDamage.parent = enemyTransform.parent;
+				TextMesh textMesh = (TextMesh) textShieldDamage.GetComponent(typeof(TextMesh));
 				// Shows the shield loss, for example "-7%" for ENEMY_DAMAGE 7. The enemy stays
 				// LIVE after hitting the shield.
 				textMesh.text = "-" + ENEMY_DAMAGE + "%";
