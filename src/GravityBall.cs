@@ -49,7 +49,7 @@ public class GravityBall : MonoBehaviour
     private int state = NONE;
     private int enemyAIState = SPRINT_UP;
     private float enemyAITimer;
-    private float enemyActionTTL = -1;
+    private float enemyActionTTL = NONE;
     private float acceleration;
     private float speedFactor;
     private int probToShoot;
@@ -157,7 +157,7 @@ public class GravityBall : MonoBehaviour
         if (state == BORN)
         {
             // Speed ramps up by 1 per second until MAX_SPRINT_SPEED.
-            acceleration = acceleration + (timeDelta);
+            acceleration = acceleration + timeDelta;
 
             if (acceleration > MAX_SPRINT_SPEED)
                 acceleration = MAX_SPRINT_SPEED;
@@ -233,12 +233,12 @@ public class GravityBall : MonoBehaviour
                 enemyAITimer = enemyAITimer + timeDelta;
 
                 // enemyActionTTL stays -1 here, which disables this reset.
-                if (enemyActionTTL != -1 && enemyAITimer >= enemyActionTTL)
+                if (enemyActionTTL != NONE && enemyAITimer >= enemyActionTTL)
                     enemyAITimer = 0;
 
                 if (enemyAIState == SPRINT_UP)
                 {
-                    acceleration = acceleration + (timeDelta);
+                    acceleration = acceleration + timeDelta;
 
                     if (acceleration > MAX_SPRINT_SPEED)
                         acceleration = MAX_SPRINT_SPEED;
@@ -294,11 +294,11 @@ public class GravityBall : MonoBehaviour
 
                     // A shot is only rolled when the charge time has passed and the ball sits well
                     // inside the borders, so it never stops to fire near an edge.
-                    if ((enemyShootTimer >= enemyShootChargeTTL
+                    if (enemyShootTimer >= enemyShootChargeTTL
                         && enemyTransform.position.x <= LEFT_BORDER_LIMIT - 20
                         && enemyTransform.position.x >= RIGHT_BORDER_LIMIT + 20
                         && enemyTransform.position.y >= BOTTOM_BORDER_LIMIT + 60
-                        && enemyTransform.position.y <= TOP_BORDER_LIMIT - 30))
+                        && enemyTransform.position.y <= TOP_BORDER_LIMIT - 30)
                     { 
                         enemyShootTimer = 0;
 
@@ -532,12 +532,12 @@ public class GravityBall : MonoBehaviour
 
                 Transform textDamage = (Transform)Instantiate(textShieldDamagePrefab, enemyTransform.position, textShieldDamagePrefab.rotation);
                 textDamage.parent = enemyTransform.parent;
-                TextMesh text3DAnimation = (TextMesh)textDamage.GetComponent(typeof(TextMesh));
+                TextMesh damageText = (TextMesh)textDamage.GetComponent(typeof(TextMesh));
 
                 if (enemyShootCount > 0 || bounceTimer < bounceTTL)
-                    text3DAnimation.text = "-" + ENEMY_DAMAGE + "%";
+                    damageText.text = "-" + ENEMY_DAMAGE + "%";
                 else
-                    text3DAnimation.text = "-" + ENEMY_DAMAGE_OUT + "%";
+                    damageText.text = "-" + ENEMY_DAMAGE_OUT + "%";
 
                 ShieldDefenseLineHandler.DamageAnim();
             }
