@@ -202,13 +202,13 @@ public void  Update (){
 				enemyAITimer = 0;
 				
 				var lastAIState = enemyAIState;
-				var randAIState = Random.Range(1, 101);
-				var spintProbTotal = probToSprint;
-				var invisibleTotalProb = spintProbTotal + probToBecomeInvisible;
+				var actionRoll = Random.Range(1, 101);
+				var sprintProbTotal = probToSprint;
+				var invisibleTotalProb = sprintProbTotal + probToBecomeInvisible;
 				
 				// Above MAX_Y_TO_BECOME_INVISIBLE the spectre always sprints, whatever the roll.
 				// Example at level 1: a roll of 1..90 sprints and 91..100 turns invisible.
-				if (randAIState > 0 && randAIState <= spintProbTotal || enemyTransform.position.y > MAX_Y_TO_BECOME_INVISIBLE) enemyAIState = SPRINT_UP;
+				if (actionRoll > 0 && actionRoll <= sprintProbTotal || enemyTransform.position.y > MAX_Y_TO_BECOME_INVISIBLE) enemyAIState = SPRINT_UP;
 				else enemyAIState = BECOME_INVISIBLE;
 				
 				// SPRINT UP
@@ -442,9 +442,9 @@ public void OnTriggerEnter ( Collider other  ){
 			PlayerHandler.shieldLife -= ENEMY_DAMAGE;
 			if (PlayerHandler.shieldLife < 0) PlayerHandler.shieldLife = 0;
 			
-			Transform textShiledDamageInstance = (Transform) Instantiate(textShieldDamagePrefab, enemyTransform.position, textShieldDamagePrefab.rotation);
-			textShiledDamageInstance.parent = enemyTransform.parent;
-			TextMesh txtShield = (TextMesh) textShiledDamageInstance.GetComponent(typeof(TextMesh));
+			Transform textShieldDamageInstance = (Transform) Instantiate(textShieldDamagePrefab, enemyTransform.position, textShieldDamagePrefab.rotation);
+			textShieldDamageInstance.parent = enemyTransform.parent;
+			TextMesh txtShield = (TextMesh) textShieldDamageInstance.GetComponent(typeof(TextMesh));
 			txtShield.text = "-" + ENEMY_DAMAGE + "%";
 			
 			ShieldDefenseLineHandler.DamageAnim();
