@@ -241,9 +241,9 @@ public class LightingSliver : MonoBehaviour
 							rotT += deltaTime;
 							if(rotT>1.0f)								rotT = 1.0f;
 							
-							float angle2 = GameUtility.ComputeOrientedAngleFast(targetDir, -enemyTransform.up);	
+							float angle = GameUtility.ComputeOrientedAngleFast(targetDir, -enemyTransform.up);	
 							
-							enemyTransform.Rotate(0, 0, angle2*rotT);
+							enemyTransform.Rotate(0, 0, angle*rotT);
 						}
 					}
 					
@@ -274,9 +274,9 @@ public class LightingSliver : MonoBehaviour
 					//play audio
 					AudioManager.PlaySoundFX(AudioManager.ENEMY_HIT);
 					//spawn the hit fx prefab
-					Transform fxDirt2Prefab = (Transform)Instantiate(fxDamageHitPrefab, enemyTransform.position, fxDamageHitPrefab.rotation);
-					fxDirt2Prefab.parent = enemyTransform.parent;
-					Destroy(fxDirt2Prefab.gameObject, 4);
+					Transform fxDamageHit = (Transform)Instantiate(fxDamageHitPrefab, enemyTransform.position, fxDamageHitPrefab.rotation);
+					fxDamageHit.parent = enemyTransform.parent;
+					Destroy(fxDamageHit.gameObject, 4);
 				}
 				else
 				{
@@ -317,9 +317,8 @@ public class LightingSliver : MonoBehaviour
 			
 			// enemyColor.a is the fade timer; at 3 per second a fully opaque enemy vanishes in
 			// about a third of a second.
-			float a = enemyColor.a;
 			Color tempColor = enemyRenderer.material.color;
-			tempColor.a = a;
+			tempColor.a = enemyColor.a;
 			enemyRenderer.material.color = tempColor;
 			
 			if(enemyColor.a<=0)
