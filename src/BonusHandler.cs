@@ -136,9 +136,9 @@ public class BonusHandler : MonoBehaviour
             // At 3 alpha per second, a fully opaque pickup fades out in about 0.33 s.
             objectColor.a -= localElapsedTime * FADE_SPEED;
             float alphaValue = objectColor.a;
-            Color bonusFxColor = objectRenderer.material.color;
-            bonusFxColor.a = alphaValue;
-			objectRenderer.material.color = bonusFxColor;
+            Color color = objectRenderer.material.color;
+            color.a = alphaValue;
+			objectRenderer.material.color = color;
 			
 			if(scaleVec.x > 0)
 			{	
