@@ -134,17 +134,17 @@ void OnTriggerEnter(Collider other)
 	
 	if (layer == StageHandler.ENEMY_FLEA || layer == StageHandler.ENEMY_DEFAULT || layer == StageHandler.ENEMY_BALL || layer == StageHandler.ENEMY_BRICK)
 	{
-		int enemyNuclearIds = 0;
+		int enemyNuclearId = 0;
 		
 		NuclearTarget ntScript = (NuclearTarget)other.gameObject.GetComponent(typeof(NuclearTarget));
 		if (ntScript != null)
 		{
-			enemyNuclearIds = ntScript.nuclearTargetId;
+			enemyNuclearId = ntScript.nuclearTargetId;
 		}
 
 		// Skips enemies already tagged with this blast id, so the chain cannot bounce between the
 		// same enemies.
-		if (ntScript != null && enemyNuclearIds != nuclearBlastId)
+		if (ntScript != null && enemyNuclearId != nuclearBlastId)
 		{
 			AudioManager.PlaySoundFX(AudioManager.NUCLEAR_BLAST_REACTION);
 
@@ -154,7 +154,7 @@ void OnTriggerEnter(Collider other)
 						
 			Transform chainExplosion = (Transform)GameObject.Instantiate(chainExplosionPrefab, other.transform.position, chainExplosionPrefab.rotation);
 			chainExplosion.parent = objectTransform.parent;
-			ChainExplosionHandler ceh = (ChainExplosionHandler)(chainExplosion.GetComponent(typeof(ChainExplosionHandler)));
+			ChainExplosionHandler ceh = (ChainExplosionHandler)chainExplosion.GetComponent(typeof(ChainExplosionHandler));
 			ceh.Init(nuclearBlastId, shootExtraDataScript.damage);
 		}
 	}
