@@ -96,15 +96,14 @@ void Update()
 	if (state == BORN)
 	{
 		objectTransform.position = objectTransform.position + objectTransform.up * speed * delta;
-		float newScale; Vector3 nullScaleVec;
-		newScale = objectTransform.localScale.x + delta * SCALE_SPEED; nullScaleVec = objectTransform.localScale;
-		nullScaleVec.x = newScale; objectTransform.localScale = nullScaleVec;
+		Vector3 scale = objectTransform.localScale;
+		scale.x += delta * SCALE_SPEED;
+		objectTransform.localScale = scale;
 		if (objectTransform.localScale.x >= scaleToReach)
 		{
-			float nullNewScale; Vector3 nullNeoScaleVec;
-			nullNewScale = scaleToReach; nullNeoScaleVec = objectTransform.localScale;
-			nullNeoScaleVec.x = nullNewScale;
-			objectTransform.localScale = nullNeoScaleVec;
+			Vector3 clampedScale = objectTransform.localScale;
+			clampedScale.x = scaleToReach;
+			objectTransform.localScale = clampedScale;
 			state = LIVE;
 		}
 
