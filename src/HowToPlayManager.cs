@@ -199,14 +199,14 @@ public class HowToPlayManager : MonoBehaviour {
 		
 		// Check if all HowTo have been seen
 		
-		bool total = true;
+		bool allSeen = true;
 		
 		for (int index = 0; index < LoopHandler.howToTextsNeededList.Length; index++){
 			
 			// The first entry still marked 1 requests another how-to pause and ends the scan, so
 			// later entries are not checked.
 			if (LoopHandler.howToTextsNeededList[index] == 1){
-				total = false; // There is a new Howto here marked as 'new', so keep how to on
+				allSeen = false; // There is a new Howto here marked as 'new', so keep how to on
 				
 				LoopHandler.needHowToPlayPause = true;
 				
@@ -215,14 +215,14 @@ public class HowToPlayManager : MonoBehaviour {
 			
 			// An entry still at 0 also keeps how-to enabled, but without requesting a pause.
 			if (LoopHandler.howToTextsNeededList[index] == 0)
-				total = false;
+				allSeen = false;
 			
 		}
 		
 		
 		
 		// Only when every entry is 2 is how-to turned off and "howToOn" saved as 0.
-		if (total == true){
+		if (allSeen == true){
 			LoopHandler.enableHowToPlay = 0;
 			
 			PlayerPrefs.SetInt("howToOn", LoopHandler.enableHowToPlay);
