@@ -33,7 +33,6 @@ public class NuclearBlastHandler : MonoBehaviour
 	private bool enemyHit;
 	
 	
-	//New vars
 	public int nuclearBlastId;		//dif for each bullet
 	
 	private Transform objectTransform;
@@ -56,9 +55,8 @@ public class NuclearBlastHandler : MonoBehaviour
 		// The prefab's x scale is the target; the blast starts at zero width and grows to it.
 		scaleToReach = nuclearBlastTransform.localScale.x;
 	
-		float newScale = 0;
 		Vector3 scale = nuclearBlastTransform.localScale;
-		scale.x = newScale;
+		scale.x = 0;
 		nuclearBlastTransform.localScale = scale;
 		
 		damage = 2;
@@ -77,9 +75,9 @@ public class NuclearBlastHandler : MonoBehaviour
 		if (LoopHandler.gameInPause && !LoopHandler.needWaveUpState)
 			return;
 		
-		float rotation = Time.deltaTime;
+		float deltaTime = Time.deltaTime;
 		// Caps the step at 1/16 s so a long frame cannot jump the blast or overshoot its fade.
-		if ( rotation > 0.0625f ) rotation = 0.0625f;
+		if ( deltaTime > 0.0625f ) deltaTime = 0.0625f;
 		
 		// Stops collisions and starts fading when the player dies or needWaveUpState is set.
 		if (PlayerHandler.state == PlayerHandler.DEAD || LoopHandler.needWaveUpState)
@@ -110,29 +108,27 @@ public class NuclearBlastHandler : MonoBehaviour
 			state = DEAD;
 		} 
 		
-		rotT += rotation;
+		rotT += deltaTime;
 		
 		if (state == BORN)
 		{
 			//x,down
-			nuclearBlastTransform.position += nuclearBlastTransform.up * speed * rotation;
+			nuclearBlastTransform.position += nuclearBlastTransform.up * speed * deltaTime;
 			
 			objectTransform.localPosition = new Vector3(Mathf.Sin(rotT*8)*0.03f, -0.01f, 0);
 			
-			objectTransform.Rotate(0, 0, ROTATE_SPEED*rotation);
+			objectTransform.Rotate(0, 0, ROTATE_SPEED*deltaTime);
 			
 			
-			float newScale = nuclearBlastTransform.localScale.x + rotation * SCALE_SPEED;
 			Vector3 scale = nuclearBlastTransform.localScale;
-			scale.x = newScale;
+			scale.x += deltaTime * SCALE_SPEED;
 			nuclearBlastTransform.localScale = scale;
 			
 			// Snaps to the exact target so the width never exceeds the prefab's scale.
 			if (nuclearBlastTransform.localScale.x >= scaleToReach)
 			{
-				float newScale2 = scaleToReach;
 				Vector3 scale2 = nuclearBlastTransform.localScale;
-				scale2.x = newScale2;
+				scale2.x = scaleToReach;
 				nuclearBlastTransform.localScale = scale2;
 				
 				state = LIVE;
@@ -142,11 +138,11 @@ public class NuclearBlastHandler : MonoBehaviour
 		else if (state == LIVE)
 		{
 			//x,down
-			nuclearBlastTransform.position += nuclearBlastTransform.up * speed * rotation;
+			nuclearBlastTransform.position += nuclearBlastTransform.up * speed * deltaTime;
 			
 			objectTransform.localPosition = new Vector3(Mathf.Sin(rotT*8)*0.03f, -0.01f, 0);
 			
-			objectTransform.Rotate(0, 0, ROTATE_SPEED*rotation);
+			objectTransform.Rotate(0, 0, ROTATE_SPEED*deltaTime);
 		}
 		else if (state == DEAD)
 		{
@@ -155,16 +151,16 @@ public class NuclearBlastHandler : MonoBehaviour
 			if (!enemyHit)
 			{
 				//x,down
-				nuclearBlastTransform.position += nuclearBlastTransform.up * speed * rotation;
+				nuclearBlastTransform.position += nuclearBlastTransform.up * speed * deltaTime;
 				
 				objectTransform.localPosition = new Vector3(Mathf.Sin(rotT*8)*0.03f, -0.01f, 0);
 				
-				objectTransform.Rotate(0, 0, ROTATE_SPEED*rotation);
+				objectTransform.Rotate(0, 0, ROTATE_SPEED*deltaTime);
 			}
 			
 			
 			// Fades over 1/5 s from full alpha, then destroys the whole blast object.
-			objectColor.a -= rotation * FADE_SPEED;
+			objectColor.a -= deltaTime * FADE_SPEED;
 			objectRenderer.material.SetColor("_TintColor", objectColor);
 			
 			if (objectColor.a <= 0)
@@ -197,15 +193,15 @@ public class NuclearBlastHandler : MonoBehaviour
 		{
 			enemyHit = true;
 			int otherNuclearBlastId = -1;
-			NuclearTarget other2 = (NuclearTarget) other.gameObject.GetComponent(typeof(NuclearTarget));
-    		if (other2 != null)
-    			otherNuclearBlastId = other2.nuclearTargetId;
+			NuclearTarget nuclearTarget = (NuclearTarget) other.gameObject.GetComponent(typeof(NuclearTarget));
+    		if (nuclearTarget != null)
+    			otherNuclearBlastId = nuclearTarget.nuclearTargetId;
     		
     		// Each target reacts only once per blast id; a target without NuclearTarget, or with
     		// id -1, sets off nothing.
     		if (otherNuclearBlastId != nuclearBlastId && otherNuclearBlastId != -1)
 			{
-				other2.nuclearTargetId = nuclearBlastId;
+				nuclearTarget.nuclearTargetId = nuclearBlastId;
 				
 				AudioManager.PlaySoundFX(AudioManager.NUCLEAR_BLAST_REACTION);
 				
