@@ -94,8 +94,8 @@ public class OmegaWaveHandler : MonoBehaviour
 		if (LoopHandler.gameInPause && !LoopHandler.needWaveUpState)
 			return;
 		
-		float rotation = Time.deltaTime;
-		if ( rotation > 0.0625f ) rotation = 0.0625f;
+		float deltaTime = Time.deltaTime;
+		if ( deltaTime > 0.0625f ) deltaTime = 0.0625f;
 		
 		if (PlayerHandler.state == PlayerHandler.DEAD)
 		{
@@ -116,7 +116,7 @@ public class OmegaWaveHandler : MonoBehaviour
 			if (type == OMEGA_TYPE_3)
 			{
 				// Type 3 fades in over about 0.2 s and then shrinks slowly at SCALE_SPEED_2.
-				objectColor.a += rotation * 5;
+				objectColor.a += deltaTime * 5;
 							
 				if (objectColor.a >= 1)
 				{
@@ -125,16 +125,16 @@ public class OmegaWaveHandler : MonoBehaviour
 				}
 				
 				objectRenderer.material.SetColor("_TintColor", objectColor);
-				objectTransform.Rotate(0, 0, rotation*ROTATE_SPEED);
+				objectTransform.Rotate(0, 0, deltaTime*ROTATE_SPEED);
 			}			
 			else
 			{
 				if (type == OMEGA_TYPE_1)
-					objectTransform.Rotate(0, 0, rotation*ROTATE_SPEED);
+					objectTransform.Rotate(0, 0, deltaTime*ROTATE_SPEED);
 				else
-					objectTransform.Rotate(0, 0, -rotation*ROTATE_SPEED);
+					objectTransform.Rotate(0, 0, -deltaTime*ROTATE_SPEED);
 
-				scaleVec.x = objectTransform.localScale.x + rotation * SCALE_SPEED;
+				scaleVec.x = objectTransform.localScale.x + deltaTime * SCALE_SPEED;
 				scaleVec.y = scaleVec.z = scaleVec.x;
 				
 				// Growing and shrinking both run at 12000 per second, so a type 1 wave takes about
@@ -163,16 +163,16 @@ public class OmegaWaveHandler : MonoBehaviour
 		else if (state == DEAD)
 		{
 			if (type == OMEGA_TYPE_1)
-				objectTransform.Rotate(0, 0, rotation*ROTATE_SPEED);
+				objectTransform.Rotate(0, 0, deltaTime*ROTATE_SPEED);
 			else if (type == OMEGA_TYPE_3)
-				objectTransform.Rotate(0, 0, rotation*ROTATE_SPEED_2);
+				objectTransform.Rotate(0, 0, deltaTime*ROTATE_SPEED_2);
 			else
-				objectTransform.Rotate(0, 0, -rotation*ROTATE_SPEED);
+				objectTransform.Rotate(0, 0, -deltaTime*ROTATE_SPEED);
 			
 			if (type == OMEGA_TYPE_3)
-				scaleVec.x = objectTransform.localScale.x - rotation * SCALE_SPEED_2;
+				scaleVec.x = objectTransform.localScale.x - deltaTime * SCALE_SPEED_2;
 			else
-				scaleVec.x = objectTransform.localScale.x - rotation * SCALE_SPEED;
+				scaleVec.x = objectTransform.localScale.x - deltaTime * SCALE_SPEED;
 			scaleVec.y = scaleVec.z = scaleVec.x;
 			
 			// The object is destroyed once its scale reaches zero or below.
