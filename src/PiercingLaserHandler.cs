@@ -68,8 +68,8 @@ public class PiercingLaserHandler : MonoBehaviour
 		objectTransform = transform;
 		objectRenderer = (LineRenderer)renderer;
 		
-		piercingLaserPSPlayerRenderer = ((ParticleSystem)piercingLaserParticlesPlayer.particleSystem).renderer;
-		piercingLaserPSEnemyRenderer = ((ParticleSystem)piercingLaserParticlesEnemy.particleSystem).renderer;
+		piercingLaserPSPlayerRenderer = piercingLaserParticlesPlayer.particleSystem.renderer;
+		piercingLaserPSEnemyRenderer = piercingLaserParticlesEnemy.particleSystem.renderer;
 		
 		state = BORN;
 		subState = TARGET_SEARCH;
@@ -86,11 +86,11 @@ public class PiercingLaserHandler : MonoBehaviour
 		if (LoopHandler.gameInPause && !LoopHandler.needWaveUpState)
 			return;
 		
-		float TIME_CHANGE_FACTOR = Time.deltaTime;
+		float deltaTime = Time.deltaTime;
 		// Frame time is capped at 1/16 s so that after a hitch the fades, radius growth and damage
 		// timer advance at most one capped step.
-		if (TIME_CHANGE_FACTOR >= 0.0625f)
-			TIME_CHANGE_FACTOR = 0.0625f;
+		if (deltaTime >= 0.0625f)
+			deltaTime = 0.0625f;
 		
 		// Checked before the state branch so the fade-out starts on the same frame the player dies
 		// or loses the laser.
@@ -115,13 +115,13 @@ public class PiercingLaserHandler : MonoBehaviour
 					sphereCollider.center = StageHandler.playerTransform.position;
 				
 				if (soulLinkColor01.a > 0) {
-					soulLinkColor01.a -= TIME_CHANGE_FACTOR * 6;
+					soulLinkColor01.a -= deltaTime * 6;
 				} else if (soulLinkColor01.a != 0) {
 					soulLinkColor01.a = 0;
 				}
 				
 				if (soulLinkColor02.a > 0) {
-					soulLinkColor02.a -= TIME_CHANGE_FACTOR * 3;
+					soulLinkColor02.a -= deltaTime * 3;
 				} else if (soulLinkColor02.a != 0) {
 					soulLinkColor02.a = 0;
 				}
@@ -131,13 +131,13 @@ public class PiercingLaserHandler : MonoBehaviour
 				if (sphereCollider.radius < MAX_RADIUS) {
 					// At 400 units/s the sphere reaches 60 in about 0.15 s, then snaps back to 0
 					// and sweeps again, so enemies inside it are met again by a new trigger enter.
-					sphereCollider.radius += RADIUS_SPEED * TIME_CHANGE_FACTOR;
+					sphereCollider.radius += RADIUS_SPEED * deltaTime;
 				} else if (sphereCollider.radius >= MAX_RADIUS) {
 					sphereCollider.radius = 0;
 				}
 				
 				if (psColor.a > 0) {
-					psColor.a -= TIME_CHANGE_FACTOR * 3.00f;
+					psColor.a -= deltaTime * 3.00f;
 					piercingLaserPSPlayerRenderer.material.SetColor("_TintColor", psColor);
 					piercingLaserPSEnemyRenderer.material.SetColor("_TintColor", psColor);
 				} else if (psColor.a != 0) {
@@ -150,13 +150,13 @@ public class PiercingLaserHandler : MonoBehaviour
 				AudioManager.PlaySoundFX(AudioManager.PIERCING_LASER);
 				
 				if (soulLinkColor01.a < 1) {
-					soulLinkColor01.a += TIME_CHANGE_FACTOR * 4;
+					soulLinkColor01.a += deltaTime * 4;
 				} else if (soulLinkColor01.a != 1) {
 					soulLinkColor01.a = 1;
 				}
 				
 				if (soulLinkColor02.a < 1) {
-					soulLinkColor02.a += TIME_CHANGE_FACTOR * 2;
+					soulLinkColor02.a += deltaTime * 2;
 				} else if (soulLinkColor02.a != 1) {
 					soulLinkColor02.a = 1;
 				}
@@ -164,7 +164,7 @@ public class PiercingLaserHandler : MonoBehaviour
 				objectRenderer.SetColors(soulLinkColor01, soulLinkColor02);
 				
 				if (psColor.a < 1) {
-					psColor.a += TIME_CHANGE_FACTOR * 3.00f;
+					psColor.a += deltaTime * 3.00f;
 					piercingLaserPSPlayerRenderer.material.SetColor("_TintColor", psColor);
 					piercingLaserPSEnemyRenderer.material.SetColor("_TintColor", psColor);
 				} else if (psColor.a != 1) {
@@ -191,7 +191,7 @@ public class PiercingLaserHandler : MonoBehaviour
 			}
 		} else if (state == DEAD) {
 			if (psColor.a > 0) {
-				psColor.a -= TIME_CHANGE_FACTOR * 4.00f;
+				psColor.a -= deltaTime * 4.00f;
 				piercingLaserPSPlayerRenderer.material.SetColor("_TintColor", psColor);
 				piercingLaserPSEnemyRenderer.material.SetColor("_TintColor", psColor);
 			} else if (psColor.a != 0) {
@@ -201,13 +201,13 @@ public class PiercingLaserHandler : MonoBehaviour
 			}
 			
 			if (soulLinkColor01.a > 0) {
-				soulLinkColor01.a -= TIME_CHANGE_FACTOR * 6;
+				soulLinkColor01.a -= deltaTime * 6;
 			} else if (soulLinkColor01.a != 0) {
 				soulLinkColor01.a = 0;
 			}
 			
 			if (soulLinkColor02.a > 0) {
-				soulLinkColor02.a -= TIME_CHANGE_FACTOR * 6;
+				soulLinkColor02.a -= deltaTime * 6;
 			} else if (soulLinkColor02.a != 0) {
 				soulLinkColor02.a = 0;
 			}
@@ -232,19 +232,19 @@ public class PiercingLaserHandler : MonoBehaviour
 			objectRenderer.SetPosition(0, targetTransform.position);
 			objectRenderer.SetPosition(1, StageHandler.playerTransform.position);
 			
-			float auxOffset = objectRenderer.material.mainTextureOffset.x + TIME_CHANGE_FACTOR * 3;
+			float auxOffset = objectRenderer.material.mainTextureOffset.x + deltaTime * 3;
 			
-			Vector2 tempVector2 = objectRenderer.material.mainTextureOffset;
-			tempVector2.x = auxOffset;
-			objectRenderer.material.mainTextureOffset = tempVector2;
+			Vector2 textureOffset = objectRenderer.material.mainTextureOffset;
+			textureOffset.x = auxOffset;
+			objectRenderer.material.mainTextureOffset = textureOffset;
 			
 			// Keeps the scrolling offset within 0..1 so it does not grow without bound.
 			if (objectRenderer.material.mainTextureOffset.x > 1.00f) {
 				auxOffset = objectRenderer.material.mainTextureOffset.x - 1.00f;
 				
-				tempVector2 = objectRenderer.material.mainTextureOffset;
-				tempVector2.x = auxOffset;
-				objectRenderer.material.mainTextureOffset = tempVector2;
+				textureOffset = objectRenderer.material.mainTextureOffset;
+				textureOffset.x = auxOffset;
+				objectRenderer.material.mainTextureOffset = textureOffset;
 			}
 			
 			piercingLaserParticlesPlayer.position = StageHandler.playerTransform.position;
@@ -254,18 +254,18 @@ public class PiercingLaserHandler : MonoBehaviour
 			// while the beam fades.
 			objectRenderer.SetPosition(1, StageHandler.playerTransform.position);
 			
-			float auxOffset = objectRenderer.material.mainTextureOffset.x + TIME_CHANGE_FACTOR * 3;
+			float auxOffset = objectRenderer.material.mainTextureOffset.x + deltaTime * 3;
 			
-			Vector2 tempVector2 = objectRenderer.material.mainTextureOffset;
-			tempVector2.x = auxOffset;
-			objectRenderer.material.mainTextureOffset = tempVector2;
+			Vector2 textureOffset = objectRenderer.material.mainTextureOffset;
+			textureOffset.x = auxOffset;
+			objectRenderer.material.mainTextureOffset = textureOffset;
 			
 			if (objectRenderer.material.mainTextureOffset.x > 1.00f) {
 				auxOffset = objectRenderer.material.mainTextureOffset.x - 1.00f;
 				
-				tempVector2 = objectRenderer.material.mainTextureOffset;
-				tempVector2.x = auxOffset;
-				objectRenderer.material.mainTextureOffset = tempVector2;
+				textureOffset = objectRenderer.material.mainTextureOffset;
+				textureOffset.x = auxOffset;
+				objectRenderer.material.mainTextureOffset = textureOffset;
 			}
 			
 			piercingLaserParticlesPlayer.position = StageHandler.playerTransform.position;
@@ -274,7 +274,7 @@ public class PiercingLaserHandler : MonoBehaviour
 		PlayerHandler.piercingLaserTarget = targetTransform;
 		
 		if (PlayerHandler.piercingLaserTarget != null) {
-			damageTimer += TIME_CHANGE_FACTOR;
+			damageTimer += deltaTime;
 			
 			if (damageTimer >= DAMAGE_TTL) {
 				// Subtracting instead of zeroing keeps the leftover time, so damage stays at one
