@@ -83,7 +83,7 @@ public class ScoreHandler : MonoBehaviour
 	public virtual void Awake()
 	{
 		textComboTransform = textCombo.transform;
-		textComboRenderer = (MeshRenderer)(object)textCombo.renderer;
+		textComboRenderer = (MeshRenderer)textCombo.renderer;
 	}
 
 	/// <summary>
@@ -107,18 +107,18 @@ public class ScoreHandler : MonoBehaviour
 		{
 			return;
 		}
-		float num = Time.deltaTime;
-		if (num > 0.0625f)
+		float deltaTime = Time.deltaTime;
+		if (deltaTime > 0.0625f)
 		{
-			num = 0.0625f;
+			deltaTime = 0.0625f;
 		}
 		if (currentHitComboCount >= 1)
 		{
-			comboTimer += num;
+			comboTimer += deltaTime;
 			// The label text is rebuilt only when the chain count changes, not every frame.
 			if (currentHitComboCount != lastHitComboCount)
 			{
-				textCombo.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("x", currentHitComboCount);
+				textCombo.text = "x" + currentHitComboCount;
 				lastHitComboCount = currentHitComboCount;
 			}
 			if (comboTimer >= HIT_MIN_TIME && currentHitComboCount > 0)
@@ -140,22 +140,20 @@ public class ScoreHandler : MonoBehaviour
 			if (textComboState == SCALE_DOWN)
 			{
 				// Scale drops 1 per second on x and y, so going from 1.5 to 1 takes 0.5 s.
-				tmpVector.x = (tmpVector.y = num);
+				tmpVector.x = (tmpVector.y = deltaTime);
 				textComboTransform.localScale -= new Vector3(tmpVector.x, tmpVector.y, 0f);
 				// Clamping to the start scale lets the exact equality check below end this step.
 				if (textComboTransform.localScale.x < START_X_SCALE)
 				{
-					float num2 = START_X_SCALE;
 					Vector3 vector = textComboTransform.localScale;
-					float num3 = (vector.x = num2);
-					vector = (textComboTransform.localScale = vector);
+					vector.x = START_X_SCALE;
+					textComboTransform.localScale = vector;
 				}
 				if (textComboTransform.localScale.y < START_Y_SCALE)
 				{
-					float num4 = START_Y_SCALE;
 					Vector3 vector2 = textComboTransform.localScale;
-					float num5 = (vector2.y = num4);
-					vector2 = (textComboTransform.localScale = vector2);
+					vector2.y = START_Y_SCALE;
+					textComboTransform.localScale = vector2;
 				}
 				if (textComboTransform.localScale.x == START_X_SCALE && textComboTransform.localScale.y == START_Y_SCALE)
 				{
@@ -164,28 +162,25 @@ public class ScoreHandler : MonoBehaviour
 			}
 			else if (textComboState == FADE)
 			{
-				tmpVector.x = (tmpVector.y = num);
+				tmpVector.x = (tmpVector.y = deltaTime);
 				textComboTransform.localScale -= new Vector3(tmpVector.x, tmpVector.y, 0f);
 				// Alpha drops 1.25 per second and reaches 0 after 0.8 s, while the scale takes 1 s
 				// to reach 0.
-				float num6 = textComboRenderer.material.color.a - num * 1.25f;
 				Color color = textComboRenderer.material.color;
-				float num7 = (color.a = num6);
-				Color color2 = (textComboRenderer.material.color = color);
+				color.a = textComboRenderer.material.color.a - deltaTime * 1.25f;
+				textComboRenderer.material.color = color;
 				// Clamping to zero lets the exact equality check below hide the label.
 				if (textComboTransform.localScale.x < 0f)
 				{
-					float num8 = 0f;
 					Vector3 vector3 = textComboTransform.localScale;
-					float num9 = (vector3.x = num8);
-					vector3 = (textComboTransform.localScale = vector3);
+					vector3.x = 0f;
+					textComboTransform.localScale = vector3;
 				}
 				if (textComboTransform.localScale.y < 0f)
 				{
-					float num10 = 0f;
 					Vector3 vector4 = textComboTransform.localScale;
-					float num11 = (vector4.y = num10);
-					vector4 = (textComboTransform.localScale = vector4);
+					vector4.y = 0f;
+					textComboTransform.localScale = vector4;
 				}
 				if (textComboTransform.localScale.x == 0f && textComboTransform.localScale.y == 0f)
 				{
@@ -226,9 +221,9 @@ public class ScoreHandler : MonoBehaviour
 			currentHitComboCount++;
 			// Each chained hit is multiplied by the chain length: with score 100, the third hit
 			// adds 300.
-			int num = score * currentHitComboCount;
+			int comboScore = score * currentHitComboCount;
 			lastScore = currentScore;
-			currentScore += num;
+			currentScore += comboScore;
 			// The label pops and the chain timer restarts only during play updates. Outside them,
 			// hits still add to the chain and the score.
 			if (LoopHandler.loopMainState == LoopHandler.PLAY_STATE && LoopHandler.loopSubState == LoopHandler.UPDATE_STATE)
@@ -237,18 +232,15 @@ public class ScoreHandler : MonoBehaviour
 				showComboStat = true;
 				textComboState = SCALE_DOWN;
 				textComboTransform.gameObject.active = true;
-				float num2 = END_X_SCALE;
 				Vector3 vector = textComboTransform.localScale;
-				float num3 = (vector.x = num2);
-				vector = (textComboTransform.localScale = vector);
-				float num4 = END_Y_SCALE;
+				vector.x = END_X_SCALE;
+				textComboTransform.localScale = vector;
 				Vector3 vector2 = textComboTransform.localScale;
-				float num5 = (vector2.y = num4);
-				vector2 = (textComboTransform.localScale = vector2);
-				float num6 = 1f;
+				vector2.y = END_Y_SCALE;
+				textComboTransform.localScale = vector2;
 				Color color = textComboRenderer.material.color;
-				float num7 = (color.a = num6);
-				Color color2 = (textComboRenderer.material.color = color);
+				color.a = 1f;
+				textComboRenderer.material.color = color;
 				tmpVector.x = (tmpVector.y = 0f);
 				textComboTransform.position = newPos;
 			}
