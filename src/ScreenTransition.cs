@@ -18,9 +18,9 @@ public class ScreenTransition : MonoBehaviour {
 	public int state = NONE;
 	public Transform screenTransform;
 	/// <summary>
-	/// Holds the current uniform scale, not a rate.
+	/// Holds the current uniform scale.
 	/// </summary>
-	private float acceleration;
+	private float currentScale;
 	
 	public ScreenTransition(){
 		state = NONE;
@@ -38,19 +38,19 @@ public class ScreenTransition : MonoBehaviour {
 		
 		if (fadeState == START_FADE_IN){
 			
-			acceleration = 5f;
+			currentScale = 5f;
 			screenTransform.localScale = new Vector3(5, 5, 5);
 			
 		}
 		else if (fadeState == START_FADE_IN_TYPE_2){
 
-			acceleration = 0;
+			currentScale = 0;
 			screenTransform.localScale = new Vector3(0, 0, 0);
 			
 		}
 		else if (fadeState == START_FADE_OUT){
 			
-			acceleration = 1.0f;
+			currentScale = 1.0f;
 			screenTransform.localScale = new Vector3(1, 1, 1);
 			
 		}
@@ -66,9 +66,9 @@ public class ScreenTransition : MonoBehaviour {
 		if (state == START_FADE_IN){
 
 			// At 10 units a second, 5 to 1 takes about 0.4 s.
-			acceleration -= deltaTime * 10;
+			currentScale -= deltaTime * 10;
 			
-			screenTransform.localScale = new Vector3(acceleration, acceleration, acceleration);
+			screenTransform.localScale = new Vector3(currentScale, currentScale, currentScale);
 		
 			if (screenTransform.localScale.x <= 1){
 				state = COMPLETE_FADE_IN;
@@ -79,9 +79,9 @@ public class ScreenTransition : MonoBehaviour {
 		else if (state == START_FADE_IN_TYPE_2){
 			
 			// At 2.5 units a second, 0 to 1 takes about 0.4 s.
-			acceleration += deltaTime * 2.5f;
+			currentScale += deltaTime * 2.5f;
 			
-			screenTransform.localScale = new Vector3(acceleration, acceleration, acceleration);
+			screenTransform.localScale = new Vector3(currentScale, currentScale, currentScale);
 		
 			if (screenTransform.localScale.x >= 1){
 				state = COMPLETE_FADE_IN;
@@ -91,9 +91,9 @@ public class ScreenTransition : MonoBehaviour {
 		}
 		else if (state == START_FADE_OUT){
 
-			acceleration -= deltaTime * 2.5f;
+			currentScale -= deltaTime * 2.5f;
 			
-			screenTransform.localScale = new Vector3(acceleration, acceleration, acceleration);
+			screenTransform.localScale = new Vector3(currentScale, currentScale, currentScale);
 		
 			if (screenTransform.localScale.x <= 0){
 				// The fade-out ends in COMPLETE_FADE_IN, not COMPLETE_FADE_OUT; both lead to DONE

@@ -11,7 +11,7 @@ public class SimpleTextHandler : MonoBehaviour {
 	public static int DONE = 4;	
 	
 	public int state = NONE;
-	private float acceleration;
+	private float currentScale;
 	public Transform textTransform;
 	
 	private MeshRenderer textRenderer;
@@ -35,7 +35,7 @@ public class SimpleTextHandler : MonoBehaviour {
 		
 		if (fadeState == START_FADE_IN){
 			
-			acceleration = 5.0f;
+			currentScale = 5.0f;
 			textTransform.localScale = new Vector3(5.0f, 5.0f, 5.0f);
 			
 			textRenderer.enabled = true;
@@ -47,7 +47,7 @@ public class SimpleTextHandler : MonoBehaviour {
 		}
 		else if (fadeState == START_FADE_OUT){
 			
-			acceleration = 1.0f;
+			currentScale = 1.0f;
 			textTransform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
 			
 		}
@@ -66,13 +66,13 @@ public class SimpleTextHandler : MonoBehaviour {
 
 			// Scale drops 5 to 1 in about 0.4 s while alpha rises 0.75 per second, reaching only
 			// about 0.3 by then.
-			acceleration -= deltaTime * 10;
+			currentScale -= deltaTime * 10;
 			
 			color = textRenderer.material.color;
 			color.a += deltaTime * 0.75f;
 			textRenderer.material.color = color;
 			
-			textTransform.localScale = new Vector3(acceleration, acceleration, acceleration);
+			textTransform.localScale = new Vector3(currentScale, currentScale, currentScale);
 			
 			if (textTransform.localScale.x <= 1){
 				state = COMPLETE_FADE_IN;
@@ -82,9 +82,9 @@ public class SimpleTextHandler : MonoBehaviour {
 		}
 		else if (state == START_FADE_OUT){
 			
-			acceleration -= deltaTime * 2.5f;
+			currentScale -= deltaTime * 2.5f;
 			
-			textTransform.localScale = new Vector3(acceleration, acceleration, acceleration);
+			textTransform.localScale = new Vector3(currentScale, currentScale, currentScale);
 			
 			if (textTransform.localScale.x <= 0){
 				state = COMPLETE_FADE_OUT;

@@ -18,7 +18,7 @@ public class StartGameTextHandler : MonoBehaviour {
 	
 	public int state = NONE;
 	private float fadeWaitTimer;
-	private float acceleration;
+	private float currentScale;
 	public Transform textReadyTransform;
 	public Transform textBlastTransform;
 	
@@ -42,7 +42,7 @@ public class StartGameTextHandler : MonoBehaviour {
 		
 		fadeWaitTimer = 0;
 		
-		acceleration = 2.0f;
+		currentScale = 2.0f;
 		
 		textReadyRenderer.gameObject.active = true;
 		textReadyRenderer.enabled = true;
@@ -80,13 +80,13 @@ public class StartGameTextHandler : MonoBehaviour {
 			
 			// Scale 2 to 1 at 6 per second takes about 0.17 s; alpha reaches only about 0.17, and
 			// the wait state finishes raising it.
-			acceleration -= deltaTime * 6f;
+			currentScale -= deltaTime * 6f;
 			
 			color = textReadyRenderer.material.color;
 			color.a += deltaTime;
 			textReadyRenderer.material.color = color;
 
-			textReadyTransform.localScale = new Vector3(acceleration, acceleration, acceleration);
+			textReadyTransform.localScale = new Vector3(currentScale, currentScale, currentScale);
 			
 			if (textReadyTransform.localScale.x <= 1){
 				state = READY_FADE_WAIT;
@@ -103,7 +103,7 @@ public class StartGameTextHandler : MonoBehaviour {
 				state = READY_FADE_OUT;
 				fadeWaitTimer = 0;
 				
-				acceleration = 2.0f;
+				currentScale = 2.0f;
 			}
 			
 			if (textReadyRenderer.material.color.a < 1){
@@ -141,15 +141,15 @@ public class StartGameTextHandler : MonoBehaviour {
 				
 			}
 			
-			// The blast text starts zooming in during the ready fade-out, from the acceleration of
+			// The blast text starts zooming in during the ready fade-out, from the currentScale of
 			// 2 set when the wait ended.
-			acceleration -= deltaTime * 3f;
+			currentScale -= deltaTime * 3f;
 			
 			color = textBlastRenderer.material.color;
 			color.a += deltaTime;
 			textBlastRenderer.material.color = color;
 
-			textBlastTransform.localScale = new Vector3(acceleration, acceleration, acceleration);
+			textBlastTransform.localScale = new Vector3(currentScale, currentScale, currentScale);
 			
 			// If the blast text reaches full size first, it is held at scale 1 and alpha 1 here
 			// each frame.
@@ -168,13 +168,13 @@ public class StartGameTextHandler : MonoBehaviour {
 			
 			// BLAST_FADE_IN continues from whatever scale and alpha the overlap left; if already
 			// at 1 it passes to the wait at once.
-			acceleration -= deltaTime * 3f;
+			currentScale -= deltaTime * 3f;
 			
 			color = textBlastRenderer.material.color;
 			color.a += deltaTime;
 			textBlastRenderer.material.color = color;
 
-			textBlastTransform.localScale = new Vector3(acceleration, acceleration, acceleration);
+			textBlastTransform.localScale = new Vector3(currentScale, currentScale, currentScale);
 			
 			if (textBlastTransform.localScale.x <= 1){
 				state = BLAST_FADE_WAIT;
@@ -190,7 +190,7 @@ public class StartGameTextHandler : MonoBehaviour {
 				state = BLAST_FADE_OUT;
 				fadeWaitTimer = 0;
 				
-				acceleration = 2.0f;
+				currentScale = 2.0f;
 			}
 			
 			if (textBlastRenderer.material.color.a < 1){
