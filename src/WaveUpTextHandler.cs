@@ -12,7 +12,7 @@ public class WaveUpTextHandler : MonoBehaviour
 
     public int state = WaveUpTextHandler.NONE;
 
-    private float acceleration;
+    private float currentScale;
 
     public Transform textWaveTransform;
 
@@ -50,7 +50,7 @@ public class WaveUpTextHandler : MonoBehaviour
     {
         this.enabled = true;
         this.state = WaveUpTextHandler.WAVE_FADE_IN;
-        this.acceleration = 5f;
+        this.currentScale = 5f;
         this.textWaveRenderer.enabled = true;
         Color c = this.textWaveRenderer.material.color;
         c.a = 0;
@@ -72,105 +72,97 @@ public class WaveUpTextHandler : MonoBehaviour
         float deltaTime = Time.deltaTime;
         // Clamping the step to 0.0625 s keeps a long frame hitch from jumping the scale far past 1
         // or the alpha far past full in one step.
-        if ((deltaTime > 0.0625f))
+        if (deltaTime > 0.0625f)
             deltaTime = 0.0625f;
-        if ((this.state == WaveUpTextHandler.WAVE_FADE_IN))
+        if (this.state == WaveUpTextHandler.WAVE_FADE_IN)
         {
-            // The scale is held in acceleration and shrinks 5 per second, so 5 to 1 takes 0.8 s;
+            // The scale is held in currentScale and shrinks 5 per second, so 5 to 1 takes 0.8 s;
             // the label's alpha has then reached about 0.8, and the next state finishes its fade.
-            this.acceleration = (this.acceleration - (deltaTime * 5));
-            float d = (this.textWaveRenderer.material.color.a + deltaTime);
+            this.currentScale = this.currentScale - deltaTime * 5;
             Color c = this.textWaveRenderer.material.color;
-            c.a = d;
+            c.a = this.textWaveRenderer.material.color.a + deltaTime;
             this.textWaveRenderer.material.color = c;
-            this.textWaveTransform.localScale = new Vector3(this.acceleration, this.acceleration, this.acceleration);
-            // Once the label reaches scale 1, acceleration is reused as the counter's scale,
+            this.textWaveTransform.localScale = new Vector3(this.currentScale, this.currentScale, this.currentScale);
+            // Once the label reaches scale 1, currentScale is reused as the counter's scale,
             // starting at 10.
-            if ((this.textWaveTransform.localScale.x <= 1f))
+            if (this.textWaveTransform.localScale.x <= 1f)
             {
                 this.state = WaveUpTextHandler.WAVE_COUNTER_FADE_IN;
-                this.acceleration = 10f;
+                this.currentScale = 10f;
                 this.textWaveTransform.localScale = new Vector3(1f, 1f, 1f);
             }
         }
-        else if ((this.state == WaveUpTextHandler.WAVE_COUNTER_FADE_IN))
+        else if (this.state == WaveUpTextHandler.WAVE_COUNTER_FADE_IN)
         {
             // Shrinking 10 per second, 10 to 1 takes 0.9 s, so the counter's alpha is about 0.9
             // when COMPLETE_FADE_IN starts.
-            this.acceleration = (this.acceleration - (deltaTime * 10));
-            float d2 = (this.textWaveCounterRenderer.material.color.a + deltaTime);
+            this.currentScale = this.currentScale - deltaTime * 10;
             Color c2 = this.textWaveCounterRenderer.material.color;
-            c2.a = d2;
+            c2.a = this.textWaveCounterRenderer.material.color.a + deltaTime;
             this.textWaveCounterRenderer.material.color = c2;
-            this.textWaveCounterTransform.localScale = new Vector3(this.acceleration, this.acceleration, this.acceleration);
-            if ((this.textWaveCounterTransform.localScale.x <= 1f))
+            this.textWaveCounterTransform.localScale = new Vector3(this.currentScale, this.currentScale, this.currentScale);
+            if (this.textWaveCounterTransform.localScale.x <= 1f)
             {
                 this.state = WaveUpTextHandler.COMPLETE_FADE_IN;
                 this.textWaveCounterTransform.localScale = new Vector3(1f, 1f, 1f);
             }
             // The label keeps fading while the counter animates. Adding deltaTime can push alpha
             // slightly above 1; the else branch then snaps it to exactly 1.
-            if ((this.textWaveRenderer.material.color.a < 1f))
+            if (this.textWaveRenderer.material.color.a < 1f)
             {
-                float d3 = (this.textWaveRenderer.material.color.a + deltaTime);
                 Color c3 = this.textWaveRenderer.material.color;
-                c3.a = d3;
+                c3.a = this.textWaveRenderer.material.color.a + deltaTime;
                 this.textWaveRenderer.material.color = c3;
             }
             else
             {
-                if ((this.textWaveRenderer.material.color.a != 1f))
+                if (this.textWaveRenderer.material.color.a != 1f)
                 {
-                    float d4 = 1f;
                     Color c4 = this.textWaveRenderer.material.color;
-                    c4.a = d4;
+                    c4.a = 1f;
                     this.textWaveRenderer.material.color = c4;
                 }
             }
         }
         else
         {
-            if ((this.state == WaveUpTextHandler.COMPLETE_FADE_IN))
+            if (this.state == WaveUpTextHandler.COMPLETE_FADE_IN)
             {
-                if ((this.textWaveRenderer.material.color.a < 1f))
+                if (this.textWaveRenderer.material.color.a < 1f)
                 {
-                    float d5 = (this.textWaveRenderer.material.color.a + deltaTime);
                     Color c5 = this.textWaveRenderer.material.color;
-                    c5.a = d5;
+                    c5.a = this.textWaveRenderer.material.color.a + deltaTime;
                     this.textWaveRenderer.material.color = c5;
                 }
                 else
                 {
-                    if ((this.textWaveRenderer.material.color.a != 1f))
+                    if (this.textWaveRenderer.material.color.a != 1f)
                     {
-                        float d6 = 1f;
                         Color c6 = this.textWaveRenderer.material.color;
-                        c6.a = d6;
+                        c6.a = 1f;
                         this.textWaveRenderer.material.color = c6;
                     }
                 }
-                if ((this.textWaveCounterRenderer.material.color.a < 1f))
+                if (this.textWaveCounterRenderer.material.color.a < 1f)
                 {
-                    float d7 = (this.textWaveCounterRenderer.material.color.a + deltaTime);
                     Color c7 = this.textWaveCounterRenderer.material.color;
-                    c7.a = d7;
+                    c7.a = this.textWaveCounterRenderer.material.color.a + deltaTime;
                     this.textWaveCounterRenderer.material.color = c7;
                 }
                 else
                 {
-                    if ((this.textWaveCounterRenderer.material.color.a != 1f))
+                    if (this.textWaveCounterRenderer.material.color.a != 1f)
                     {
-                        float d8 = 1f;
                         Color c8 = this.textWaveCounterRenderer.material.color;
-                        c8.a = d8;
+                        c8.a = 1f;
                         this.textWaveCounterRenderer.material.color = c8;
                     }
                 }
                 // DONE needs both alphas to be exactly 1, which the snapping branches above
                 // guarantee. DONE matches no branch, so Update does nothing more until Init runs
                 // again.
-                if ((this.textWaveRenderer.material.color.a == 1f))
-                    if ((this.textWaveCounterRenderer.material.color.a == 1f))
+                if (this.textWaveRenderer.material.color.a == 1f)
+                    if (this.textWaveCounterRenderer.material.color.a == 1f)
                         this.state = WaveUpTextHandler.DONE;
             }
         }
