@@ -45,7 +45,7 @@ public class ShieldDefenseLineHandler : MonoBehaviour
 	public virtual void Awake()
 	{
 		lineTransform = transform;
-		lineRenderer = (MeshRenderer)(object)renderer;
+		lineRenderer = (MeshRenderer)renderer;
 	}
 
 	/// <summary>
@@ -62,10 +62,10 @@ public class ShieldDefenseLineHandler : MonoBehaviour
 	{
 		if (!LoopHandler.gameInPause || LoopHandler.needWaveUpState)
 		{
-			float num = Time.deltaTime;
-			if (num > 0.0625f)
+			float deltaTime = Time.deltaTime;
+			if (deltaTime > 0.0625f)
 			{
-				num = 0.0625f;
+				deltaTime = 0.0625f;
 			}
 			// Green and blue move 8 per second, 0.125 s each way, while red and alpha stay
 			// unchanged. Three flashes take about 0.75 s.
@@ -77,7 +77,7 @@ public class ShieldDefenseLineHandler : MonoBehaviour
 				}
 				else if (animSubState == FLASH_UP)
 				{
-					lineColor -= new Color(0f, num * 8f, num * 8f, 0f);
+					lineColor -= new Color(0f, deltaTime * 8f, deltaTime * 8f, 0f);
 					if (lineColor.g <= 0f)
 					{
 						animSubState = FLASH_DW;
@@ -86,7 +86,7 @@ public class ShieldDefenseLineHandler : MonoBehaviour
 				}
 				else if (animSubState == FLASH_DW)
 				{
-					lineColor += new Color(0f, num * 8f, num * 8f, 0f);
+					lineColor += new Color(0f, deltaTime * 8f, deltaTime * 8f, 0f);
 					if (lineColor.g >= 1f)
 					{
 						animSubState = FLASH_UP;
