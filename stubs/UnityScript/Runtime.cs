@@ -12,14 +12,6 @@ namespace Boo.Lang.Runtime
 			if (lhs == null || rhs == null) return lhs == null && rhs == null;
 			return lhs.Equals(rhs);
 		}
-
-		public static string op_Addition(string lhs, object rhs) { return lhs + rhs; }
-
-		public static object Coerce(object value, Type toType)
-		{
-			if (value == null || toType.IsInstanceOfType(value)) return value;
-			return Convert.ChangeType(value, toType);
-		}
 	}
 }
 
