@@ -25,7 +25,7 @@ private BoxCollider laserCollider;
 public void  Start (){
 	laserTransform = transform;
 	laserCollider = (BoxCollider) collider;
-	laserRenderer = (Renderer) renderer;
+	laserRenderer = renderer;
 	Mesh laserMesh = laserMeshFilter.mesh;
 	Vector3[] vertices = laserMesh.vertices;
 	// Every vertex is moved down by 0.009 on Start. This shifts the mesh against its pivot before
@@ -51,7 +51,7 @@ public void  Update (){
 	if(delta > 0.0625f)
 		delta = 0.0625f;
 	
-	float distance = delta * defaultScaleValue;
+	float scaleStep = delta * defaultScaleValue;
 	
 	// Once fully stretched the beam just stays until needDestroy is set. It then fades at 6 alpha
 	// per second and destroys itself.
@@ -68,14 +68,12 @@ public void  Update (){
 	{
 		// The y scale grows by 15 × defaultScale per second, so it takes about a second to reach
 		// full length from a near-zero y scale.
-		float newYScale = laserTransform.localScale.y + (SCALE_SPEED * distance);
 		Vector3 newScale = laserTransform.localScale;
-		newScale.y = newYScale;
+		newScale.y = laserTransform.localScale.y + (SCALE_SPEED * scaleStep);
 		laserTransform.localScale = newScale;
 
-		float newY = laserCollider.size.y + (delta * 0.04f);
 		Vector3 newSize = laserCollider.size;
-		newSize.y = newY;
+		newSize.y = laserCollider.size.y + (delta * 0.04f);
 		laserCollider.size = newSize;
 	}
 }
