@@ -40,10 +40,10 @@ public class PlasmaBeam : MonoBehaviour
 		// A homing beam faces the player from its first frame.
 		if (type == TYPE_1 && StageHandler.playerTransform != null)
 		{
-			Vector3 vector = StageHandler.playerTransform.position - objectTransform.position;
-			vector.Normalize();
-			float num = GameUtility.ComputeOrientedAngleFast(vector, -objectTransform.up);
-			objectTransform.Rotate(0f, 0f, num);
+			Vector3 dir = StageHandler.playerTransform.position - objectTransform.position;
+			dir.Normalize();
+			float angle = GameUtility.ComputeOrientedAngleFast(dir, -objectTransform.up);
+			objectTransform.Rotate(0f, 0f, angle);
 		}
 	}
 
@@ -54,20 +54,20 @@ public class PlasmaBeam : MonoBehaviour
 		{
 			return;
 		}
-		var num4 = Time.deltaTime < 0.0625f ? Time.deltaTime : 0.0625f;
+		var dt = Time.deltaTime < 0.0625f ? Time.deltaTime : 0.0625f;
 		if (type == TYPE_1)
 		{
-			convergeTimer = convergeTimer + num4;
+			convergeTimer = convergeTimer + dt;
 			// Steering stops once convergeTTL has elapsed, so after that the beam flies straight.
 			if (StageHandler.playerTransform != null && convergeTimer < convergeTTL)
 			{
-				Vector3 vector = StageHandler.playerTransform.position - objectTransform.position;
-				vector.Normalize();
-				float num = GameUtility.ComputeOrientedAngleFast(vector, -objectTransform.up);
-				objectTransform.Rotate(0f, 0f, num);
+				Vector3 dir = StageHandler.playerTransform.position - objectTransform.position;
+				dir.Normalize();
+				float angle = GameUtility.ComputeOrientedAngleFast(dir, -objectTransform.up);
+				objectTransform.Rotate(0f, 0f, angle);
 			}
 		}
-		objectTransform.position = objectTransform.position - objectTransform.up * shootSpeed * num4;
+		objectTransform.position = objectTransform.position - objectTransform.up * shootSpeed * dt;
 		// Inside the play area nothing else happens; outside it the beam fades at 3 alpha per
 		// second and is destroyed at 0.
 		if (!(objectTransform.position.y <= -StageHandler.AREA_Y_LIMIT) && !(objectTransform.position.y >= StageHandler.AREA_Y_LIMIT) && !(objectTransform.position.x >= StageHandler.AREA_X_LIMIT) && !(objectTransform.position.x <= -StageHandler.AREA_X_LIMIT))
@@ -75,8 +75,7 @@ public class PlasmaBeam : MonoBehaviour
 			return;
 		}
 		Color color = shootColor;
-		float num2 = -num4 * 3f;
-		color.a = color.a + num2;
+		color.a = color.a + -dt * 3f;
 		shootColor = color;
 		objectRenderer.material.SetColor("_TintColor", shootColor);
 		if (!(shootColor.a > 0f))
