@@ -39,18 +39,17 @@ public class NebulaBeetleSting : MonoBehaviour
 		{
 			return;
 		}
-		float num2;
 		// Frame step is capped at 0.0625 s so a long frame cannot skip the fade or jump too far.
-		float num = (!(0.0625f < Time.deltaTime)) ? Time.deltaTime : 0.0625f;
+		float dt = (!(0.0625f < Time.deltaTime)) ? Time.deltaTime : 0.0625f;
 		// Clearing applyPiercingLaserDamage consumes the laser hit so it is applied only once.
 		if (PlayerHandler.piercingLaserTarget == enemyTransform && PlayerHandler.applyPiercingLaserDamage)
 		{
 			AudioManager.PlaySoundFX(AudioManager.ENEMY_EXPLOSION);
 			PlayerHandler.applyPiercingLaserDamage = false;
 			ScoreHandler.ComputeScore(ENEMY_SCORE, false, Vector3.zero);
-			Transform transform = (Transform)Instantiate(fxEnemyExplodePrefab, new Vector3(enemyTransform.position.x, enemyTransform.position.y, fxEnemyExplodePrefab.position.z), fxEnemyExplodePrefab.rotation);
-			transform.parent = enemyTransform.parent;
-			Destroy(transform.gameObject, 4f);
+			Transform fxTransform = (Transform)Instantiate(fxEnemyExplodePrefab, new Vector3(enemyTransform.position.x, enemyTransform.position.y, fxEnemyExplodePrefab.position.z), fxEnemyExplodePrefab.rotation);
+			fxTransform.parent = enemyTransform.parent;
+			Destroy(fxTransform.gameObject, 4f);
 			// Collider and rigidbody go at once so the fading body takes no further hits; the
 			// object stays until the fade ends.
 			needDestroy = true;
@@ -65,16 +64,14 @@ public class NebulaBeetleSting : MonoBehaviour
 				enemyTrailRenderer = (TrailRenderer)enemyTransform.GetComponentInChildren(typeof(TrailRenderer));
 			}
 			Color color = stingColor;
-			num2 = color.a;
 			// Alpha falls 3 per second, so from 1 it reaches 0 in about 0.33 s.
-			color.a = (float) (num2 - num * 3);
+			color.a = color.a - dt * 3;
 			stingColor = color;
 			Material material = enemyRenderer.material;
-			Color color2 = material.color;
-			float num3 = (float) (stingColor.a);
-			color2.a = (float) (num3);
-			material.color = color2;
-			enemyTrailRenderer.time = enemyTrailRenderer.time - num;
+			Color materialColor = material.color;
+			materialColor.a = stingColor.a;
+			material.color = materialColor;
+			enemyTrailRenderer.time = enemyTrailRenderer.time - dt;
 			// Both the mesh alpha and the trail time must run out before destruction, so the trail
 			// never vanishes abruptly.
 			if (stingColor.a <= 0f && enemyTrailRenderer.time <= 0f)
@@ -91,9 +88,9 @@ public class NebulaBeetleSting : MonoBehaviour
 		if (layer == StageHandler.PLAYER_VULCAN)
 		{
 			AudioManager.PlaySoundFX(AudioManager.ENEMY_NULLIFY);
-			Transform transform3 = (Transform)Instantiate(fxNullifyHitPrefab, enemyTransform.position, fxNullifyHitPrefab.rotation);
-			transform3.parent = enemyTransform.parent;
-			Destroy(transform3.gameObject, 4f);
+			Transform fxTransform = (Transform)Instantiate(fxNullifyHitPrefab, enemyTransform.position, fxNullifyHitPrefab.rotation);
+			fxTransform.parent = enemyTransform.parent;
+			Destroy(fxTransform.gameObject, 4f);
 		}
 		else if (layer == StageHandler.PLAYER_WEAPON || layer == StageHandler.PLAYER && PlayerHandler.deltaWaveEnabled)
 		{
@@ -106,9 +103,9 @@ public class NebulaBeetleSting : MonoBehaviour
 			{
 				ScoreHandler.ComputeScore(ENEMY_SCORE, PlayerHandler.thetaWaveEnabled, enemyTransform.position);
 			}
-			Transform transform = (Transform)Instantiate(fxEnemyExplodePrefab, new Vector3(enemyTransform.position.x, enemyTransform.position.y, fxEnemyExplodePrefab.position.z), fxEnemyExplodePrefab.rotation);
-			transform.parent = enemyTransform.parent;
-			Destroy(transform.gameObject, 4f);
+			Transform fxTransform = (Transform)Instantiate(fxEnemyExplodePrefab, new Vector3(enemyTransform.position.x, enemyTransform.position.y, fxEnemyExplodePrefab.position.z), fxEnemyExplodePrefab.rotation);
+			fxTransform.parent = enemyTransform.parent;
+			Destroy(fxTransform.gameObject, 4f);
 			needDestroy = true;
 			Destroy(collider);
 			Destroy(rigidbody);
