@@ -66,9 +66,9 @@ public class NebulaBeetle : MonoBehaviour {
 	
 	/// <summary>
 	/// Percentages out of 100. With the flutter and shoot values of one level summing to 100, a
-	/// roll of 1..100 above probToFlatter picks SHOOT_STING.
+	/// roll of 1..100 above probToFlutter picks SHOOT_STING.
 	/// </summary>
-	private int probToFlatter;
+	private int probToFlutter;
 	private int probToShoot;
 	
 	private int enemyShootState = NONE;
@@ -189,7 +189,7 @@ public class NebulaBeetle : MonoBehaviour {
 	    	minShootTime = 1.5f;
 	    	maxShootTime = 2.5f;
 	    	
-	    	probToFlatter = 70;
+	    	probToFlutter = 70;
 			probToShoot = 30;
 	    } else if(level == 2) {
 	    	life = 22;
@@ -203,7 +203,7 @@ public class NebulaBeetle : MonoBehaviour {
 	    	minShootTime = 1f;
 	    	maxShootTime = 2f;
 	    	
-	    	probToFlatter = 60;
+	    	probToFlutter = 60;
 			probToShoot = 40;
 	    } else if(level == 3) {
 	    	life = 22;
@@ -217,7 +217,7 @@ public class NebulaBeetle : MonoBehaviour {
 	    	minShootTime = 0.5f;
 	    	maxShootTime = 1.5f;
 	    	
-	    	probToFlatter = 50;
+	    	probToFlutter = 50;
 			probToShoot = 50;
 	    } else if(level == 4) {
 	    	life = 22;
@@ -231,7 +231,7 @@ public class NebulaBeetle : MonoBehaviour {
 	    	minShootTime = 0.5f;
 	    	maxShootTime = 1f;
 	    	
-	    	probToFlatter = 40;
+	    	probToFlutter = 40;
 			probToShoot = 60;
 	    }
 	    
@@ -310,13 +310,12 @@ public class NebulaBeetle : MonoBehaviour {
 					//control AI
 					enemyAITimer += dt;
 					// enemyActionTTL starts at 0, so the first LIVE frame always picks an action.
-					if(enemyActionTTL != -1 && enemyAITimer >= enemyActionTTL) {
+					if(enemyActionTTL != NONE && enemyAITimer >= enemyActionTTL) {
 						
 						enemyAITimer = 0;
 						// The int overload excludes the upper bound, so the roll is 1..100.
 						int nextActionProb = Random.Range(1, 101);
-						int probRange1 = probToFlatter;
-						int probRange2 = probRange1 + probToShoot;
+						int probRange1 = probToFlutter;
 						
 						// Once probToShoot is 0 (the stings are used up), only this branch runs.
 						// Shooting turns into fluttering, and fluttering with no shots left turns
@@ -340,10 +339,10 @@ public class NebulaBeetle : MonoBehaviour {
 						} else if(enemyAIState == SHOOT_STING) {
 							enemyShootState = SS_FLIP_UP;
 							enemyFlipSubState = SS_FLIP_TO_0;
-							enemyActionTTL = -1;
+							enemyActionTTL = NONE;
 						} else if(enemyAIState == CHASE_PLAYER) {
 							acceleration = 0;
-							enemyActionTTL = -1;
+							enemyActionTTL = NONE;
 						}
 					}
 				
@@ -503,9 +502,9 @@ public class NebulaBeetle : MonoBehaviour {
 									
 									// Picks 0 or 1 with even odds: aim again at once, or flip back
 									// and let the AI choose again.
-									int ssResquenceRandom = Random.Range(0, 2);
+									int shootSequenceRoll = Random.Range(0, 2);
 									
-									if(ssResquenceRandom == 0) {
+									if(shootSequenceRoll == 0) {
 										enemyShootState = SS_AIM;
 										enemyShootChargeTTL = Random.Range(minShootTime, maxShootTime);
 										rotT = 0;
@@ -632,12 +631,12 @@ public class NebulaBeetle : MonoBehaviour {
 			// cos(x + 1.5 PI) equals sin(x), and its amplitude falls linearly to 0. For example,
 			// at bounceT 0.125, x is PI/2 and the scale is 600 + 625 * 0.875 = about 1147. z stays
 			// 600.
-			float z = Mathf.Cos(x + y) * (MAX_SCALE * (1 - bounceT));
-			if(z < 0) z = -z;
+			float scale = Mathf.Cos(x + y) * (MAX_SCALE * (1 - bounceT));
+			if(scale < 0) scale = -scale;
 			
-			z = z + DEFAULT_SCALE;
-			tmpVec.x = z;
-			tmpVec.y = z;
+			scale = scale + DEFAULT_SCALE;
+			tmpVec.x = scale;
+			tmpVec.y = scale;
 			tmpVec.z = DEFAULT_SCALE;
 			enemyTransform.localScale = tmpVec;
 					
@@ -673,17 +672,17 @@ public class NebulaBeetle : MonoBehaviour {
 				 }
 				
 				
-				ShootExtraData ShootExtraData = (ShootExtraData)other.GetComponent(typeof(ShootExtraData));
+				ShootExtraData shootExtraData = (ShootExtraData)other.GetComponent(typeof(ShootExtraData));
 				
 				int damage = 0;
-				if(ShootExtraData != null)
+				if(shootExtraData != null)
 				{
-					damage = ShootExtraData.damage;
+					damage = shootExtraData.damage;
 					// A repeat hit from the same vulcan id leaves without damage. Colliders
 					// without ShootExtraData do no damage at all.
-					if (layer == StageHandler.PLAYER_VULCAN  && ShootExtraData.vulcanId != lastVulcanId)
-						lastVulcanId = ShootExtraData.vulcanId;
-					else if(layer == StageHandler.PLAYER_VULCAN  && ShootExtraData.vulcanId == lastVulcanId)
+					if (layer == StageHandler.PLAYER_VULCAN  && shootExtraData.vulcanId != lastVulcanId)
+						lastVulcanId = shootExtraData.vulcanId;
+					else if(layer == StageHandler.PLAYER_VULCAN  && shootExtraData.vulcanId == lastVulcanId)
 						return;
 				}
 				else return;
