@@ -167,29 +167,29 @@ public class StarImp : MonoBehaviour
 		coreRenderer = (MeshRenderer)coreTransform.renderer;
 		wingLxRenderer = (MeshRenderer)wingLxTransform.renderer;
 		wingRxRenderer = (MeshRenderer)wingRxTransform.renderer;
-		Mesh mesh = coreMeshFilter.mesh;
-		Mesh mesh2 = wingLxMeshFilter.mesh;
-		Mesh mesh3 = wingRxMeshFilter.mesh;
+		Mesh coreMesh = coreMeshFilter.mesh;
+		Mesh wingLxMesh = wingLxMeshFilter.mesh;
+		Mesh wingRxMesh = wingRxMeshFilter.mesh;
 		// Each mesh is instanced via MeshFilter.mesh, so editing its UVs and vertices here leaves
 		// the shared asset untouched.
-		mesh.uv = SpriteInfo.SPRITE_X2_FRAME_01;
-		mesh2.uv = SpriteInfo.SPRITE_X2_FRAME_02;
-		mesh3.uv = SpriteInfo.SPRITE_X2_FRAME_02;
-		Vector3[] vertices = mesh2.vertices;
+		coreMesh.uv = SpriteInfo.SPRITE_X2_FRAME_01;
+		wingLxMesh.uv = SpriteInfo.SPRITE_X2_FRAME_02;
+		wingRxMesh.uv = SpriteInfo.SPRITE_X2_FRAME_02;
+		Vector3[] vertices = wingLxMesh.vertices;
 		for (int i = 0; i < vertices.Length; i++)
 		{
 			// Both wing meshes get the same small vertex offset.
 			vertices[i].x = vertices[i].x - 0.0087f;
 			vertices[i].y = vertices[i].y + 0.00235f;
 		}
-		mesh2.vertices = vertices;
-		vertices = mesh3.vertices;
+		wingLxMesh.vertices = vertices;
+		vertices = wingRxMesh.vertices;
 		for (int j = 0; j < vertices.Length; j++)
 		{
 			vertices[j].x = vertices[j].x - 0.0087f;
 			vertices[j].y = vertices[j].y + 0.00235f;
 		}
-		mesh3.vertices = vertices;
+		wingRxMesh.vertices = vertices;
 		wingLxRenderer.gameObject.active = false;
 		wingRxRenderer.gameObject.active = false;
 		// Counted here and decremented only when the DEAD fade ends, so every path out of LIVE
@@ -259,7 +259,7 @@ public class StarImp : MonoBehaviour
 		{
 			return;
 		}
-		float num7 = (!(0.0625f < Time.deltaTime)) ? Time.deltaTime : 0.0625f;
+		float dt = (!(0.0625f < Time.deltaTime)) ? Time.deltaTime : 0.0625f;
 		if (state == BORN)
 		{
 			state = LIVE;
@@ -269,8 +269,7 @@ public class StarImp : MonoBehaviour
 			if (state == DEAD)
 			{
 				Color color = coreColor;
-				float num6 = (float) (color.a - num7 * 2f);
-				color.a = num6;
+				color.a = color.a - dt * 2f;
 				coreColor = color;
 				coreRenderer.material.SetColor("_TintColor", coreColor);
 				wingLxRenderer.material.SetColor("_TintColor", coreColor);
@@ -286,7 +285,7 @@ public class StarImp : MonoBehaviour
 				}
 			}
 		} else {
-			enemyAITimer += num7;
+			enemyAITimer += dt;
 			// enemyActionTTL starts at -1, so this reset never fires unless it is set elsewhere.
 			if (enemyActionTTL != -1 && enemyAITimer >= enemyActionTTL)
 			{
@@ -296,25 +295,24 @@ public class StarImp : MonoBehaviour
 			{
 				// Speed grows 2 per second up to 4, then it is multiplied by speedFactor 62; at
 				// full speed that is 248 units per second downward.
-				acceleration = (float) (acceleration + num7 * 2);
+				acceleration = acceleration + dt * 2;
 				if (acceleration > MAX_SPRINT_SPEED)
 				{
 					acceleration = MAX_SPRINT_SPEED;
 				}
-				enemyTransform.position = enemyTransform.position - enemyTransform.up * acceleration * num7 * speedFactor;
+				enemyTransform.position = enemyTransform.position - enemyTransform.up * acceleration * dt * speedFactor;
 			}
 			else
 			{
 				if (enemyAIState == FLAPPING)
 				{
-					acceleration = (float) (acceleration + num7 * 3);
+					acceleration = acceleration + dt * 3;
 					// Sideways sway of amplitude 3 around defaultXPos; over the 2 s flap the phase
 					// grows to 6 radians, close to a full cycle.
-					float x = defaultXPos + Mathf.Sin(acceleration) * 3f;
-					Vector3 value = enemyTransform.position;
-					value.x = x;
-					enemyTransform.position = value;
-					enemyFlapTimer += num7;
+					Vector3 pos = enemyTransform.position;
+					pos.x = defaultXPos + Mathf.Sin(acceleration) * 3f;
+					enemyTransform.position = pos;
+					enemyFlapTimer += dt;
 					if (!(enemyFlapTimer < enemyFlapTTL))
 					{
 						enemyFlapTimer = 0f;
@@ -338,33 +336,33 @@ public class StarImp : MonoBehaviour
 				{
 					if (enemyAIState == SHOOT_PLASMA)
 					{
-						enemyShootTimer += num7;
+						enemyShootTimer += dt;
 						if (!(enemyShootTimer < enemyShootChargeTTL))
 						{
 							// Subtracting instead of zeroing carries the leftover time into the
 							// next charge.
-							enemyShootTimer = (float) (enemyShootTimer - enemyShootChargeTTL);
-							Transform transform = null;
+							enemyShootTimer = enemyShootTimer - enemyShootChargeTTL;
+							Transform plasmaTransform = null;
 							// Firing from at or above y 10 uses the homing beam, which steers for
 							// enemyShootFollowTTL; the y-4 offset puts the muzzle under the body.
 							if (!(enemyTransform.position.y < MAX_Y_FOR_CHASING_PLASMA))
 							{
-								Vector3 vector2 = new Vector3(enemyTransform.position.x, enemyTransform.position.y - 4, enemyTransform.position.z);
-								transform = (Transform)Instantiate(plasmaBeam02Prefab, vector2, plasmaBeam02Prefab.rotation);
-								transform.parent = enemyTransform.parent;
-								transform.GetComponent<PlasmaBeam>().convergeTTL = enemyShootFollowTTL;
+								Vector3 muzzlePos = new Vector3(enemyTransform.position.x, enemyTransform.position.y - 4, enemyTransform.position.z);
+								plasmaTransform = (Transform)Instantiate(plasmaBeam02Prefab, muzzlePos, plasmaBeam02Prefab.rotation);
+								plasmaTransform.parent = enemyTransform.parent;
+								plasmaTransform.GetComponent<PlasmaBeam>().convergeTTL = enemyShootFollowTTL;
 							}
 							else
 							{
-								Vector3 vector3 = new Vector3(enemyTransform.position.x, enemyTransform.position.y - 4, enemyTransform.position.z);
-								transform = (Transform)Instantiate(plasmaBeam01Prefab, vector3, plasmaBeam01Prefab.rotation);
-								transform.parent = enemyTransform.parent;
+								Vector3 muzzlePos = new Vector3(enemyTransform.position.x, enemyTransform.position.y - 4, enemyTransform.position.z);
+								plasmaTransform = (Transform)Instantiate(plasmaBeam01Prefab, muzzlePos, plasmaBeam01Prefab.rotation);
+								plasmaTransform.parent = enemyTransform.parent;
 							}
 							enemyShootCount--;
-							int num = UnityEngine.Random.Range(0, 4);
+							int rnd = UnityEngine.Random.Range(0, 4);
 							// About one in four times it fires again at once if it still
 							// qualifies; otherwise it flaps again first.
-							if (num == 0 && !(enemyTransform.position.y < MAX_Y_FOR_CHASING_PLASMA) && enemyShootCount > 0)
+							if (rnd == 0 && !(enemyTransform.position.y < MAX_Y_FOR_CHASING_PLASMA) && enemyShootCount > 0)
 							{
 								enemyAIState = SHOOT_PLASMA;
 							}
@@ -375,15 +373,15 @@ public class StarImp : MonoBehaviour
 						}
 						else
 						{
-							plasmaChargeTimer += num7;
+							plasmaChargeTimer += dt;
 							// While charging, a charge effect parented to the enemy spawns every
 							// 0.2 s.
 							if (!(plasmaChargeTimer < 0.2f))
 							{
 								plasmaChargeTimer = 0f;
-								Vector3 vector4 = new Vector3(enemyTransform.position.x, enemyTransform.position.y - 4, enemyTransform.position.z);
-								Transform transform2 = (Transform)Instantiate(fxPlasmaChargePrefab, vector4, UnityEngine.Random.rotation);
-								transform2.parent = enemyTransform;
+								Vector3 muzzlePos = new Vector3(enemyTransform.position.x, enemyTransform.position.y - 4, enemyTransform.position.z);
+								Transform chargeFx = (Transform)Instantiate(fxPlasmaChargePrefab, muzzlePos, UnityEngine.Random.rotation);
+								chargeFx.parent = enemyTransform;
 							}
 						}
 					}
@@ -399,20 +397,20 @@ public class StarImp : MonoBehaviour
 								coreRenderer.enabled = false;
 								wingLxRenderer.enabled = false;
 								wingRxRenderer.enabled = false;
-								Vector3 vector5 = new Vector3(enemyTransform.position.x, enemyTransform.position.y, enemyTransform.position.z);
-								Transform transform3 = (Transform)Instantiate(fxEnemyDislocationPrefab, vector5, fxEnemyDislocationPrefab.rotation);
-								transform3.parent = enemyTransform;
+								Vector3 fxPos = new Vector3(enemyTransform.position.x, enemyTransform.position.y, enemyTransform.position.z);
+								Transform fxTransform = (Transform)Instantiate(fxEnemyDislocationPrefab, fxPos, fxEnemyDislocationPrefab.rotation);
+								fxTransform.parent = enemyTransform;
 							}
-							enemyDislocateTimer += num7;
+							enemyDislocateTimer += dt;
 							if (!(enemyDislocateTimer < enemyDislocateTTL))
 							{
 								collider.enabled = true;
 								coreRenderer.enabled = true;
 								wingLxRenderer.enabled = true;
 								wingRxRenderer.enabled = true;
-								Vector3 vector6 = new Vector3(enemyTransform.position.x, enemyTransform.position.y, enemyTransform.position.z);
-								Transform transform4 = (Transform)Instantiate(fxEnemyDislocationPrefab, vector6, fxEnemyDislocationPrefab.rotation);
-								transform4.parent = enemyTransform;
+								Vector3 fxPos = new Vector3(enemyTransform.position.x, enemyTransform.position.y, enemyTransform.position.z);
+								Transform fxTransform = (Transform)Instantiate(fxEnemyDislocationPrefab, fxPos, fxEnemyDislocationPrefab.rotation);
+								fxTransform.parent = enemyTransform;
 								enemyDislocateTimer = 0f;
 								// The timer is reset to 0 so the next entry into this state hides
 								// the enemy again.
@@ -426,20 +424,20 @@ public class StarImp : MonoBehaviour
 			{
 				PlayerHandler.applyPiercingLaserDamage = false;
 				// The laser hit is consumed even when it does not kill.
-				life = (int) (life - PlayerHandler.piercingLaserDamage);
+				life = life - PlayerHandler.piercingLaserDamage;
 				if (life > 0)
 				{
-					Transform transform5 = (Transform)Instantiate(fxDamageHitPrefab, enemyTransform.position, fxDamageHitPrefab.rotation);
-					transform5.parent = enemyTransform.parent;
-					Destroy(transform5.gameObject, 4f);
+					Transform fxTransform = (Transform)Instantiate(fxDamageHitPrefab, enemyTransform.position, fxDamageHitPrefab.rotation);
+					fxTransform.parent = enemyTransform.parent;
+					Destroy(fxTransform.gameObject, 4f);
 				}
 				else
 				{
 					ScoreHandler.ComputeScore(ENEMY_SCORE, false, Vector3.zero);
-					Vector3 vector7 = new Vector3(enemyTransform.position.x, enemyTransform.position.y, fxEnemyExplodePrefab.position.z);
-					Transform transform6 = (Transform)Instantiate(fxEnemyExplodePrefab, vector7, fxEnemyExplodePrefab.rotation);
-					transform6.parent = enemyTransform.parent;
-					Destroy(transform6.gameObject, 4f);
+					Vector3 fxPos = new Vector3(enemyTransform.position.x, enemyTransform.position.y, fxEnemyExplodePrefab.position.z);
+					Transform fxTransform = (Transform)Instantiate(fxEnemyExplodePrefab, fxPos, fxEnemyExplodePrefab.rotation);
+					fxTransform.parent = enemyTransform.parent;
+					Destroy(fxTransform.gameObject, 4f);
 					Destroy(collider);
 					Destroy(rigidbody);
 					state = DEAD;
@@ -467,17 +465,17 @@ public class StarImp : MonoBehaviour
 				// Vulcan shots are deflected only while the enemy is charging plasma.
 				if (layer == StageHandler.PLAYER_VULCAN && enemyAIState == SHOOT_PLASMA)
 				{
-					Transform transform = (Transform)Instantiate(fxNullifyHitPrefab, enemyTransform.position, fxNullifyHitPrefab.rotation);
-					transform.parent = enemyTransform.parent;
-					Destroy(transform.gameObject, 4f);
+					Transform fxTransform = (Transform)Instantiate(fxNullifyHitPrefab, enemyTransform.position, fxNullifyHitPrefab.rotation);
+					fxTransform.parent = enemyTransform.parent;
+					Destroy(fxTransform.gameObject, 4f);
 				}
 				else
 				{
-					int num = 0;
+					int damage = 0;
 					ShootExtraData shootExtraData = (ShootExtraData)other.GetComponent(typeof(ShootExtraData));
 					if (shootExtraData != null)
 					{
-						num = shootExtraData.damage;
+						damage = shootExtraData.damage;
 						// One vulcan id hurts only once in a row; a repeated id is ignored, so a
 						// lingering shot cannot deal damage on every trigger.
 						if (layer == StageHandler.PLAYER_VULCAN && shootExtraData.vulcanId != lastVulcanId)
@@ -498,12 +496,12 @@ public class StarImp : MonoBehaviour
 						// player during the delta wave.
 						return;
 					}
-					life = (int) (life - num);
+					life = life - damage;
 					if (life > 0)
 					{
-						Transform transform2 = (Transform)Instantiate(fxDamageHitPrefab, enemyTransform.position, fxDamageHitPrefab.rotation);
-						transform2.parent = enemyTransform.parent;
-						Destroy(transform2.gameObject, 4f);
+						Transform fxTransform = (Transform)Instantiate(fxDamageHitPrefab, enemyTransform.position, fxDamageHitPrefab.rotation);
+						fxTransform.parent = enemyTransform.parent;
+						Destroy(fxTransform.gameObject, 4f);
 					}
 					else
 					{
@@ -515,10 +513,10 @@ public class StarImp : MonoBehaviour
 						{
 							ScoreHandler.ComputeScore(ENEMY_SCORE, PlayerHandler.thetaWaveEnabled, enemyTransform.position);
 						}
-						Vector3 vector = new Vector3(enemyTransform.position.x, enemyTransform.position.y, fxEnemyExplodePrefab.position.z);
-						Transform transform3 = (Transform)Instantiate(fxEnemyExplodePrefab, vector, fxEnemyExplodePrefab.rotation);
-						transform3.parent = enemyTransform.parent;
-						Destroy(transform3.gameObject, 4f);
+						Vector3 fxPos = new Vector3(enemyTransform.position.x, enemyTransform.position.y, fxEnemyExplodePrefab.position.z);
+						Transform fxTransform = (Transform)Instantiate(fxEnemyExplodePrefab, fxPos, fxEnemyExplodePrefab.rotation);
+						fxTransform.parent = enemyTransform.parent;
+						Destroy(fxTransform.gameObject, 4f);
 						Destroy(collider);
 						Destroy(rigidbody);
 						state = DEAD;
