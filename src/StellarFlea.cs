@@ -106,18 +106,18 @@ public class StellarFlea : MonoBehaviour {
 	public void Update () {
 		if (LoopHandler.gameInPause)
 			return;
-		float speed = Time.deltaTime;
+		float dt = Time.deltaTime;
 		// Frame time is capped at 0.0625 s so a long frame cannot throw the flea far or overshoot
 		// the sway and scale limits in one step.
-		if (speed > 0.0625f)
-			speed = 0.0625f;
+		if (dt > 0.0625f)
+			dt = 0.0625f;
 		if (state == BORN) {
 			state = LIVE;
 		} else if (state == LIVE) {
 			// animations
   	  		if (headAnimState == HEAD_ROT_LX) {
     			// The head sways between −8° and 8° at 50°/s, a 0.32 s swing.
-    			headRotAngle -= speed*50;
+    			headRotAngle -= dt*50;
     			if (headRotAngle <= -8) {
 		    		headAnimState = HEAD_ROT_RX;			
       				headRotAngle = -8;
@@ -125,7 +125,7 @@ public class StellarFlea : MonoBehaviour {
 				} else
 					headTransform.localEulerAngles = new Vector3(0, 0, headRotAngle);
 			} else if (headAnimState == HEAD_ROT_RX) {
-    			headRotAngle += speed*50;
+    			headRotAngle += dt*50;
     			if (headRotAngle >= 8) {
 		    		headAnimState = HEAD_ROT_LX;			
       				headRotAngle = 8;
@@ -137,7 +137,7 @@ public class StellarFlea : MonoBehaviour {
 				Vector3 bodyScale = bodyTransform.localScale;
     			// The body grows at 4/s to 1.25 and shrinks at 2/s to 0.9, so it rises in about
     			// 0.09 s and sinks in 0.18 s.
-    			bodyScale.y += speed*4;
+    			bodyScale.y += dt*4;
 				bodyTransform.localScale = bodyScale;
     			if (bodyTransform.localScale.y >= 1.25f) {
 		    		bodyAnimState = BODY_SCALE_DW;			
@@ -147,7 +147,7 @@ public class StellarFlea : MonoBehaviour {
       			}
 			} else if (bodyAnimState == BODY_SCALE_DW) {
 				Vector3 bodyScale = bodyTransform.localScale;
-    			bodyScale.y -= speed*2;
+    			bodyScale.y -= dt*2;
 				bodyTransform.localScale = bodyScale;
     			if (bodyTransform.localScale.y <= 0.9f) {
 		    		bodyAnimState = BODY_SCALE_UP;			
@@ -158,15 +158,14 @@ public class StellarFlea : MonoBehaviour {
 			}
 			// AI
 	    	if (PlayerHandler.deltaWaveEnabled == false) {
-				enemyAITimer += speed;
+				enemyAITimer += dt;
 				if (enemyAITimer >= enemyActionTTL) {
 					enemyAITimer = 0;
 					// The integer range is 1–100 inclusive, so the roll succeeds with probToSprint
 					// percent. At level 1 that is a 70% sprint and 30% stop. Below MAX_Y_TO_STOP
 					// the flea always sprints.
 					int rnd = Random.Range(1,101);
-		      		int beginToStop = probToSprint;
-					if (((rnd > 0) && (rnd <= beginToStop)) || (enemyTransform.position.y <= MAX_Y_TO_STOP))
+					if (((rnd > 0) && (rnd <= probToSprint)) || (enemyTransform.position.y <= MAX_Y_TO_STOP))
 						enemyAIState = SPRINT_UP;
 					else
 						enemyAIState = STOP_NOW;
@@ -179,17 +178,17 @@ public class StellarFlea : MonoBehaviour {
 				if (enemyAIState == SPRINT_UP) {
 					// Speed ramps at 2/s up to 0.8. At speedFactor 62 a full sprint moves 0.8 × 62
 					// ≈ 49.6 units per second against transform.up.
-					acceleration += speed*2;
+					acceleration += dt*2;
   					if (acceleration > MAX_SPRINT_SPEED)
   						acceleration = MAX_SPRINT_SPEED;
-					enemyTransform.position = enemyTransform.position - enemyTransform.up*acceleration*(speed*speedFactor);
+					enemyTransform.position = enemyTransform.position - enemyTransform.up*acceleration*(dt*speedFactor);
 				} else if (enemyAIState == STOP_NOW) {
 					// Slowing at 1/s takes 0.8 s from full speed. A stop lasts 0.25–0.5 s, so the
 					// flea may still be drifting when the next roll comes.
-					acceleration -= speed;
+					acceleration -= dt;
   					if (acceleration < MIN_SPRINT_SPEED)
   						acceleration = MIN_SPRINT_SPEED;
-					enemyTransform.position = enemyTransform.position - enemyTransform.up*acceleration*(speed*speedFactor);
+					enemyTransform.position = enemyTransform.position - enemyTransform.up*acceleration*(dt*speedFactor);
 					// The charge roll runs every frame while stopped and uncharged. Below level 4
 					// each failed roll lowers the odds by one, so the chance fades. Level 4 at 100
 					// charges on the first stopped frame, and level 1 never rolls.
@@ -215,9 +214,9 @@ public class StellarFlea : MonoBehaviour {
 				} else if (enemyAIState == CHANGE_DIR) {
 	      			// The turn follows the current head sway at 50°/s, the same rate as the head.
 	      			if (headAnimState == HEAD_ROT_RX)
-						enemyTransform.Rotate(0, 0, speed*50);
+						enemyTransform.Rotate(0, 0, dt*50);
 					else if (headAnimState == HEAD_ROT_LX)
-						enemyTransform.Rotate(0, 0, -speed*50);
+						enemyTransform.Rotate(0, 0, -dt*50);
 					if (level == 4) {
 						if (probToCharge > 0) {
 							if (!isCharged) {
@@ -282,8 +281,8 @@ public class StellarFlea : MonoBehaviour {
 		} else if (state == DEAD) {
 	      	// Only alpha is copied to the materials. Starting from 1, alpha falls at 3/s, so the
 	      	// fade ends in about 0.33 s.
-	      	headColor.a = headColor.a-speed*3;
-	      	bodyColor.a = bodyColor.a-speed*3;
+	      	headColor.a = headColor.a-dt*3;
+	      	bodyColor.a = bodyColor.a-dt*3;
 			Color headMaterialColor = headRenderer.material.color;
 			headMaterialColor.a = headColor.a;
 			headRenderer.material.color = headMaterialColor;
@@ -362,13 +361,13 @@ public class StellarFlea : MonoBehaviour {
 					PlayerHandler.shieldLife -= ENEMY_DAMAGE_CHARGED;
 				if (PlayerHandler.shieldLife < 0)
 					PlayerHandler.shieldLife = 0;
-				Transform shdT = (Transform)Instantiate(textShieldDamagePrefab, enemyTransform.position, textShieldDamagePrefab.rotation);
-				shdT.parent = enemyTransform.parent;
-				TextMesh shTMesh = shdT.GetComponent(typeof(TextMesh)) as TextMesh;
+				Transform fxTransform = (Transform)Instantiate(textShieldDamagePrefab, enemyTransform.position, textShieldDamagePrefab.rotation);
+				fxTransform.parent = enemyTransform.parent;
+				TextMesh textMesh = fxTransform.GetComponent(typeof(TextMesh)) as TextMesh;
 				if (isCharged == false)			
-					shTMesh.text = "-"+ENEMY_DAMAGE+"%";
+					textMesh.text = "-"+ENEMY_DAMAGE+"%";
 				else
-					shTMesh.text = "-"+ENEMY_DAMAGE_CHARGED+"%";
+					textMesh.text = "-"+ENEMY_DAMAGE_CHARGED+"%";
 				ShieldDefenseLineHandler.DamageAnim();
 			}
 		}
