@@ -146,7 +146,7 @@ public class AudioManager : MonoBehaviour
 	/// The clip to install when the current fade-out reaches 0. NONE means leave the clip on the
 	/// source unchanged.
 	/// </summary>
-	private static int currentMusic = AudioManager.NONE;
+	private static int pendingMusic = AudioManager.NONE;
 
 	private static float defaultMusicVolume = 1f;
 
@@ -171,7 +171,7 @@ public class AudioManager : MonoBehaviour
 	public void Awake()
 	{
 		AudioManager.fadeState = AudioManager.NONE;
-		AudioManager.currentMusic = AudioManager.NONE;
+		AudioManager.pendingMusic = AudioManager.NONE;
 		AudioManager.aSourceMusic = this.ASMusic;
 		AudioManager.aSourceSounds = this.ASSounds;
 		// The volume of the music source at startup becomes the level every fade-in returns to.
@@ -295,18 +295,17 @@ public class AudioManager : MonoBehaviour
 		// Frame time is capped at 0.0625 s, so one long frame can't finish a fade or open a repeat
 		// gate in a single jump. At the rate of 2 used below, a fade from volume 1 still takes at
 		// least 8 frames, about 0.5 s of clamped time.
-		float num = Time.deltaTime;
-		if (num > 0.0625f)
+		float dt = Time.deltaTime;
+		if (dt > 0.0625f)
 		{
-			num = 0.0625f;
+			dt = 0.0625f;
 		}
 		// This branch fades out at 2 per second, so it takes 0.5 s from volume 1. Then it swaps
 		// the clip and switches to fade-in instead of NONE, so the new track rises back up to the
 		// default volume.
 		if (AudioManager.fadeState == AudioManager.MUSIC_FADE_OUT_THEN_PLAY)
 		{
-			AudioSource audioSource = AudioManager.aSourceMusic;
-			audioSource.volume -= num * 2f;
+			AudioManager.aSourceMusic.volume -= dt * 2f;
 			if (AudioManager.aSourceMusic.volume <= 0f)
 			{
 				AudioManager.aSourceMusic.volume = 0f;
@@ -314,13 +313,13 @@ public class AudioManager : MonoBehaviour
 				// NONE here means keep the clip already on the source. Because Play below only
 				// runs when nothing is playing, a paused track resumes where it left off instead
 				// of restarting.
-				if (AudioManager.currentMusic != AudioManager.NONE)
+				if (AudioManager.pendingMusic != AudioManager.NONE)
 				{
-					if (AudioManager.currentMusic == AudioManager.MENU_MUSIC)
+					if (AudioManager.pendingMusic == AudioManager.MENU_MUSIC)
 					{
 						AudioManager.aSourceMusic.clip = AudioManager.menuMusicClip;
 					}
-					else if (AudioManager.currentMusic == AudioManager.INGAME_MUSIC)
+					else if (AudioManager.pendingMusic == AudioManager.INGAME_MUSIC)
 					{
 						AudioManager.aSourceMusic.clip = AudioManager.inGameMusicClip;
 					}
@@ -335,21 +334,20 @@ public class AudioManager : MonoBehaviour
 		}
 		else if (AudioManager.fadeState == AudioManager.MUSIC_FADE_OUT_THEN_PAUSE)
 		{
-			AudioSource audioSource2 = AudioManager.aSourceMusic;
 			// Pause and stop fade out twice as fast as a track switch: 4 per second, which is 0.25
 			// s from volume 1.
-			audioSource2.volume -= num * 4f;
+			AudioManager.aSourceMusic.volume -= dt * 4f;
 			if (AudioManager.aSourceMusic.volume <= 0f)
 			{
 				AudioManager.aSourceMusic.volume = 0f;
 				AudioManager.fadeState = AudioManager.NONE;
-				if (AudioManager.currentMusic != AudioManager.NONE)
+				if (AudioManager.pendingMusic != AudioManager.NONE)
 				{
-					if (AudioManager.currentMusic == AudioManager.MENU_MUSIC)
+					if (AudioManager.pendingMusic == AudioManager.MENU_MUSIC)
 					{
 						AudioManager.aSourceMusic.clip = AudioManager.menuMusicClip;
 					}
-					else if (AudioManager.currentMusic == AudioManager.INGAME_MUSIC)
+					else if (AudioManager.pendingMusic == AudioManager.INGAME_MUSIC)
 					{
 						AudioManager.aSourceMusic.clip = AudioManager.inGameMusicClip;
 					}
@@ -362,19 +360,18 @@ public class AudioManager : MonoBehaviour
 		}
 		else if (AudioManager.fadeState == AudioManager.MUSIC_FADE_OUT_THEN_STOP)
 		{
-			AudioSource audioSource3 = AudioManager.aSourceMusic;
-			audioSource3.volume -= num * 4f;
+			AudioManager.aSourceMusic.volume -= dt * 4f;
 			if (AudioManager.aSourceMusic.volume <= 0f)
 			{
 				AudioManager.aSourceMusic.volume = 0f;
 				AudioManager.fadeState = AudioManager.NONE;
-				if (AudioManager.currentMusic != AudioManager.NONE)
+				if (AudioManager.pendingMusic != AudioManager.NONE)
 				{
-					if (AudioManager.currentMusic == AudioManager.MENU_MUSIC)
+					if (AudioManager.pendingMusic == AudioManager.MENU_MUSIC)
 					{
 						AudioManager.aSourceMusic.clip = AudioManager.menuMusicClip;
 					}
-					else if (AudioManager.currentMusic == AudioManager.INGAME_MUSIC)
+					else if (AudioManager.pendingMusic == AudioManager.INGAME_MUSIC)
 					{
 						AudioManager.aSourceMusic.clip = AudioManager.inGameMusicClip;
 					}
@@ -389,8 +386,7 @@ public class AudioManager : MonoBehaviour
 		{
 			// Fade-in targets the volume captured in Awake, not 1, so the volume set on the music
 			// source in the inspector stays the ceiling.
-			AudioSource audioSource4 = AudioManager.aSourceMusic;
-			audioSource4.volume += num * 2f;
+			AudioManager.aSourceMusic.volume += dt * 2f;
 			if (AudioManager.aSourceMusic.volume >= AudioManager.defaultMusicVolume)
 			{
 				AudioManager.aSourceMusic.volume = AudioManager.defaultMusicVolume;
@@ -401,23 +397,23 @@ public class AudioManager : MonoBehaviour
 		// means the effect has not played since the last reset, and it is never advanced.
 		if (AudioManager.nuclearBlastReactionTimer != -1f && AudioManager.nuclearBlastReactionTimer < AudioManager.NUCLEAR_BLAST_REACTION_SFX_TTL)
 		{
-			AudioManager.nuclearBlastReactionTimer += num;
+			AudioManager.nuclearBlastReactionTimer += dt;
 		}
 		if (AudioManager.piercingLaserTimer != -1f && AudioManager.piercingLaserTimer < AudioManager.PIERCING_LASER_SFX_TTL)
 		{
-			AudioManager.piercingLaserTimer += num;
+			AudioManager.piercingLaserTimer += dt;
 		}
 		if (AudioManager.enemyExplosionTimer != -1f && AudioManager.enemyExplosionTimer < AudioManager.ENEMY_EXPLOSION_SFX_TTL)
 		{
-			AudioManager.enemyExplosionTimer += num;
+			AudioManager.enemyExplosionTimer += dt;
 		}
 		if (AudioManager.playerVulcanTimer != -1f && AudioManager.playerVulcanTimer < AudioManager.PLAYER_VULCAN_SFX_TTL)
 		{
-			AudioManager.playerVulcanTimer += num;
+			AudioManager.playerVulcanTimer += dt;
 		}
 		if (AudioManager.enemyHitTimer != -1f && AudioManager.enemyHitTimer < AudioManager.ENEMY_HIT_SFX_TTL)
 		{
-			AudioManager.enemyHitTimer += num;
+			AudioManager.enemyHitTimer += dt;
 		}
 	}
 
@@ -429,19 +425,19 @@ public class AudioManager : MonoBehaviour
 	{
 		if (music == AudioManager.MENU_MUSIC)
 		{
-			// A different clip is recorded in currentMusic so Update can swap it in once the
+			// A different clip is recorded in pendingMusic so Update can swap it in once the
 			// volume reaches 0.
 			if (AudioManager.aSourceMusic.clip != AudioManager.menuMusicClip)
 			{
 				AudioManager.fadeState = AudioManager.MUSIC_FADE_OUT_THEN_PLAY;
-				AudioManager.currentMusic = music;
+				AudioManager.pendingMusic = music;
 			}
 			else
 			{
 				// The menu clip is already loaded, so the track fades out and back in without
 				// being replaced. A paused or stopped source is started again by Update.
 				AudioManager.fadeState = AudioManager.MUSIC_FADE_OUT_THEN_PLAY;
-				AudioManager.currentMusic = AudioManager.NONE;
+				AudioManager.pendingMusic = AudioManager.NONE;
 			}
 		}
 		else if (music == AudioManager.INGAME_MUSIC)
@@ -449,12 +445,12 @@ public class AudioManager : MonoBehaviour
 			if (AudioManager.aSourceMusic.clip != AudioManager.inGameMusicClip)
 			{
 				AudioManager.fadeState = AudioManager.MUSIC_FADE_OUT_THEN_PLAY;
-				AudioManager.currentMusic = music;
+				AudioManager.pendingMusic = music;
 			}
 			else if (!LoopHandler.gameInPause)
 			{
 				AudioManager.fadeState = AudioManager.MUSIC_FADE_OUT_THEN_PLAY;
-				AudioManager.currentMusic = AudioManager.NONE;
+				AudioManager.pendingMusic = AudioManager.NONE;
 			}
 		}
 	}
