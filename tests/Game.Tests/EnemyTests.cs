@@ -8,7 +8,7 @@ using Object = UnityEngine.Object;
 
 namespace Game.Tests
 {
-	/// <summary>The enemies (job 4), hitting them and scoring (job 5) and the ship taking damage (job 6), in stage 1 as the example plays it.</summary>
+	/// <summary>The enemies, hitting them and scoring, and the ship taking damage, in stage 1 as the example plays it.</summary>
 	public class EnemyTests
 	{
 		/// <summary>Starts stage 1 and has it bring that wave first: the wave is configured once the start texts are done.</summary>

@@ -8,7 +8,7 @@ using Object = UnityEngine.Object;
 
 namespace Game.Tests
 {
-	/// <summary>The ship (jobs 3) and the bonuses it picks up (job 7), in stage 1 as the example plays it.</summary>
+	/// <summary>The ship and the bonuses it picks up, in stage 1 as the example plays it.</summary>
 	public class ShipTests
 	{
 		/// <summary>Starts stage 1 and dismisses the first wave's four hints: the ship is live, nothing paused.</summary>
