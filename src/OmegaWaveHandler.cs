@@ -21,12 +21,12 @@ public class OmegaWaveHandler : MonoBehaviour
 	/// Once a type 1 wave passes 30% of its size, it spawns one extra wave.
 	/// </summary>
 	[System.NonSerialized]
-	private static float MAX_SCALE_3 = MAX_SCALE_1 * 0.3f;
+	private static float EXTRA_WAVE_SCALE = MAX_SCALE_1 * 0.3f;
 	/// <summary>
 	/// Type 3 starts at a tiny fixed scale with zero alpha, then fades in.
 	/// </summary>
 	[System.NonSerialized]
-	private static float MAX_SCALE_4 = MAX_SCALE_1 * 0.0003f;
+	private static float TYPE_3_START_SCALE = MAX_SCALE_1 * 0.0003f;
 	
 	[System.NonSerialized]
 	private static float SCALE_SPEED = 12000f;
@@ -80,7 +80,7 @@ public class OmegaWaveHandler : MonoBehaviour
 			scaleToReach = MAX_SCALE_2;
 		else if (type == OMEGA_TYPE_3)
 		{
-			objectTransform.localScale = new Vector3(MAX_SCALE_4,MAX_SCALE_4,MAX_SCALE_4);
+			objectTransform.localScale = new Vector3(TYPE_3_START_SCALE,TYPE_3_START_SCALE,TYPE_3_START_SCALE);
 			
 			//color
 			objectColor = objectRenderer.material.GetColor("_TintColor");
@@ -149,7 +149,7 @@ public class OmegaWaveHandler : MonoBehaviour
 				
 				if (type == OMEGA_TYPE_1)
 				{
-					if (scaleVec.x >= MAX_SCALE_3 && !extraWaveCreated)
+					if (scaleVec.x >= EXTRA_WAVE_SCALE && !extraWaveCreated)
 					{
 						// The flag keeps the extra wave to a single spawn.
 						extraWaveCreated = true;
