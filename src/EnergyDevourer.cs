@@ -533,30 +533,23 @@ public class EnergyDevourer:MonoBehaviour
 			wingBLxColor.a-=deltaTime*2;
 			wingBRxColor.a-=deltaTime*2;
 			tailColor.a-=deltaTime*2;
-			float alpha;
-			alpha=bodyColor.a;
 			Color materialColor=bodyRenderer.material.color;
-			materialColor.a=alpha;
+			materialColor.a=bodyColor.a;
 			bodyRenderer.material.color=materialColor;
-			alpha=wingALxColor.a;
 			materialColor=wingALxRenderer.material.color;
-			materialColor.a=alpha;
+			materialColor.a=wingALxColor.a;
 			wingALxRenderer.material.color=materialColor;
-			alpha=wingARxColor.a;
 			materialColor=wingARxRenderer.material.color;
-			materialColor.a=alpha;
+			materialColor.a=wingARxColor.a;
 			wingARxRenderer.material.color=materialColor;
-			alpha=wingBLxColor.a;
 			materialColor=wingBLxRenderer.material.color;
-			materialColor.a=alpha;
+			materialColor.a=wingBLxColor.a;
 			wingBLxRenderer.material.color=materialColor;
-			alpha=wingBRxColor.a;
 			materialColor=wingBRxRenderer.material.color;
-			materialColor.a=alpha;
+			materialColor.a=wingBRxColor.a;
 			wingBRxRenderer.material.color=materialColor;
-			alpha=tailColor.a;
 			materialColor=tailRenderer.material.color;
-			materialColor.a=alpha;
+			materialColor.a=tailColor.a;
 			tailRenderer.material.color=materialColor;
 			// The enemy is removed only when both body and tail have reached zero alpha.
 			if(bodyColor.a<=0 && tailColor.a<=0)

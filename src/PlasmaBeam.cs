@@ -75,7 +75,7 @@ public class PlasmaBeam : MonoBehaviour
 			return;
 		}
 		Color color = shootColor;
-		color.a = color.a + -dt * 3f;
+		color.a = color.a - dt * 3f;
 		shootColor = color;
 		objectRenderer.material.SetColor("_TintColor", shootColor);
 		if (!(shootColor.a > 0f))
